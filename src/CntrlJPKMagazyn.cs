@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Infra.Fin;
 using Infra.Xml;
 using System.Xml.Serialization;
 using System.Xml;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Globalization;
 using C1.Win.C1Report;
-using C1.Win.C1Preview;
 
 
 namespace Obiadek43

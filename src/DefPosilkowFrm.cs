@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using C1.Win.C1FlexGrid;
 using Infra.Formy;
 using Infra.Standardy;
 using Narzedzia;

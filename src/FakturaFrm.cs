@@ -1,4 +1,3 @@
-using C1.Win.C1Preview;
 using C1.Win.C1Report;
 using Infra;
 using Infra.Formy;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Infra.Bazy;
 using Infra.Narzedzia;
 using Obiadek43.Administracja;
-using Obiadek43.Buforowanie;
 
 namespace Obiadek43
 {

@@ -3,17 +3,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infra;
-using Infra.Lista;
 using Infra.Formy;
-using Infra.Dane;
-using Infra.Kanaly;
-using Infra.Zasoby;
 using Infra.Bazy;
 using Infra.Standardy;
-using C1.Win.C1Preview;
 using C1.Win.C1Report;
-using C1.Win.C1Chart;
-using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using C1.Win.C1List;
 

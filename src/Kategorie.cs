@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Infra.Bazy;
 using Infra.Narzedzia;
-using Infra.Stale;
 using Infra.Standardy;
 using Infra.Formy;
 

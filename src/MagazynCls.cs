@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Infra.Bazy;
-using C1.Win.C1Preview;
 using C1.Win.C1Report;
 
 namespace Obiadek43

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using C1.Win.C1FlexGrid;
 using Infra.Formy;
 using Infra.Standardy;
 using static Obiadek43.Module1;

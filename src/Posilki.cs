@@ -8,11 +8,7 @@ using Infra;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.Standardy;
-using Infra.Kontrolki;
-using Infra.Komunikaty;
 
-using C1.C1Report;
-using C1.Win.C1FlexGrid;
 
 using Narzedzia;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Infra.Bazy;
 using Infra.Formy;
 using Infra.Standardy;
-using Infra.TypyProste;
 
 namespace Obiadek43
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Infra.Bazy;
-using Infra.Sluzby;
 using Infra.Standardy;
 using Infra.Formy;
 

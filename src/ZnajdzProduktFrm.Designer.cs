@@ -1,4 +1,3 @@
-using Narzedzia.Component.Produkty;
 
 namespace Obiadek43
 {

@@ -1,4 +1,3 @@
-using Narzedzia.dao.Produkty;
 using System;
 using System.Collections;
 using System.Data;

@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace Obiadek43
+{
+    // Declaration only, so that its callers build: issue 4 brings this window.
+    public class DefPosilkowGrupaFrm : Form
+    {
+        public DefPosilkowGrupaFrm(DefPosilkow defPosilkow)
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace Obiadek43
+{
+    // Declaration only, so that its callers build: issue 8 brings this window.
+    internal class FrmOpcjeRptMiesiecznyWartosciowy : Form
+    {
+        public FrmOpcjeRptMiesiecznyWartosciowy(CtrlRaporty ctrl)
+        {
+        }
+    }
+}
