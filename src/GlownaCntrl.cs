@@ -179,7 +179,7 @@ namespace Obiadek43
                 if (!produktyAlfabetycznie)
                 {
                     Kategorie.DajWszystko(Module1.podmiot, ds, "Kategorie");
-                    DataView dv = ds.Tables[0].AsDataView();
+                    DataView dv = new DataView(ds.Tables[0]);
                     dv.Sort = "Nr";
                     for (int iRow = 0; iRow < dv.Count; iRow++)
                     {

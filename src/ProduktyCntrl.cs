@@ -66,7 +66,7 @@ namespace Obiadek43 {
                 //Odczytaj kategorie
                 DataSet ds = new DataSet();
                 Kategorie.DajWszystko( Module1.podmiot, ds, "Kategorie" );
-                DataView dv = ds.Tables[0].AsDataView();
+                DataView dv = new DataView(ds.Tables[0]);
                 // Categories are added in order of Nr. MagTree.Sort() later reorders them by
                 // displayed text, which starts with the two-digit zero-padded Nr.
                 dv.Sort = "Nr";

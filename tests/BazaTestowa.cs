@@ -52,7 +52,7 @@ namespace Obiadek43.Tests
 
         public static void UstawTekst(object obiekt, string pole, string tekst)
         {
-            ((Control)obiekt.GetType().GetField(pole, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obiekt)).Text = tekst;
+            ((Control)obiekt.GetType().GetField(pole, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obiekt)).Text = tekst;
         }
     }
 }
