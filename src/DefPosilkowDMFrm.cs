@@ -87,6 +87,7 @@ namespace Obiadek43
       this.tbxNazwa.Name = "tbxNazwa";
       this.tbxNazwa.Size = new Size(359, 24);
       this.tbxNazwa.TabIndex = 117;
+      this.tbxNazwa.Leave += new EventHandler(this.tbxNazwa_Leave);
       this.nedTyp._CyfrPoPrzecinku = 0;
       this.nedTyp._CyfrPrzedPrzecinkiem = 2;
       this.nedTyp._KontrolujDlugosc = true;

@@ -355,7 +355,7 @@ namespace Obiadek43
                     Blonnik decimal(9,3) not null default 0, 
                     TluszczeNasycone decimal(9,3) not null default 0, 
                     WeglowodanyCukry decimal(9,3) not null default 0, 
-                    Wykonanie decimal(7,2) not null, 
+                    IdGrupyOsob int not null default 0, 
                     OdpTalerzowy decimal(7,2) not null, 
                     Oper varchar(10) not null, 
                     DataCzas datetime not null)

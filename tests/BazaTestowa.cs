@@ -45,6 +45,27 @@ namespace Obiadek43.Tests
             return teksty;
         }
 
+        /// <summary>Runs the action; when a window of type T shows up, hands it once to obsluga.</summary>
+        public static void WOknie<T>(Action<T> obsluga, Action dzialanie) where T : Form
+        {
+            bool obsluzone = false;
+            using (Timer zegar = new Timer { Interval = 100 })
+            {
+                zegar.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (!obsluzone && f is T && f.Visible)
+                        {
+                            obsluzone = true;
+                            obsluga((T)f);
+                            break;
+                        }
+                };
+                zegar.Start();
+                dzialanie();
+            }
+        }
+
         public static void Wywolaj(object obiekt, string metoda)
         {
             obiekt.GetType().GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(obiekt, new object[] { null, EventArgs.Empty });
@@ -52,7 +73,12 @@ namespace Obiadek43.Tests
 
         public static void UstawTekst(object obiekt, string pole, string tekst)
         {
-            ((Control)obiekt.GetType().GetField(pole, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obiekt)).Text = tekst;
+            Pole<Control>(obiekt, pole).Text = tekst;
+        }
+
+        public static T Pole<T>(object obiekt, string pole)
+        {
+            return (T)obiekt.GetType().GetField(pole, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obiekt);
         }
     }
 }
