@@ -78,6 +78,7 @@ namespace Obiadek43
             this.mnuJPK = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuJPKMagazyn = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSerwis = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuParametryAdministratora = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuKopiaDoTekstu = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuWczytanieKopii = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuImport42 = new System.Windows.Forms.ToolStripMenuItem();
@@ -301,6 +302,7 @@ namespace Obiadek43
             // mnuSerwis
             // 
             this.mnuSerwis.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuParametryAdministratora,
             this.mnuKopiaDoTekstu,
             this.mnuWczytanieKopii,
             this.mnuImport42,
@@ -310,6 +312,12 @@ namespace Obiadek43
             this.mnuWydaniaDostawy});
             this.mnuSerwis.Name = "mnuSerwis";
             this.mnuSerwis.Text = "Serwis";
+            // 
+            // mnuParametryAdministratora
+            // 
+            this.mnuParametryAdministratora.Name = "mnuParametryAdministratora";
+            this.mnuParametryAdministratora.Text = "Parametry Administratora...";
+            this.mnuParametryAdministratora.Click += new System.EventHandler(this.mnuParametryAdministratora_Click);
             // 
             // mnuKopiaDoTekstu
             // 
@@ -612,6 +620,7 @@ namespace Obiadek43
         private System.Windows.Forms.ToolStripMenuItem mnuJPK;
         private System.Windows.Forms.ToolStripMenuItem mnuJPKMagazyn;
         private System.Windows.Forms.ToolStripMenuItem mnuSerwis;
+        private System.Windows.Forms.ToolStripMenuItem mnuParametryAdministratora;
         private System.Windows.Forms.ToolStripMenuItem mnuKopiaDoTekstu;
         private System.Windows.Forms.ToolStripMenuItem mnuWczytanieKopii;
         private System.Windows.Forms.ToolStripMenuItem mnuImport42;

@@ -274,11 +274,21 @@ namespace Obiadek43
         //================================ JPK ====================
         private void mnuJPKMagazyn_Click(object sender, EventArgs e)
         {
-            using (SaveFileDialog sfd = new SaveFileDialog { Filter = "Plik XML (*.xml)|*.xml", FileName = "JPK_MAG_" + Module1.BIEZACA_DATA.ToString("yyyy_MM") + ".xml" })
+            using (FrmMiesiacJPK okres = new FrmMiesiacJPK(Module1.BIEZACA_DATA))
+            using (SaveFileDialog sfd = new SaveFileDialog { Filter = "Plik XML (*.xml)|*.xml" })
             {
+                if (okres.ShowDialog(this) != DialogResult.OK) return;
+                sfd.FileName = "JPK_MAG_" + okres.rok + "_" + okres.mies.ToString("00") + ".xml";
                 if (sfd.ShowDialog(this) != DialogResult.OK) return;
-                new CntrlJPKMagazyn(sfd.FileName, Module1.BIEZACA_DATA.Month, Module1.BIEZACA_DATA.Year).GenerujJPKMagazyn();
+                if (new CntrlJPKMagazyn(sfd.FileName, okres.mies, okres.rok).GenerujJPKMagazyn())
+                    MessageBox.Show("Funkcja została wykonana");
             }
+        }
+
+        private void mnuParametryAdministratora_Click(object sender, EventArgs e)
+        {
+            using (Administracja.FrmParametryAdministratora frm = new Administracja.FrmParametryAdministratora())
+                frm.ShowDialog(this);
         }
 
         //================================ Serwis ====================
