@@ -819,7 +819,7 @@ namespace Obiadek43
                                 break;
                             case "DATETIME":
                                 DateTime dtime = (DateTime)drtab[i];
-                                linia = linia + "CONVERT(DATETIME, '" + dtime.ToString("yyyy-MM-dd") + "', 120)";
+                                linia = linia + "CONVERT(DATETIME, '" + dtime.ToString("yyyy-MM-dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "', 121)";
                                 break;
                             case "BIT":
                                 linia = linia + (drtab.ItemArray[i].ToString().ToUpper() == "TRUE" ? "1" : "0");
