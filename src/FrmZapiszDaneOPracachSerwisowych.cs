@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace Obiadek43.Administracja
 {
     /// <summary>
-    /// Dziennik prac serwisowych: po sesji serwisowej zapisuje wiersz Serwis (rodzaj połączenia,
-    /// początek sesji Module1.startINFRA, opis prac, serwisant Module1.OperINFRA).
+    /// The service log: after a service session it writes a Serwis row (connection kind, session
+    /// start Module1.startINFRA, description of the work, operator Module1.OperINFRA).
     /// </summary>
     public class FrmZapiszDaneOPracachSerwisowych : Form
     {
