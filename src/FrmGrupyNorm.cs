@@ -12,9 +12,6 @@ namespace Obiadek43
     internal class FrmGrupyNorm : Form
     {
         private DataGridView dgvGrupy;
-        private DataGridViewTextBoxColumn kolGrupaNorm;
-        private DataGridViewTextBoxColumn kolNazwaGrupyNorm;
-        private BindingSource bdsGrupy;
         private DataGridView dgvNormy;
         private Panel pnlPrzyciski;
         private Button btnDodaj;
@@ -39,15 +36,19 @@ namespace Obiadek43
         {
             if (ds.Tables.Contains("GrupyNorm")) ds.Tables["GrupyNorm"].Clear();
             cntrl.DajGrupyNorm(ds);
-            bdsGrupy.DataSource = ds.Tables["GrupyNorm"];
-            if (grupaNorm != null) bdsGrupy.Position = bdsGrupy.Find("GrupaNorm", grupaNorm);
+            dgvGrupy.DataSource = ds.Tables["GrupyNorm"];
+            if (grupaNorm != null) Grupy().Position = new DataView(ds.Tables["GrupyNorm"]) { Sort = "GrupaNorm" }.Find(grupaNorm);
             WczytajNormy();
         }
 
         private GrupyNorm DajWybranaGrupe()
         {
-            DataRowView wiersz = bdsGrupy.Current as DataRowView;
-            return wiersz == null ? null : GrupyNorm.DataRow2GrupyNorm(wiersz.Row);
+            return Grupy().Count == 0 ? null : GrupyNorm.DataRow2GrupyNorm(((DataRowView)Grupy().Current).Row);
+        }
+
+        private CurrencyManager Grupy()
+        {
+            return (CurrencyManager)BindingContext[ds.Tables["GrupyNorm"]];
         }
 
         private void WczytajNormy()
@@ -60,9 +61,6 @@ namespace Obiadek43
         private void InitializeComponent()
         {
             this.dgvGrupy = new System.Windows.Forms.DataGridView();
-            this.kolGrupaNorm = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.kolNazwaGrupyNorm = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.bdsGrupy = new System.Windows.Forms.BindingSource();
             this.dgvNormy = new System.Windows.Forms.DataGridView();
             this.pnlPrzyciski = new System.Windows.Forms.Panel();
             this.btnDodaj = new System.Windows.Forms.Button();
@@ -78,9 +76,6 @@ namespace Obiadek43
             // 
             this.dgvGrupy.AllowUserToAddRows = false;
             this.dgvGrupy.AllowUserToDeleteRows = false;
-            this.dgvGrupy.AutoGenerateColumns = false;
-            this.dgvGrupy.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.kolGrupaNorm, this.kolNazwaGrupyNorm });
-            this.dgvGrupy.DataSource = this.bdsGrupy;
             this.dgvGrupy.Dock = System.Windows.Forms.DockStyle.Top;
             this.dgvGrupy.Name = "dgvGrupy";
             this.dgvGrupy.ReadOnly = true;
@@ -89,24 +84,8 @@ namespace Obiadek43
             this.dgvGrupy.Size = new System.Drawing.Size(800, 180);
             this.dgvGrupy.TabIndex = 0;
             this.dgvGrupy.DoubleClick += new System.EventHandler(this.btnZmien_Click);
-            // 
-            // kolGrupaNorm
-            // 
-            this.kolGrupaNorm.DataPropertyName = "GrupaNorm";
-            this.kolGrupaNorm.HeaderText = "Symbol";
-            this.kolGrupaNorm.Name = "kolGrupaNorm";
-            this.kolGrupaNorm.Width = 150;
-            // 
-            // kolNazwaGrupyNorm
-            // 
-            this.kolNazwaGrupyNorm.DataPropertyName = "NazwaGrupyNorm";
-            this.kolNazwaGrupyNorm.HeaderText = "Nazwa grupy norm";
-            this.kolNazwaGrupyNorm.Name = "kolNazwaGrupyNorm";
-            this.kolNazwaGrupyNorm.Width = 600;
-            // 
-            // bdsGrupy
-            // 
-            this.bdsGrupy.CurrentChanged += new System.EventHandler(this.bdsGrupy_CurrentChanged);
+            this.dgvGrupy.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvGrupy_DataBindingComplete);
+            this.dgvGrupy.SelectionChanged += new System.EventHandler(this.dgvGrupy_SelectionChanged);
             // 
             // dgvNormy
             // 
@@ -185,7 +164,13 @@ namespace Obiadek43
             this.ResumeLayout(false);
         }
 
-        private void bdsGrupy_CurrentChanged(object sender, EventArgs e)
+        private void dgvGrupy_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            foreach (DataGridViewColumn kolumna in dgvGrupy.Columns)
+                kolumna.Visible = kolumna.Name != "oper" && kolumna.Name != "dataCzas";
+        }
+
+        private void dgvGrupy_SelectionChanged(object sender, EventArgs e)
         {
             WczytajNormy();
         }
