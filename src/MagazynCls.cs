@@ -215,6 +215,7 @@ namespace Obiadek43
             w1.idDostawy = pIdDostawy;
             w1.ilosc = wartoscPoz;
             w1.podmiot = 0;
+            w1.oper = "";
             // Turns a waste percent into the fraction eaten, for example 12.5 becomes 1 - 0.125 =
             // 0.875.
             w1.procSpozycia = 1 - Math.Round(pProcOdpadu / 100, 3, System.MidpointRounding.AwayFromZero);
@@ -223,7 +224,7 @@ namespace Obiadek43
 
             Dostawy dd = Dostawy.DajObiekt(Module1.podmiot, pIdDostawy);
             DataSet dwy = new DataSet();
-            Wydanie.DajWydaniaZDostawy(0, pIdDostawy, dwy);
+            Wydanie.DajWydaniaZDostawy(Module1.podmiot, pIdDostawy, dwy);
 
             // When the delivery is used up, the last issue takes the delivery value minus
             // everything already valued. This keeps the issues summing to exactly the delivery

@@ -374,15 +374,16 @@ namespace Obiadek43
 
         /// <summary>
         /// Closes the report with a dashed line and opens it with the program associated with .txt.
-        /// Nothing happens when no shortage was written.
+        /// Nothing happens when no shortage was written; the next run starts a new report.
         /// </summary>
         public static void WyswietlRozniceOdPlanu()
         {
             System.IO.FileInfo fiPlik = new System.IO.FileInfo(System.IO.Path.GetTempPath() + "RaportRoznic.txt");
-            if (fiPlik.Exists == false)
+            if (fiPlik.Exists == false || !otwartoPlikRoznicOdPlanu)
             {
                 return;
             }
+            otwartoPlikRoznicOdPlanu = false;
             System.IO.FileStream fs = new System.IO.FileStream(fiPlik.FullName, System.IO.FileMode.Append);
             System.IO.StreamWriter sw = new System.IO.StreamWriter(fs, System.Text.Encoding.UTF8);
             sw.WriteLine("-".PadRight(80, '-'));

@@ -41,8 +41,6 @@ namespace Obiadek43
             Module1.db = new DostepBd(Module1.ConnectionString + nazwaBazy);
             Struktury.ZalozTabele();
             Struktury.SprawdzWersjeDB();
-            if (!Podmioty.CzyIstnieje(Module1.podmiot))
-                new Podmioty(Module1.podmiot, "", "", "", "", "", DateTime.Now).Dopisz();
         }
 
         /// <summary>

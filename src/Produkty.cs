@@ -1122,7 +1122,7 @@ where P.Podmiot = @2 AND (IloscBO<>0 or WartoscBO<>0 or IloscBZ<>0 or WartoscBZ<
         }
 
         /// <summary>
-        /// Lists next-day issues (WydanieNext rows with a negative Typ) for a single date, grouped
+        /// Lists next-day issues (WydanieNext rows of the meals, Typ above 0) for a single date, grouped
         /// per product. It gives mass = Przelicz × quantity, average price = value / quantity, and
         /// calories scaled by mass.
         /// </summary>
@@ -1160,7 +1160,7 @@ where P.Podmiot = @2 AND (IloscBO<>0 or WartoscBO<>0 or IloscBZ<>0 or WartoscBZ<
 	                            Produkty.Zlozony,
 	                            coalesce(WydanieNext.ProcSpozycia, 0)*100 as ProcSpozycia
                             FROM PRODUKTY 
-	                            INNER JOIN WydanieNext on PRODUKTY.Podmiot=WYDANIENEXT.Podmiot and Produkty.IdProduktu=WydanieNext.IdProduktu and WydanieNext.Typ<0 
+	                            INNER JOIN WydanieNext on PRODUKTY.Podmiot=WYDANIENEXT.Podmiot and Produkty.IdProduktu=WydanieNext.IdProduktu and WydanieNext.Typ>0 
                                 WHERE WydanieNext.DataPosilku=@0 and WYDANIENEXT.Podmiot=@1
                                 GROUP BY 	WydanieNext.DataPosilku, WydanieNext.Typ, PRODUKTY.Nazwa, PRODUKTY.Przelicz, 
 		                            PRODUKTY.IdProduktu, PRODUKTY.Jedn, PRODUKTY.Kalorie, PRODUKTY.BialkaR, 

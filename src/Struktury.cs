@@ -1028,6 +1028,83 @@ namespace Obiadek43
           MessageBox.Show(err.ToString());
           }
         }
+
+      // Stocktaking shortages are issued to the meal type Module1.OZN_INWENT of meal group 0, which
+      // the group lists leave out; the keys of Posilki and Wydanie need both rows, the group's key
+      // needs the entity and a norm group.
+      if(!DefPosilkow.CzyIstnieje(Module1.podmiot, Module1.OZN_INWENT))
+        {
+        try
+          {
+          if(!Podmioty.CzyIstnieje(Module1.podmiot))
+            new Podmioty(Module1.podmiot, "", "", "", "", "", DateTime.Now).Dopisz();
+          if(!GrupyNorm.CzyIstnieje("INWENT"))
+            new GrupyNorm("INWENT", "Inwentaryzacja", "", DateTime.Now).Dopisz();
+          if(!GrupyPosilkow.CzyIstnieje(Module1.podmiot, 0))
+            new GrupyPosilkow(Module1.podmiot, 0, "Inwentaryzacja", "INWENT", 0, 0, 0, "", 0, "", DateTime.Now).Dopisz();
+          new DefPosilkow { podmiot = Module1.podmiot, typ = Module1.OZN_INWENT, nazwaPosilku = "Inwentaryzacja", idGrupy = 0, oper = "" }.Dopisz();
+          }
+        catch(Exception err)
+          {
+          MessageBox.Show(err.ToString());
+          }
+        }
+
+      // The day's issues per meal and product (read by ProcFun into "WydaniaPosilkow", with the
+      // columns of Produkty.WydaniaPosilkowNext), and the grams per person of each food category
+      // for a meal group (into "NormyKat": Nr holds IdKategorii, as Module1.WyliczNormyKategorii
+      // reads it; the sum is that of Module1.VNormyKategorii). Meals are types above 0, so
+      // stocktaking shortages are left out. Created again on every start, so they stay current.
+      string wydaniaDnia = @"
+                    select PRODUKTY.Nazwa as NazwaKlucz, WYDANIE.DataPosilku, WYDANIE.Typ, Sum(WYDANIE.Ilosc) as SIlosc,
+                    PRODUKTY.Nazwa, Sum(WYDANIE.WartoscP) as Wartosc, PRODUKTY.Przelicz, PRODUKTY.Przelicz * Sum(WYDANIE.Ilosc) as Masa,
+                    PRODUKTY.IdProduktu, Sum(WYDANIE.WartoscP)/Sum(WYDANIE.Ilosc) as Cena, PRODUKTY.Jedn,
+                    PRODUKTY.Kalorie * PRODUKTY.Przelicz * Sum(WYDANIE.Ilosc) as Kalorie, PRODUKTY.BialkaR, PRODUKTY.Tluszcze,
+                    PRODUKTY.TluszczeNasycone, PRODUKTY.Weglowodany, PRODUKTY.WeglowodanyCukry, PRODUKTY.Sol, PRODUKTY.Blonnik,
+                    PRODUKTY.Ca, PRODUKTY.P, PRODUKTY.Fe, PRODUKTY.Mg, PRODUKTY.WitA, PRODUKTY.WitB1, PRODUKTY.WitB2, PRODUKTY.WitC,
+                    PRODUKTY.Zlozony, coalesce(WYDANIE.ProcSpozycia, 0)*100 as ProcSpozycia
+                    from WYDANIE
+                    inner join DOSTAWY on DOSTAWY.Podmiot=WYDANIE.Podmiot and DOSTAWY.IdDostawy=WYDANIE.IdDostawy
+                    inner join PRODUKTY on PRODUKTY.Podmiot=DOSTAWY.Podmiot and PRODUKTY.IdProduktu=DOSTAWY.IdProduktu
+                    {0}
+                    where WYDANIE.Podmiot=@Podmiot and WYDANIE.DataPosilku=@Data and WYDANIE.Typ>0 {1}
+                    group by WYDANIE.DataPosilku, WYDANIE.Typ, PRODUKTY.Nazwa, PRODUKTY.Przelicz, PRODUKTY.IdProduktu, PRODUKTY.Jedn,
+                    PRODUKTY.Kalorie, PRODUKTY.BialkaR, PRODUKTY.Tluszcze, PRODUKTY.TluszczeNasycone, PRODUKTY.Weglowodany,
+                    PRODUKTY.WeglowodanyCukry, PRODUKTY.Sol, PRODUKTY.Blonnik, PRODUKTY.Ca, PRODUKTY.P, PRODUKTY.Fe, PRODUKTY.Mg,
+                    PRODUKTY.WitA, PRODUKTY.WitB1, PRODUKTY.WitB2, PRODUKTY.WitC, PRODUKTY.Zlozony, WYDANIE.ProcSpozycia";
+      string normyDnia = @"
+                    select KATEGORIE.IdKategorii as Nr,
+                    Sum(CASE WHEN POS.IloscDzieci+POS.IloscPersonelu+POS.IloscPozost>0
+                        THEN (WYD.Ilosc * 1000 * PRZYDZIALKATEGORII.Procent * PRODUKTY.Przelicz * WYD.ProcSpozycia) /
+                            (POS.IloscDzieci + POS.IloscPersonelu + POS.IloscPozost) ELSE 0 END) as SIloscGramow
+                    from {0} WYD
+                    inner join {1} POS on POS.Podmiot=WYD.Podmiot and POS.DataPosilku=WYD.DataPosilku and POS.Typ=WYD.Typ
+                    inner join DEFPOSILKOW on DEFPOSILKOW.Podmiot=POS.Podmiot and DEFPOSILKOW.Typ=POS.Typ
+                    {2}
+                    inner join PRZYDZIALKATEGORII on PRZYDZIALKATEGORII.Podmiot=PRODUKTY.Podmiot and PRZYDZIALKATEGORII.IdProduktu=PRODUKTY.IdProduktu
+                    inner join KATEGORIE on KATEGORIE.Podmiot=PRZYDZIALKATEGORII.Podmiot and KATEGORIE.IdKategorii=PRZYDZIALKATEGORII.IdKategorii
+                    where WYD.Podmiot=@Podmiot and WYD.DataPosilku=@Data and WYD.Typ>0 and DEFPOSILKOW.IdGrupy=@Grupa
+                    group by KATEGORIE.IdKategorii";
+      string[] funkcje = {
+        "create or alter function dbo.FunkcjaWydaniaPosilkowWszystkieNaDzien(@Podmiot int, @Data datetime) returns table as return ("
+          + string.Format(wydaniaDnia, "", "") + ")",
+        "create or alter function dbo.FunkcjaWydaniaPosilkowGrupaNaDzien(@Podmiot int, @Grupa int, @Data datetime) returns table as return ("
+          + string.Format(wydaniaDnia, "inner join DEFPOSILKOW on DEFPOSILKOW.Podmiot=WYDANIE.Podmiot and DEFPOSILKOW.Typ=WYDANIE.Typ", "and DEFPOSILKOW.IdGrupy=@Grupa") + ")",
+        "create or alter function dbo.FunkcjaNormyPosilkowNaDzien(@Podmiot int, @Data datetime, @Grupa int) returns table as return ("
+          + string.Format(normyDnia, "WYDANIE", "POSILKI", "inner join DOSTAWY on DOSTAWY.Podmiot=WYD.Podmiot and DOSTAWY.IdDostawy=WYD.IdDostawy inner join PRODUKTY on PRODUKTY.Podmiot=DOSTAWY.Podmiot and PRODUKTY.IdProduktu=DOSTAWY.IdProduktu") + ")",
+        "create or alter function dbo.FunkcjaNormyPosilkowNaDzienNext(@Podmiot int, @Data datetime, @Grupa int) returns table as return ("
+          + string.Format(normyDnia, "WYDANIENEXT", "POSILKINEXT", "inner join PRODUKTY on PRODUKTY.Podmiot=WYD.Podmiot and PRODUKTY.IdProduktu=WYD.IdProduktu") + ")" };
+      foreach(string funkcja in funkcje)
+        {
+        try
+          {
+          Module1.db.PolBezW(funkcja);
+          }
+        catch(Exception err)
+          {
+          MessageBox.Show(err.ToString());
+          }
+        }
       }
 
     }

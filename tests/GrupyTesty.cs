@@ -64,6 +64,7 @@ namespace Obiadek43.Tests
             {
                 komunikat = BazaTestowa.Komunikat(() => BazaTestowa.Wywolaj(f, "btnZapisz_Click"));
                 BazaTestowa.UstawTekst(f, "tbxNazwa", "Dzieci");
+                BazaTestowa.Pole<Infra.Formy.InfraC1Combo>(f, "cbxNormy").SelectedValue = "P";
                 BazaTestowa.Wywolaj(f, "btnZapisz_Click");
             }, () => grupa = cntrl.DodajGrupePosilkow(null));
             Assert.Equal("Brak nazwy grupy posiłków", komunikat);
@@ -96,6 +97,7 @@ namespace Obiadek43.Tests
             DefPosilkow obiad = null;
             BazaTestowa.WOknie<DefPosilkowDMFrm>(f =>
             {
+                BazaTestowa.Pole<Infra.Formy.InfraNumericEdit>(f, "nedTyp").Value = 1;
                 BazaTestowa.UstawTekst(f, "tbxNazwa", "obiad");
                 BazaTestowa.Wywolaj(f, "tbxNazwa_Leave");
                 BazaTestowa.Wywolaj(f, "btnZapisz_Click");
@@ -142,6 +144,7 @@ namespace Obiadek43.Tests
             using (FrmGrupyNorm frm = new FrmGrupyNorm(cntrl))
             {
                 frm.Show();
+                frm.GetType().GetMethod("WczytajGrupy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { "P" });
                 Assert.Equal("Grupa norm jest przypisana do grupy posiłków - usuwanie niemożliwe",
                     BazaTestowa.Komunikat(() => BazaTestowa.Wywolaj(frm, "btnUsun_Click")));
             }

@@ -43,6 +43,30 @@ namespace Infra.Bazy
         static readonly Regex Tvf = new Regex(@"^\s*select\s+\*\s+from\s+(?:\[?dbo\]?\.)\[?(\w+)\]?\s*\((.*)\)\s*$",
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
+        static readonly Regex Funkcja = new Regex(@"^\s*create\s+(?:or\s+alter\s+)?function\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?\s*\((.*?)\)\s*returns\s+table\s+as\s+return\s*\((.*)\)\s*$",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        /// <summary>
+        /// An inline table-valued function (CREATE [OR ALTER] FUNCTION f(@a type, ...) RETURNS TABLE AS
+        /// RETURN (select ...)) becomes a procedure with the same name that returns the select, which
+        /// the rewritten "select * from dbo.f(...)" calls (sql-dialect.md B12).
+        /// </summary>
+        static string FunkcjaTabelaryczna(Match f, IList<DbType> typy, List<string> tworzone)
+        {
+            var parametry = new List<string>();
+            string cialo = Tlumacz(f.Groups[3].Value, typy, tworzone);
+            foreach (string definicja in f.Groups[2].Value.Split(','))
+            {
+                string[] czesci = definicja.Trim().Split(new[] { ' ', '\t', '\r', '\n' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                string nazwa = czesci[0].TrimStart('@');
+                string typ = Regex.IsMatch(czesci[1], @"^\s*datetime\s*$", RegexOptions.IgnoreCase) ? "DATETIME(3)" : czesci[1].Trim();
+                parametry.Add("IN p_" + nazwa + " " + typ);
+                cialo = Regex.Replace(cialo, "@" + nazwa + @"\b", "p_" + nazwa, RegexOptions.IgnoreCase);
+            }
+            return "DROP PROCEDURE IF EXISTS " + f.Groups[1].Value + ";\nCREATE PROCEDURE " + f.Groups[1].Value
+                + "(" + string.Join(", ", parametry) + ")\n" + cialo;
+        }
+
         /// <summary>
         /// Translates one T-SQL text. <paramref name="typyParametrow"/> gives the DbType of @0, @1, ...
         /// (used to decide whether + is string concatenation). Tables created by the text are added to
@@ -51,6 +75,8 @@ namespace Infra.Bazy
         public static string Tlumacz(string sql, IList<DbType> typyParametrow, List<string> tworzoneTabele)
         {
             if (string.IsNullOrWhiteSpace(sql)) return "";
+            Match funkcja = Funkcja.Match(sql);
+            if (funkcja.Success) return FunkcjaTabelaryczna(funkcja, typyParametrow, tworzoneTabele);
             var wynik = new StringBuilder();
             foreach (List<Tok> polecenie in Polecenia(Tokeny(sql)))
             {
