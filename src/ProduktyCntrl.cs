@@ -144,9 +144,7 @@ namespace Obiadek43 {
             try
             {
                 TreeNode[] tn = BazaTree.Nodes["ROOT"].Nodes[pKategoria].Nodes.Find(pProdukt, true);
-                // Removing through the top-level collection relies on TreeNodeCollection.Remove
-                // calling node.Remove(), which detaches the node wherever it sits.
-                if (tn.Length > 0) BazaTree.Nodes.Remove(tn[0]);
+                if (tn.Length > 0) tn[0].Remove();
             }
             catch { }
         }
