@@ -194,13 +194,15 @@ namespace Obiadek43
                 Module1.db.ZamknijPolaczenie();
                 return "Zapisanie nie powiodło się." + Environment.NewLine + ex.Message;
             }
-            idProduktu = p.idProduktu.Value;
+            // Removing a selected node selects another product, so the id is kept aside.
+            int id = p.idProduktu.Value;
             foreach (DataRow r in stare.Rows)
-                cntrl.UsunProduktZDrzewa(drzewo, KluczProduktu(idProduktu, Convert.ToInt32(r["IdKategorii"])), "k" + r["IdKategorii"]);
+                cntrl.UsunProduktZDrzewa(drzewo, KluczProduktu(id, Convert.ToInt32(r["IdKategorii"])), "k" + r["IdKategorii"]);
             foreach (int k in udzialy.Keys)
-                cntrl.DodajProduktDoDrzewa(drzewo, KluczProduktu(idProduktu, k), "k" + k, nazwa, p.zlozony.Value);
+                cntrl.DodajProduktDoDrzewa(drzewo, KluczProduktu(id, k), "k" + k, nazwa, p.zlozony.Value);
             int pierwsza = new List<int>(udzialy.Keys)[0];
-            drzewo.SelectedNode = drzewo.Nodes["ROOT"].Nodes["k" + pierwsza].Nodes[KluczProduktu(idProduktu, pierwsza)];
+            drzewo.SelectedNode = drzewo.Nodes["ROOT"].Nodes["k" + pierwsza].Nodes[KluczProduktu(id, pierwsza)];
+            idProduktu = id;
             return "";
         }
 
@@ -214,13 +216,14 @@ namespace Obiadek43
             if (Dostawy.CzyIstniejeDlaProduktu(Module1.podmiot, idProduktu))
                 return "Produkt ma dostawy - usunięcie niemożliwe";
             if (pytaj && OknaDialogowe.Usunac(this) != DialogResult.Yes) return "";
-            DataTable udzialy = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, idProduktu);
+            int id = idProduktu;
+            DataTable udzialy = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, id);
             try
             {
                 Module1.db.OtworzPolaczenie();
                 Module1.db.OtworzTransakcje();
-                PrzydzialKategorii.UsunDlaIdProdktu(Module1.podmiot, idProduktu);
-                Produkty.DajObiekt(Module1.podmiot, idProduktu).Usun();
+                PrzydzialKategorii.UsunDlaIdProdktu(Module1.podmiot, id);
+                Produkty.DajObiekt(Module1.podmiot, id).Usun();
                 Module1.db.ZamknijTransakcje(true);
                 Module1.db.ZamknijPolaczenie();
             }
@@ -231,7 +234,7 @@ namespace Obiadek43
                 return "Usunięcie nie powiodło się." + Environment.NewLine + ex.Message;
             }
             foreach (DataRow r in udzialy.Rows)
-                cntrl.UsunProduktZDrzewa(drzewo, KluczProduktu(idProduktu, Convert.ToInt32(r["IdKategorii"])), "k" + r["IdKategorii"]);
+                cntrl.UsunProduktZDrzewa(drzewo, KluczProduktu(id, Convert.ToInt32(r["IdKategorii"])), "k" + r["IdKategorii"]);
             NowyProdukt();
             return "";
         }
