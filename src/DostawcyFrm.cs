@@ -74,10 +74,11 @@ namespace Obiadek43
             if (fz != null)
             {
                 foreach (DataRow r in Faktury.DajDlaFakturyZbiorczejIBezFaktury(Module1.podmiot, this.IdDostawcy, fz, new DataSet()).Tables["Faktury"].Rows)
-                    this.clbWZ.Items.Add(r["Faktura"].ToString(), r["FakturaZbiorcza"].ToString() == fz);
+                    this.clbWZ.SetItemChecked(this.clbWZ.Items.Add(r["Faktura"].ToString()), r["FakturaZbiorcza"].ToString() == fz);
                 this.lblSumaWZ.Text = "Wartość dołączonych WZ: " + this.cntrl.WartoscDokumentowZbiorczej(this.IdDostawcy, fz).ToString("n2")
                     + "   faktury zbiorczej: " + Convert.ToDecimal(((DataRowView)this.dgvZbiorcze.CurrentRow.DataBoundItem)["Wartosc"]).ToString("n2");
             }
+            this.clbWZ.Invalidate();
             this.wypelnianieWZ = false;
         }
 
