@@ -379,7 +379,7 @@ namespace Obiadek43
                                              GROUP BY Wydanie.Podmiot, WYDANIE.DataPosilku, Wydanie.Typ),0)) Wartosc
                         FROM Posilki
                         GROUP BY Posilki.Podmiot, POSILKI.DataPosilku, POSILKI.Typ, POSILKI.IloscDzieci, POSILKI.IloscPozost, POSILKI.IloscPersonelu, POSILKI.Menu
-                        HAVING Posilki.Podmiot=@0 and POSILKI.Typ<10 and Posilki.DataPosilku>=@1 and Posilki.DataPosilku<=@2 " + pFiltr + " ORDER BY POSILKI.DataPosilku, POSILKI.Typ";
+                        HAVING Posilki.Podmiot=@0 and POSILKI.Typ>0 and POSILKI.Typ<10 and Posilki.DataPosilku>=@1 and Posilki.DataPosilku<=@2 " + pFiltr + " ORDER BY POSILKI.DataPosilku, POSILKI.Typ";
 
             Module1.db.PolDajDS_DA(zapytanie, "Posilki", ds, pPodmiot, DbType.Int32, 32, pDataOd.Date, DbType.DateTime, 10, pDataDo.Date, DbType.DateTime, 10);
             ds.Tables["Posilki"].PrimaryKey = new DataColumn[] { ds.Tables["Posilki"].Columns["Podmiot"], ds.Tables["Posilki"].Columns["DataPosilku"], ds.Tables["Posilki"].Columns["Typ"] };

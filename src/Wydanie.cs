@@ -331,7 +331,7 @@ namespace Obiadek43
                 FROM PRODUKTY INNER JOIN (DOSTAWY INNER JOIN (POSILKI 
                                 INNER JOIN WYDANIE ON (POSILKI.Typ = WYDANIE.Typ) AND (POSILKI.DataPosilku = WYDANIE.DataPosilku)) 
                                 ON DOSTAWY.IdDostawy = WYDANIE.IdDostawy) ON PRODUKTY.IdProduktu = DOSTAWY.IdProduktu
-                WHERE (((WYDANIE.Typ)<0))  and Wydanie.Podmiot=@0 and Wydanie.DataPosilku=@1
+                WHERE (((WYDANIE.Typ)>0))  and Wydanie.Podmiot=@0 and Wydanie.DataPosilku=@1
                 GROUP BY WYDANIE.DataPosilku, PRODUKTY.Nazwa, PRODUKTY.Jedn, PRODUKTY.Kalorie, PRODUKTY.Symbol, Produkty.IdProduktu, PRODUKTY.Przelicz, WYDANIE.ProcSpozycia
                 ORDER BY PRODUKTY.Nazwa";
 
@@ -364,7 +364,7 @@ namespace Obiadek43
                 FROM PRODUKTY INNER JOIN (DOSTAWY INNER JOIN (POSILKI 
                                 INNER JOIN WYDANIE ON (POSILKI.Typ = WYDANIE.Typ) AND (POSILKI.DataPosilku = WYDANIE.DataPosilku)) 
                                 ON DOSTAWY.IdDostawy = WYDANIE.IdDostawy) ON PRODUKTY.IdProduktu = DOSTAWY.IdProduktu
-                WHERE WYDANIE.Typ<0 and Wydanie.Podmiot=@0 and Wydanie.DataPosilku=@1 " + pFiltr +
+                WHERE WYDANIE.Typ>0 and Wydanie.Podmiot=@0 and Wydanie.DataPosilku=@1 " + pFiltr +
                 @"GROUP BY WYDANIE.DataPosilku, PRODUKTY.Nazwa, PRODUKTY.Jedn, PRODUKTY.Kalorie, PRODUKTY.Symbol, Produkty.IdProduktu, PRODUKTY.Przelicz, WYDANIE.ProcSpozycia, Wydanie.Typ ORDER BY Wydanie.Typ, PRODUKTY.Nazwa";
 
             Module1.db.PolDajDS_DA(sql, "WydanieDoRaportu", ds, pPodmiot, DbType.Int32, 32, pdata.Date, DbType.DateTime, 10);
@@ -396,7 +396,7 @@ namespace Obiadek43
                 FROM PRODUKTY INNER JOIN (DOSTAWY INNER JOIN (POSILKI 
                                 INNER JOIN WYDANIE ON (POSILKI.Typ = WYDANIE.Typ) AND (POSILKI.DataPosilku = WYDANIE.DataPosilku)) 
                                 ON DOSTAWY.IdDostawy = WYDANIE.IdDostawy) ON PRODUKTY.IdProduktu = DOSTAWY.IdProduktu
-                WHERE WYDANIE.Typ<0 and Wydanie.Podmiot=@0 and Wydanie.DataPosilku>=@1 and Wydanie.DataPosilku<=@2 " + pFiltr +
+                WHERE WYDANIE.Typ>0 and Wydanie.Podmiot=@0 and Wydanie.DataPosilku>=@1 and Wydanie.DataPosilku<=@2 " + pFiltr +
                 @"GROUP BY WYDANIE.DataPosilku, PRODUKTY.Nazwa, PRODUKTY.Jedn, PRODUKTY.Kalorie, PRODUKTY.Symbol, Produkty.IdProduktu, PRODUKTY.Przelicz, WYDANIE.ProcSpozycia, Wydanie.Typ ORDER BY Wydanie.DataPosilku, Wydanie.Typ, PRODUKTY.Nazwa";
 
             Module1.db.PolDajDS_DA(sql, "WydanieDoRaportu", ds, pPodmiot, DbType.Int32, 32, pDataOd.Date, DbType.DateTime, 10, pDataDo.Date, DbType.DateTime, 10);
