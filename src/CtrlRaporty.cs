@@ -321,7 +321,8 @@ namespace Obiadek43
 
         Boolean CzyPosilekWGrupie(int nrPosilku, int grupaPosilkow)
         {
-            return DefPosilkow.CzyIstniejeWGrupie(Module1.podmiot, grupaPosilkow, nrPosilku);
+            // Group 0 is the option "all groups", so every meal belongs to it.
+            return grupaPosilkow == 0 || DefPosilkow.CzyIstniejeWGrupie(Module1.podmiot, grupaPosilkow, nrPosilku);
         }
 
         public int DajIleOsob(DSRaporty ds)

@@ -297,9 +297,8 @@ namespace Obiadek43
                                     (select sum(WartoscNetto) from Faktury where FakturaZbiorcza=FakturyZbiorcze.FakturaZbiorcza and IdDostawcy=FakturyZbiorcze.IdDostawcy) as WartoscNettoPoz,
                                     (select sum(WartoscVAT) from Faktury where FakturaZbiorcza=FakturyZbiorcze.FakturaZbiorcza and IdDostawcy=FakturyZbiorcze.IdDostawcy) as WartoscVATPoz
                                    from FakturyZbiorcze where Podmiot=@0", "FakturyZbiorcze", ds, pPodmiot, DbType.Int32, 32);
-            // The key leaves out Podmiot because the query is already filtered to one company;
-            // IdDostawcy with FakturaZbiorcza are unique within it.
-            ds.Tables["FakturyZbiorcze"].PrimaryKey = new DataColumn[] { ds.Tables["FakturyZbiorcze"].Columns["IdDostawcy"], ds.Tables["FakturyZbiorcze"].Columns["FakturaZbiorcza"] };
+            // The key includes Podmiot, as the typed FindByPodmiotIdDostawcyFakturaZbiorcza expects.
+            ds.Tables["FakturyZbiorcze"].PrimaryKey = new DataColumn[] { ds.Tables["FakturyZbiorcze"].Columns["Podmiot"], ds.Tables["FakturyZbiorcze"].Columns["IdDostawcy"], ds.Tables["FakturyZbiorcze"].Columns["FakturaZbiorcza"] };
             return ds;
         }
 
@@ -321,9 +320,8 @@ namespace Obiadek43
                                     (select sum(WartoscNetto) from Faktury where FakturaZbiorcza=FakturyZbiorcze.FakturaZbiorcza and IdDostawcy=FakturyZbiorcze.IdDostawcy) as WartoscNettoPoz,
                                     (select sum(WartoscVAT) from Faktury where FakturaZbiorcza=FakturyZbiorcze.FakturaZbiorcza and IdDostawcy=FakturyZbiorcze.IdDostawcy) as WartoscVATPoz
                                    from FakturyZbiorcze where Podmiot=@0 and DataWystawienia >= @1 and DataWystawienia <= @2", "FakturyZbiorcze", ds, pPodmiot, DbType.Int32, 32, pDataOd, DbType.DateTime, 10, pDataDo, DbType.DateTime, 10);
-            // Same two-column key as in DajWszystkoBezPrzedzialDat, since Podmiot is fixed by the
-            // filter.
-            ds.Tables["FakturyZbiorcze"].PrimaryKey = new DataColumn[] { ds.Tables["FakturyZbiorcze"].Columns["IdDostawcy"], ds.Tables["FakturyZbiorcze"].Columns["FakturaZbiorcza"] };
+            // Same three-column key as in DajWszystkoBezPrzedzialDat.
+            ds.Tables["FakturyZbiorcze"].PrimaryKey = new DataColumn[] { ds.Tables["FakturyZbiorcze"].Columns["Podmiot"], ds.Tables["FakturyZbiorcze"].Columns["IdDostawcy"], ds.Tables["FakturyZbiorcze"].Columns["FakturaZbiorcza"] };
             return ds;
         }
 

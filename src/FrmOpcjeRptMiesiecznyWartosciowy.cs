@@ -5,8 +5,8 @@ namespace Obiadek43
 {
     /// <summary>
     /// Options of the consumption report (5): the period, the meal group and food or non-food.
-    /// The meal types of the group (all types without a group) fill the report's group columns
-    /// in the order of their numbers.
+    /// The meal types of the group (all types without a group), stocktaking aside, fill the
+    /// report's group columns in the order of their numbers.
     /// </summary>
     internal class FrmOpcjeRptMiesiecznyWartosciowy : Form
     {
@@ -166,8 +166,10 @@ namespace Obiadek43
             else
                 DefPosilkow.DajWszystkoGrupa(Module1.podmiot, ctrl.wybranaGrupa, ds);
             ctrl.ZerujGrupyPosilkow();
-            for (int i = 0; i < ds.DefPosilkow.Rows.Count && i < 6; i++)
-                ctrl.UstawGrupePosilku(i, ((DSGrupyDefPosilkow.DefPosilkowRow)ds.DefPosilkow.Rows[i]).Typ);
+            int kolumna = 0;
+            foreach (DSGrupyDefPosilkow.DefPosilkowRow r in ds.DefPosilkow.Rows)
+                if (r.Typ > 0 && kolumna < 6)
+                    ctrl.UstawGrupePosilku(kolumna++, r.Typ);
             ctrl.anuluj = false;
             Close();
         }
