@@ -39,7 +39,8 @@ namespace Obiadek43.Tests
         /// <summary>
         /// The working day with two meals: breakfast for 20 (2 l of milk and 10 loaves of bread,
         /// delivered on the WZ document WZ/1) and dinner for 25 (3 l of milk); and a stocktaking
-        /// write-off of 1 l of milk on the same day (meal type -1 of the group 0).
+        /// write-off of 1 l of milk on the same day (meal type -1 of the group 0, which
+        /// Struktury.ZalozTabele creates).
         /// </summary>
         public static void DzienZPosilkami()
         {
@@ -47,8 +48,6 @@ namespace Obiadek43.Tests
             Chleb.Dopisz();
             new Faktury(0, "HURT", "WZ/1", null, true, Dzien.AddDays(-1), Dzien.AddDays(-1), 40, 38.10m, 1.90m, "", DateTime.Now).Dopisz();
             new Dostawy(0, null, Chleb.idProduktu, "HURT", Dzien.AddDays(-1), 20, 2m, false, "WZ/1", 1, 40, 38.10m, 1.90m, 5, "5%", false, null, "", "", DateTime.Now).Dopisz();
-            new GrupyPosilkow { podmiot = 0, idGrupy = 0, nazwaGrupy = "Inwentaryzacja", grupaNorm = "P", domyslnyRozklad = "", procDziennegoSpoz = 1, oper = "" }.Dopisz();
-            new DefPosilkow { podmiot = 0, typ = Module1.OZN_INWENT, nazwaPosilku = "Inwentaryzacja", idGrupy = 0, oper = "" }.Dopisz();
 
             new Posilki { podmiot = 0, dataPosilku = Dzien, typ = 1, iloscDzieci = 18, iloscPersonelu = 2, iloscPozost = 0, rozkladOsob = "", menu = "Kakao, chleb", oper = "" }.Dopisz();
             new Posilki { podmiot = 0, dataPosilku = Dzien, typ = 2, iloscDzieci = 22, iloscPersonelu = 2, iloscPozost = 1, rozkladOsob = "", menu = "Zupa mleczna", oper = "" }.Dopisz();
