@@ -49,6 +49,16 @@ namespace Obiadek43
             this.lblSzczegoly = new System.Windows.Forms.Label();
             this.lblSlad = new System.Windows.Forms.Label();
             this.MagTree = new System.Windows.Forms.TreeView();
+            this.rbInwentaryzacja = new System.Windows.Forms.RadioButton();
+            this.btnWydaj = new System.Windows.Forms.Button();
+            this.btnCofnij = new System.Windows.Forms.Button();
+            this.btnOsoby = new System.Windows.Forms.Button();
+            this.btnZPlanu = new System.Windows.Forms.Button();
+            this.lblPodsumowanie = new System.Windows.Forms.Label();
+            this.pnlDolny = new System.Windows.Forms.Panel();
+            this.dgvJadlospis = new System.Windows.Forms.DataGridView();
+            this.dgvKategorie = new System.Windows.Forms.DataGridView();
+            this.dsKategorie = new Obiadek43.DSKategorie();
             this.imgDrzewo = new System.Windows.Forms.ImageList(this.components);
             this.mnuKartoteki = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuGrupyPosilkow = new System.Windows.Forms.ToolStripMenuItem();
@@ -372,10 +382,15 @@ namespace Obiadek43
             this.pnlLewy.Controls.Add(this.btnSzukaj);
             this.pnlLewy.Controls.Add(this.lblSzczegoly);
             this.pnlLewy.Controls.Add(this.lblSlad);
+            this.pnlLewy.Controls.Add(this.btnWydaj);
+            this.pnlLewy.Controls.Add(this.btnCofnij);
+            this.pnlLewy.Controls.Add(this.btnOsoby);
+            this.pnlLewy.Controls.Add(this.btnZPlanu);
+            this.pnlLewy.Controls.Add(this.lblPodsumowanie);
             this.pnlLewy.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnlLewy.Location = new System.Drawing.Point(0, 24);
             this.pnlLewy.Name = "pnlLewy";
-            this.pnlLewy.Size = new System.Drawing.Size(300, 676);
+            this.pnlLewy.Size = new System.Drawing.Size(300, 700);
             this.pnlLewy.TabIndex = 1;
             // 
             // lblData
@@ -403,9 +418,10 @@ namespace Obiadek43
             this.grpPosilki.Controls.Add(this.rbPosilek3);
             this.grpPosilki.Controls.Add(this.rbPosilek4);
             this.grpPosilki.Controls.Add(this.rbPosilek5);
+            this.grpPosilki.Controls.Add(this.rbInwentaryzacja);
             this.grpPosilki.Location = new System.Drawing.Point(10, 42);
             this.grpPosilki.Name = "grpPosilki";
-            this.grpPosilki.Size = new System.Drawing.Size(280, 160);
+            this.grpPosilki.Size = new System.Drawing.Size(280, 185);
             this.grpPosilki.TabIndex = 2;
             this.grpPosilki.TabStop = false;
             this.grpPosilki.Text = "Posiłki dnia";
@@ -454,6 +470,16 @@ namespace Obiadek43
             this.rbPosilek5.TabIndex = 4;
             this.rbPosilek5.Tag = 5;
             this.rbPosilek5.CheckedChanged += new System.EventHandler(this.rbPosilek_CheckedChanged);
+            // 
+            // rbInwentaryzacja
+            // 
+            this.rbInwentaryzacja.Location = new System.Drawing.Point(10, 155);
+            this.rbInwentaryzacja.Name = "rbInwentaryzacja";
+            this.rbInwentaryzacja.Size = new System.Drawing.Size(260, 24);
+            this.rbInwentaryzacja.TabIndex = 5;
+            this.rbInwentaryzacja.Tag = -1;
+            this.rbInwentaryzacja.Text = "Inwentaryzacja (niedobory)";
+            this.rbInwentaryzacja.CheckedChanged += new System.EventHandler(this.rbPosilek_CheckedChanged);
             // 
             // btnUtworzPosilek
             // 
@@ -527,6 +553,90 @@ namespace Obiadek43
             this.lblSlad.TabIndex = 10;
             this.lblSlad.Visible = false;
             // 
+            // btnWydaj
+            // 
+            this.btnWydaj.Location = new System.Drawing.Point(10, 515);
+            this.btnWydaj.Name = "btnWydaj";
+            this.btnWydaj.Size = new System.Drawing.Size(280, 30);
+            this.btnWydaj.TabIndex = 11;
+            this.btnWydaj.Text = "Wydaj produkt do posiłku";
+            this.btnWydaj.UseVisualStyleBackColor = true;
+            this.btnWydaj.Click += new System.EventHandler(this.btnWydaj_Click);
+            // 
+            // btnCofnij
+            // 
+            this.btnCofnij.Location = new System.Drawing.Point(10, 550);
+            this.btnCofnij.Name = "btnCofnij";
+            this.btnCofnij.Size = new System.Drawing.Size(280, 30);
+            this.btnCofnij.TabIndex = 12;
+            this.btnCofnij.Text = "Cofnij wydanie produktu";
+            this.btnCofnij.UseVisualStyleBackColor = true;
+            this.btnCofnij.Click += new System.EventHandler(this.btnCofnij_Click);
+            // 
+            // btnOsoby
+            // 
+            this.btnOsoby.Location = new System.Drawing.Point(10, 585);
+            this.btnOsoby.Name = "btnOsoby";
+            this.btnOsoby.Size = new System.Drawing.Size(280, 30);
+            this.btnOsoby.TabIndex = 13;
+            this.btnOsoby.Text = "Osoby i jadłospis posiłku";
+            this.btnOsoby.UseVisualStyleBackColor = true;
+            this.btnOsoby.Click += new System.EventHandler(this.btnOsoby_Click);
+            // 
+            // btnZPlanu
+            // 
+            this.btnZPlanu.Location = new System.Drawing.Point(10, 620);
+            this.btnZPlanu.Name = "btnZPlanu";
+            this.btnZPlanu.Size = new System.Drawing.Size(280, 30);
+            this.btnZPlanu.TabIndex = 14;
+            this.btnZPlanu.Text = "Utwórz posiłki z planu";
+            this.btnZPlanu.UseVisualStyleBackColor = true;
+            this.btnZPlanu.Click += new System.EventHandler(this.btnZPlanu_Click);
+            // 
+            // lblPodsumowanie
+            // 
+            this.lblPodsumowanie.Location = new System.Drawing.Point(10, 655);
+            this.lblPodsumowanie.Name = "lblPodsumowanie";
+            this.lblPodsumowanie.Size = new System.Drawing.Size(280, 40);
+            this.lblPodsumowanie.TabIndex = 15;
+            // 
+            // pnlDolny
+            // 
+            this.pnlDolny.Controls.Add(this.dgvJadlospis);
+            this.pnlDolny.Controls.Add(this.dgvKategorie);
+            this.pnlDolny.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.pnlDolny.Name = "pnlDolny";
+            this.pnlDolny.Size = new System.Drawing.Size(700, 260);
+            this.pnlDolny.TabIndex = 3;
+            // 
+            // dgvJadlospis
+            // 
+            this.dgvJadlospis.AllowUserToAddRows = false;
+            this.dgvJadlospis.AllowUserToDeleteRows = false;
+            this.dgvJadlospis.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvJadlospis.Name = "dgvJadlospis";
+            this.dgvJadlospis.ReadOnly = true;
+            this.dgvJadlospis.RowHeadersVisible = false;
+            this.dgvJadlospis.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvJadlospis.TabIndex = 0;
+            // 
+            // dgvKategorie
+            // 
+            this.dgvKategorie.AllowUserToAddRows = false;
+            this.dgvKategorie.AllowUserToDeleteRows = false;
+            this.dgvKategorie.DataMember = "Kategorie";
+            this.dgvKategorie.DataSource = this.dsKategorie;
+            this.dgvKategorie.Dock = System.Windows.Forms.DockStyle.Right;
+            this.dgvKategorie.Name = "dgvKategorie";
+            this.dgvKategorie.ReadOnly = true;
+            this.dgvKategorie.RowHeadersVisible = false;
+            this.dgvKategorie.Size = new System.Drawing.Size(420, 260);
+            this.dgvKategorie.TabIndex = 1;
+            // 
+            // dsKategorie
+            // 
+            this.dsKategorie.DataSetName = "DSKategorie";
+            // 
             // MagTree
             // 
             this.MagTree.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -548,8 +658,9 @@ namespace Obiadek43
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.ClientSize = new System.Drawing.Size(1000, 700);
+            this.ClientSize = new System.Drawing.Size(1100, 760);
             this.Controls.Add(this.MagTree);
+            this.Controls.Add(this.pnlDolny);
             this.Controls.Add(this.pnlLewy);
             this.Controls.Add(this.mnuGlowne);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
@@ -591,6 +702,16 @@ namespace Obiadek43
         private System.Windows.Forms.Label lblSzczegoly;
         private System.Windows.Forms.Label lblSlad;
         internal System.Windows.Forms.TreeView MagTree;
+        private System.Windows.Forms.RadioButton rbInwentaryzacja;
+        private System.Windows.Forms.Button btnWydaj;
+        private System.Windows.Forms.Button btnCofnij;
+        private System.Windows.Forms.Button btnOsoby;
+        private System.Windows.Forms.Button btnZPlanu;
+        private System.Windows.Forms.Label lblPodsumowanie;
+        private System.Windows.Forms.Panel pnlDolny;
+        private System.Windows.Forms.DataGridView dgvJadlospis;
+        private System.Windows.Forms.DataGridView dgvKategorie;
+        private Obiadek43.DSKategorie dsKategorie;
         private System.Windows.Forms.ImageList imgDrzewo;
         private System.Windows.Forms.ToolStripMenuItem mnuKartoteki;
         private System.Windows.Forms.ToolStripMenuItem mnuGrupyPosilkow;

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using Infra.Bazy;
 using Microsoft.VisualBasic;
@@ -26,6 +27,8 @@ namespace Obiadek43
         private GlownaCntrl cntrl = new GlownaCntrl();
         private bool zalogowano = false;
         private bool odswiezanie = false;
+        private int idProduktu = 0;
+        private DataView wydaniaDnia;
 
         public ObiadekGlowna()
         {
@@ -82,6 +85,59 @@ namespace Obiadek43
         }
 
         /// <summary>
+        /// The day's issues per meal and product, "WydaniaPosilkow" (planned ones in planning mode).
+        /// </summary>
+        public static DataTable DajWydaniaDnia()
+        {
+            DataSet ds = new DataSet();
+            if (Module1.nextPosilek)
+                Produkty.WydaniaPosilkowNext(Module1.podmiot, Module1.BIEZACA_DATA, ds);
+            else
+                ProcFun.DajWydaniaNaDzien(Module1.podmiot, Module1.BIEZACA_DATA, ds);
+            return ds.Tables["WydaniaPosilkow"];
+        }
+
+        /// <summary>
+        /// The totals of the meal slots from the day's issues: value, mass, kcal and the nutrients
+        /// (SklWMenu, indexed by the Module1 constants), all net of waste.
+        /// </summary>
+        public static void PoliczPosilki(DataTable wydania)
+        {
+            string[] skladniki = new string[17];
+            skladniki[Module1.BIALKA] = "BialkaR"; skladniki[Module1.TLUSZCZE_4] = "Tluszcze";
+            skladniki[Module1.TLUSZCZENASYCONE] = "TluszczeNasycone"; skladniki[Module1.WEGLOWODANY_5] = "Weglowodany";
+            skladniki[Module1.WEGLOWODANYCUKRY] = "WeglowodanyCukry"; skladniki[Module1.SOL] = "Sol";
+            skladniki[Module1.BLONNIK] = "Blonnik"; skladniki[Module1.CA_6] = "Ca"; skladniki[Module1.P_7] = "P";
+            skladniki[Module1.FE_8] = "Fe"; skladniki[Module1.MG_9] = "Mg"; skladniki[Module1.WITA_10] = "WitA";
+            skladniki[Module1.WITB1_11] = "WitB1"; skladniki[Module1.WITB2_12] = "WitB2"; skladniki[Module1.WITC_13] = "WitC";
+            for (int k = 1; k <= Module1.LPOSILKOW; k++)
+            {
+                DanePosilku dp = Module1.posilki[k];
+                dp.lPozycji = 0;
+                dp.SKal = dp.SMasa = dp.SWart = 0;
+                dp.SklWMenu = new decimal[17];
+            }
+            foreach (DataRow r in wydania.Rows)
+            {
+                int typ = Convert.ToInt32(r["Typ"]);
+                if (typ < 1 || typ > Module1.LPOSILKOW) continue;
+                DanePosilku dp = Module1.posilki[typ];
+                decimal masa = Liczba(r["Masa"]) * Liczba(r["ProcSpozycia"]) / 100;
+                dp.lPozycji++;
+                dp.SWart += Liczba(r["Wartosc"]);
+                dp.SMasa += masa;
+                dp.SKal += Liczba(r["Kalorie"]) * Liczba(r["ProcSpozycia"]) / 100;
+                for (int i = 0; i < skladniki.Length; i++)
+                    if (skladniki[i] != null) dp.SklWMenu[i] += masa * Liczba(r[skladniki[i]]);
+            }
+        }
+
+        private static decimal Liczba(object wartosc)
+        {
+            return wartosc == DBNull.Value ? 0 : Convert.ToDecimal(wartosc);
+        }
+
+        /// <summary>
         /// Makes the meal type current, with the meal group it belongs to.
         /// </summary>
         public static void WybierzPosilek(int typ)
@@ -124,7 +180,7 @@ namespace Obiadek43
         private void OdswiezDzien()
         {
             WczytajPosilki();
-            if (Module1.TypPosilku < 1 || Module1.TypPosilku > Module1.LPOSILKOW || Module1.posilki[Module1.TypPosilku].Nazwa == "")
+            if (Module1.TypPosilku != Module1.OZN_INWENT && (Module1.TypPosilku < 1 || Module1.TypPosilku > Module1.LPOSILKOW || Module1.posilki[Module1.TypPosilku].Nazwa == ""))
             {
                 Module1.TypPosilku = 0;
                 for (int k = Module1.LPOSILKOW; k >= 1; k--)
@@ -133,6 +189,25 @@ namespace Obiadek43
             WybierzPosilek(Module1.TypPosilku);
             PokazPosilki();
             PokazDrzewo();
+        }
+
+        /// <summary>
+        /// The day's menu of the current meal, the meal totals, the norms and the category grid.
+        /// </summary>
+        private void PokazJadlospis()
+        {
+            wydaniaDnia = new DataView(DajWydaniaDnia()) { RowFilter = "Typ=" + Module1.TypPosilku };
+            dgvJadlospis.DataSource = wydaniaDnia;
+            PoliczPosilki(wydaniaDnia.Table);
+            dsKategorie.Clear();
+            if (Module1.aktGrupaPosilkow != null)
+            {
+                cntrl.ObliczNormy();
+                Module1.WyliczNormyKategorii(dsKategorie);
+            }
+            int k = cntrl.DajIndeksAktualnegoPosilku();
+            lblPodsumowanie.Text = k == 0 ? "" : "Wartość: " + Module1.posilki[k].SWart.ToString("n2") + " zł" +
+                (Module1.posilki[k].lJedzacych > 0 ? ", kcal na osobę: " + (Module1.posilki[k].SKal / Module1.posilki[k].lJedzacych).ToString("n1") : "");
         }
 
         private void PokazPosilki()
@@ -147,7 +222,12 @@ namespace Obiadek43
                 przyciski[k].Text = dp.Nazwa == "" ? k + ". -" : k + ". " + dp.Nazwa + (dp.Utworzony ? " (utworzony, osób: " + dp.lJedzacych + ")" : "");
                 przyciski[k].Checked = k == aktualny;
             }
+            rbInwentaryzacja.Checked = Module1.TypPosilku == Module1.OZN_INWENT;
+            rbInwentaryzacja.Enabled = !Module1.nextPosilek;
             btnUtworzPosilek.Enabled = Module1.aktGrupaPosilkow != null && !cntrl.CzyAktualnyPosilekUtworzony();
+            btnWydaj.Enabled = btnCofnij.Enabled = btnOsoby.Enabled = Module1.aktGrupaPosilkow != null;
+            btnZPlanu.Visible = !Module1.nextPosilek && PosilkiNext.CzyIstniejeWDniu(Module1.podmiot, Module1.BIEZACA_DATA);
+            PokazJadlospis();
             odswiezanie = false;
         }
 
@@ -202,11 +282,111 @@ namespace Obiadek43
         private void MagTree_AfterSelect(object sender, TreeViewEventArgs e)
         {
             lblSzczegoly.Text = cntrl.PokazSzczegoly(MagTree);
+            idProduktu = e.Node.Name.StartsWith("p") ? Module1.IndeksProd(e.Node.Name) : 0;
         }
 
         private void btnSzukaj_Click(object sender, EventArgs e)
         {
-            new ProduktyCntrl().SzukajProduktu(MagTree, false, this);
+            ProduktyCntrl pc = new ProduktyCntrl();
+            pc.SzukajProduktu(MagTree, false, this);
+            if (pc.idProduktu > 0) idProduktu = pc.idProduktu;
+        }
+
+        //================================ Wydania ====================
+        private void btnWydaj_Click(object sender, EventArgs e)
+        {
+            if (idProduktu <= 0)
+            {
+                MessageBox.Show("Wybierz produkt w drzewie magazynu", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            using (WydanieFrm frm = new WydanieFrm(cntrl, idProduktu))
+                if (frm.ShowDialog(this) != DialogResult.OK) return;
+            WczytajPosilki();
+            PokazPosilki();
+            PokazDrzewo();
+        }
+
+        /// <summary>
+        /// Takes the chosen product of the menu back from the current meal: its Wydanie rows are
+        /// deleted and the stock returns (in planning mode its WydanieNext row is deleted).
+        /// </summary>
+        private void btnCofnij_Click(object sender, EventArgs e)
+        {
+            if (dgvJadlospis.CurrentRow == null)
+            {
+                Narzedzia.OknaDialogowe.AsteriskSzablon("Nie zaznaczono pozycji", "Uwaga!");
+                return;
+            }
+            DataRowView wiersz = (DataRowView)dgvJadlospis.CurrentRow.DataBoundItem;
+            CofnijWydanie(Convert.ToInt32(wiersz["IdProduktu"]));
+            PokazPosilki();
+            PokazDrzewo();
+        }
+
+        public static void CofnijWydanie(int idProduktu)
+        {
+            if (Module1.nextPosilek)
+            {
+                WydanieNext plan = WydanieNext.DajObiekt(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, idProduktu);
+                if (plan != null) plan.Usun();
+                return;
+            }
+            Wydanie[] wydania = Wydanie.DajDostawyDlaWydaniaProduktu(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, idProduktu);
+            if (wydania == null) return;
+            Module1.db.OtworzPolaczenie();
+            bool transakcja = Module1.db.OtworzTransakcje();
+            try
+            {
+                foreach (Wydanie w in wydania)
+                {
+                    w.Usun();
+                    Module1.MagObj.ZmienStan("p" + idProduktu, w.ilosc.Value);
+                }
+                if (transakcja) Module1.db.ZamknijTransakcje(true);
+            }
+            catch (Exception)
+            {
+                if (transakcja) Module1.db.ZamknijTransakcje(false);
+                throw;
+            }
+            finally
+            {
+                Module1.db.ZamknijPolaczenie();
+            }
+        }
+
+        private void btnOsoby_Click(object sender, EventArgs e)
+        {
+            Posilki posilek = Posilki.DajObiekt(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku);
+            if (Module1.nextPosilek)
+            {
+                PosilkiNext plan = PosilkiNext.DajObiekt(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku);
+                posilek = plan == null ? null : new Posilki(plan.podmiot, plan.dataPosilku, plan.typ, plan.iloscDzieci, plan.iloscPersonelu,
+                    plan.iloscPozost, 0, plan.rozkladOsob, plan.menu, plan.oper, plan.dataCzas);
+            }
+            if (posilek == null)
+            {
+                MessageBox.Show("Posiłek nie został utworzony", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            using (GrupyPosilkowIlosciOsobFrm frm = new GrupyPosilkowIlosciOsobFrm(true, Module1.aktGrupaPosilkow, posilek))
+                frm.ShowDialog(this);
+            WczytajPosilki();
+            PokazPosilki();
+        }
+
+        private void btnZPlanu_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                cntrl.UtworzPosilkiZPropozycji();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                MessageBox.Show("Raport braków zapisano w pliku " + System.IO.Path.GetTempPath() + "RaportRoznic.txt", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            OdswiezDzien();
         }
 
         //================================ Kartoteki ====================

@@ -1,0 +1,144 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Obiadek43.Tests
+{
+    /// <summary>
+    /// Issuing food to a meal, undoing it, the day's nutrition against the norms, next-day planning
+    /// and stocktaking shortages, as the main window joins MagazynCls, GlownaCntrl, Module1 and ProcFun.
+    /// </summary>
+    [Collection("Baza")]
+    public class WydanieTesty
+    {
+        private GlownaCntrl cntrl = new GlownaCntrl();
+
+        public WydanieTesty()
+        {
+            BazaTestowa.Nowa("ObiadekTestWydanie");
+            DaneTestowe.Kuchnia();
+            Module1.nextPosilek = false;
+            Module1.BIEZACA_DATA = DaneTestowe.Dzien;
+            ObiadekGlowna.WczytajPosilki();
+            ObiadekGlowna.WybierzPosilek(1);
+        }
+
+        /// <summary>Issues through the issue dialog to the current meal; returns the messages shown.</summary>
+        private string Wydaj(int idProduktu, decimal ilosc)
+        {
+            using (WydanieFrm frm = new WydanieFrm(cntrl, idProduktu))
+            {
+                BazaTestowa.Pole<NumericUpDown>(frm, "nudIlosc").Value = ilosc;
+                return BazaTestowa.Komunikat(() => BazaTestowa.Wywolaj(frm, "btnWydaj_Click"));
+            }
+        }
+
+        private DataTable Wydania()
+        {
+            return Module1.db.PolDajDT_DA("select * from Wydanie order by Typ, IdDostawy");
+        }
+
+        [Fact]
+        public void WydanieZDwochDostawWyceniaOstatniaResztaWartosciDostawy()
+        {
+            Dostawy druga = new Dostawy(0, null, DaneTestowe.Mleko.idProduktu, "HURT", DaneTestowe.Dzien.AddDays(-1), 5, 3.5m, false, "F/1", 2,
+                17.49m, 16.66m, 0.83m, 5, "5%", false, null, "", "", DateTime.Now);
+            druga.Dopisz();
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 12));
+            ObiadekGlowna.WybierzPosilek(2);
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 3));
+
+            DataTable w = Wydania();
+            Assert.Equal(3, w.Rows.Count);
+            Assert.Equal(35.00m, w.Rows[0]["WartoscP"]);
+            Assert.Equal(7.00m, w.Rows[1]["WartoscP"]);
+            Assert.Equal(10.49m, w.Rows[2]["WartoscP"]);
+            Assert.True(Posilki.CzyIstnieje(0, DaneTestowe.Dzien, 1));
+            Assert.Equal(0m, cntrl.DajStanAktualny(DaneTestowe.Mleko.idProduktu.Value, DaneTestowe.Dzien));
+        }
+
+        [Fact]
+        public void WydanieWiekszeNizZaznaczoneDostawyJestOdmowioneBezZapisu()
+        {
+            Assert.StartsWith("Zaznaczone dostawy mają 10", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 11));
+            Assert.Equal(0, Wydania().Rows.Count);
+            Assert.False(Posilki.CzyIstnieje(0, DaneTestowe.Dzien, 1));
+        }
+
+        [Fact]
+        public void CofniecieWydaniaZwracaStan()
+        {
+            cntrl.PokazDrzewo(new TreeView(), false);
+            Wydaj(DaneTestowe.Mleko.idProduktu.Value, 4);
+            Assert.Equal(6m, Module1.MagObj.DajStan("p" + DaneTestowe.Mleko.idProduktu));
+
+            ObiadekGlowna.CofnijWydanie(DaneTestowe.Mleko.idProduktu.Value);
+            Assert.Equal(0, Wydania().Rows.Count);
+            Assert.Equal(10m, Module1.MagObj.DajStan("p" + DaneTestowe.Mleko.idProduktu));
+            Assert.Equal(10m, cntrl.DajStanAktualny(DaneTestowe.Mleko.idProduktu.Value, DaneTestowe.Dzien));
+        }
+
+        [Fact]
+        public void NormyKategoriiLiczaGramyNaOsobePoWydaniu()
+        {
+            new Kategorie { podmiot = 0, nazwa = "Warzywa", norma = 300, procentNormy = 1, opis = "", nr = 2, oper = "" }.Dopisz();
+            Wydaj(DaneTestowe.Mleko.idProduktu.Value, 2);
+            ObiadekGlowna.WczytajPosilki();
+
+            ObiadekGlowna.PoliczPosilki(ObiadekGlowna.DajWydaniaDnia());
+            Assert.Equal(7.00m, Module1.posilki[1].SWart);
+            Assert.Equal(2 * 1.03m * 64, Module1.posilki[1].SKal);
+
+            DSKategorie ds = new DSKategorie();
+            Module1.WyliczNormyKategorii(ds);
+            DSKategorie.KategorieRow nabial = ds.Kategorie.FindByIdKategorii(DaneTestowe.Nabial.idKategorii.Value);
+            Assert.Equal(Math.Round(2 * 1000 * 1.03m / 23, 3), Math.Round(nabial.Wydano, 3));
+            Assert.Equal(Math.Round(nabial.Wydano / 500 * 100, 2), nabial.ProcentWykonania);
+            foreach (DSKategorie.KategorieRow r in ds.Kategorie.Rows)
+                if (r.Nazwa == "Warzywa") Assert.Equal(0m, r.ProcentWykonania);
+        }
+
+        [Fact]
+        public void PlanDwochPosilkowStajeSiePosilkamiZBrakamiWRaporcie()
+        {
+            Module1.nextPosilek = true;
+            Module1.BIEZACA_DATA = DaneTestowe.Dzien.AddDays(1);
+            ObiadekGlowna.WczytajPosilki();
+            ObiadekGlowna.WybierzPosilek(1);
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 3));
+            ObiadekGlowna.WybierzPosilek(2);
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 9));
+            Assert.Equal(0, Wydania().Rows.Count);
+            Assert.True(PosilkiNext.CzyIstniejeWDniu(0, Module1.BIEZACA_DATA));
+
+            Module1.nextPosilek = false;
+            ObiadekGlowna.WczytajPosilki();
+            // Mono opens no document with Process.Start; the window then names the report file.
+            try { cntrl.UtworzPosilkiZPropozycji(); } catch (System.ComponentModel.Win32Exception) { }
+            Assert.True(Posilki.CzyIstnieje(0, Module1.BIEZACA_DATA, 1));
+            Assert.True(Posilki.CzyIstnieje(0, Module1.BIEZACA_DATA, 2));
+            DataTable w = Wydania();
+            Assert.Equal(3m, w.Rows[0]["Ilosc"]);
+            Assert.Equal(7m, w.Rows[1]["Ilosc"]);
+            string raport = File.ReadAllText(Path.Combine(Path.GetTempPath(), "RaportRoznic.txt"));
+            Assert.Contains("Obiad", raport);
+            Assert.Contains("Zabrakło " + 2m.ToString("n3") + "l", raport);
+            Assert.False(PosilkiNext.CzyIstniejeWDniu(0, Module1.BIEZACA_DATA));
+        }
+
+        [Fact]
+        public void NiedoborInwentaryzacyjnyZmniejszaStanINieJestPosilkiem()
+        {
+            ObiadekGlowna.WybierzPosilek(Module1.OZN_INWENT);
+            Assert.Equal(0, Module1.aktGrupaPosilkow.idGrupy);
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 1));
+            Assert.Equal(9m, cntrl.DajStanAktualny(DaneTestowe.Mleko.idProduktu.Value, DaneTestowe.Dzien));
+            Assert.Equal(0, ObiadekGlowna.DajWydaniaDnia().Rows.Count);
+            ObiadekGlowna.WczytajPosilki();
+            for (int k = 1; k <= Module1.LPOSILKOW; k++)
+                Assert.False(Module1.posilki[k].Utworzony);
+        }
+    }
+}
