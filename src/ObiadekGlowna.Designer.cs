@@ -483,7 +483,7 @@ namespace Obiadek43
             // 
             // btnUtworzPosilek
             // 
-            this.btnUtworzPosilek.Location = new System.Drawing.Point(10, 210);
+            this.btnUtworzPosilek.Location = new System.Drawing.Point(10, 245);
             this.btnUtworzPosilek.Name = "btnUtworzPosilek";
             this.btnUtworzPosilek.Size = new System.Drawing.Size(280, 30);
             this.btnUtworzPosilek.TabIndex = 3;
@@ -493,7 +493,7 @@ namespace Obiadek43
             // 
             // chkPlanowanie
             // 
-            this.chkPlanowanie.Location = new System.Drawing.Point(10, 250);
+            this.chkPlanowanie.Location = new System.Drawing.Point(10, 295);
             this.chkPlanowanie.Name = "chkPlanowanie";
             this.chkPlanowanie.Size = new System.Drawing.Size(280, 24);
             this.chkPlanowanie.TabIndex = 4;
@@ -503,7 +503,7 @@ namespace Obiadek43
             // rbZywnosc
             // 
             this.rbZywnosc.Checked = true;
-            this.rbZywnosc.Location = new System.Drawing.Point(10, 280);
+            this.rbZywnosc.Location = new System.Drawing.Point(10, 325);
             this.rbZywnosc.Name = "rbZywnosc";
             this.rbZywnosc.Size = new System.Drawing.Size(280, 24);
             this.rbZywnosc.TabIndex = 5;
@@ -513,7 +513,7 @@ namespace Obiadek43
             // 
             // rbNieZywnosc
             // 
-            this.rbNieZywnosc.Location = new System.Drawing.Point(10, 305);
+            this.rbNieZywnosc.Location = new System.Drawing.Point(10, 350);
             this.rbNieZywnosc.Name = "rbNieZywnosc";
             this.rbNieZywnosc.Size = new System.Drawing.Size(280, 24);
             this.rbNieZywnosc.TabIndex = 6;
@@ -521,7 +521,7 @@ namespace Obiadek43
             // 
             // chkAlfabetycznie
             // 
-            this.chkAlfabetycznie.Location = new System.Drawing.Point(10, 335);
+            this.chkAlfabetycznie.Location = new System.Drawing.Point(10, 380);
             this.chkAlfabetycznie.Name = "chkAlfabetycznie";
             this.chkAlfabetycznie.Size = new System.Drawing.Size(280, 24);
             this.chkAlfabetycznie.TabIndex = 7;
@@ -530,7 +530,7 @@ namespace Obiadek43
             // 
             // btnSzukaj
             // 
-            this.btnSzukaj.Location = new System.Drawing.Point(10, 365);
+            this.btnSzukaj.Location = new System.Drawing.Point(10, 410);
             this.btnSzukaj.Name = "btnSzukaj";
             this.btnSzukaj.Size = new System.Drawing.Size(280, 30);
             this.btnSzukaj.TabIndex = 8;
@@ -540,14 +540,14 @@ namespace Obiadek43
             // 
             // lblSzczegoly
             // 
-            this.lblSzczegoly.Location = new System.Drawing.Point(10, 405);
+            this.lblSzczegoly.Location = new System.Drawing.Point(10, 450);
             this.lblSzczegoly.Name = "lblSzczegoly";
             this.lblSzczegoly.Size = new System.Drawing.Size(280, 24);
             this.lblSzczegoly.TabIndex = 9;
             // 
             // lblSlad
             // 
-            this.lblSlad.Location = new System.Drawing.Point(10, 435);
+            this.lblSlad.Location = new System.Drawing.Point(10, 480);
             this.lblSlad.Name = "lblSlad";
             this.lblSlad.Size = new System.Drawing.Size(280, 48);
             this.lblSlad.TabIndex = 10;
@@ -555,7 +555,7 @@ namespace Obiadek43
             // 
             // btnWydaj
             // 
-            this.btnWydaj.Location = new System.Drawing.Point(10, 515);
+            this.btnWydaj.Location = new System.Drawing.Point(10, 560);
             this.btnWydaj.Name = "btnWydaj";
             this.btnWydaj.Size = new System.Drawing.Size(280, 30);
             this.btnWydaj.TabIndex = 11;
@@ -565,7 +565,7 @@ namespace Obiadek43
             // 
             // btnCofnij
             // 
-            this.btnCofnij.Location = new System.Drawing.Point(10, 550);
+            this.btnCofnij.Location = new System.Drawing.Point(10, 595);
             this.btnCofnij.Name = "btnCofnij";
             this.btnCofnij.Size = new System.Drawing.Size(280, 30);
             this.btnCofnij.TabIndex = 12;
@@ -575,7 +575,7 @@ namespace Obiadek43
             // 
             // btnOsoby
             // 
-            this.btnOsoby.Location = new System.Drawing.Point(10, 585);
+            this.btnOsoby.Location = new System.Drawing.Point(10, 630);
             this.btnOsoby.Name = "btnOsoby";
             this.btnOsoby.Size = new System.Drawing.Size(280, 30);
             this.btnOsoby.TabIndex = 13;
@@ -585,7 +585,7 @@ namespace Obiadek43
             // 
             // btnZPlanu
             // 
-            this.btnZPlanu.Location = new System.Drawing.Point(10, 620);
+            this.btnZPlanu.Location = new System.Drawing.Point(10, 665);
             this.btnZPlanu.Name = "btnZPlanu";
             this.btnZPlanu.Size = new System.Drawing.Size(280, 30);
             this.btnZPlanu.TabIndex = 14;
@@ -595,7 +595,7 @@ namespace Obiadek43
             // 
             // lblPodsumowanie
             // 
-            this.lblPodsumowanie.Location = new System.Drawing.Point(10, 655);
+            this.lblPodsumowanie.Location = new System.Drawing.Point(10, 700);
             this.lblPodsumowanie.Name = "lblPodsumowanie";
             this.lblPodsumowanie.Size = new System.Drawing.Size(280, 40);
             this.lblPodsumowanie.TabIndex = 15;
