@@ -43,7 +43,7 @@ namespace Obiadek43.Tests
         [Fact]
         public void WydanieZDwochDostawWyceniaOstatniaResztaWartosciDostawy()
         {
-            Dostawy druga = new Dostawy(0, null, DaneTestowe.Mleko.idProduktu, "HURT", DaneTestowe.Dzien.AddDays(-1), 5, 3.5m, false, "F/1", 2,
+            Dostawy druga = new Dostawy(0, null, DaneTestowe.Mleko.idProduktu, "HURT", DaneTestowe.Dzien, 5, 3.5m, false, "F/1", 2,
                 17.49m, 16.66m, 0.83m, 5, "5%", false, null, "", "", DateTime.Now);
             druga.Dopisz();
             Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 12));
