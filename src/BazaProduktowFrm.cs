@@ -19,7 +19,7 @@ namespace Obiadek43
         private int idProduktu = 0;
         private int idKategorii = 0;
 
-        /// <summary>Produkty fields shown in the nutrient grid (per 100 g), with their labels.</summary>
+        /// <summary>Produkty fields shown in the nutrient grid (per kilogram of product), with their labels.</summary>
         private static readonly string[,] Skladniki = {
             { "kalorie", "Energia [kcal]" }, { "bialkaR", "Białko [g]" }, { "bialkaZw", "Białko zwierzęce [g]" },
             { "bialkaRosl", "Białko roślinne [g]" }, { "tluszcze", "Tłuszcze [g]" }, { "tluszczeNasycone", "Kwasy tłuszczowe nasycone [g]" },

@@ -71,7 +71,7 @@ namespace Obiadek43
             this.clbWZ.Items.Clear();
             string fz = Wybrany(this.dgvZbiorcze, "FakturaZbiorcza");
             this.lblSumaWZ.Text = "";
-            if (fz != null)
+            if (fz != null && this.IdDostawcy != null)
             {
                 foreach (DataRow r in Faktury.DajDlaFakturyZbiorczejIBezFaktury(Module1.podmiot, this.IdDostawcy, fz, new DataSet()).Tables["Faktury"].Rows)
                     this.clbWZ.SetItemChecked(this.clbWZ.Items.Add(r["Faktura"].ToString()), r["FakturaZbiorcza"].ToString() == fz);

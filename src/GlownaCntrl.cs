@@ -546,7 +546,7 @@ namespace Obiadek43
                     {
                         if (tabela.ToLower() == "wydanie" || tabela.ToLower() == "posilki")
                         {
-                            lin = lin.Replace("),9,", "),99,");
+                            lin = lin.Replace("),9,", "),-1,");
                         }
                         if (wymienStaryPodmiot)
                         {

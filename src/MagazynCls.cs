@@ -147,7 +147,8 @@ namespace Obiadek43
 
         /// <summary>
         /// Spreads the issued quantity over the ticked delivery rows in table order until nothing
-        /// is left to issue. All writes happen inside one transaction that is committed at the end.
+        /// is left to issue. All writes happen inside one transaction that is committed at the end
+        /// and rolled back when a write fails.
         /// </summary>
         public void WydanieZMagazynu(
             int pIdProduktu, decimal pIloscWydana, decimal pProcOdpadu, DateTime pDataWydania, DSDostawyDoWydania ds)
@@ -158,28 +159,39 @@ namespace Obiadek43
             decimal cc = pIloscWydana;
             Module1.db.OtworzPolaczenie();
             Module1.db.OtworzTransakcje();
-            int i = 0;
-            // The loop reads rows by index with no bound check, so the ticked rows must together
-            // hold at least pIloscWydana, or Rows[i] runs past the end and throws.
-            while (cc > 0)             
+            try
             {
-                DSDostawyDoWydania.SWydRow r = (DSDostawyDoWydania.SWydRow)ds.SWyd.Rows[i];
-                if(r.Zaznaczona == false)
+                int i = 0;
+                // The loop reads rows by index with no bound check, so the ticked rows must together
+                // hold at least pIloscWydana, or Rows[i] runs past the end and throws.
+                while (cc > 0)             
                 {
-                    i++;
-                    continue;
-                }
-                decimal sm = r.Stan;
+                    DSDostawyDoWydania.SWydRow r = (DSDostawyDoWydania.SWydRow)ds.SWyd.Rows[i];
+                    if(r.Zaznaczona == false)
+                    {
+                        i++;
+                        continue;
+                    }
+                    decimal sm = r.Stan;
                 
-                r.Stan = WydanieZMagazynu1Dostawa(r.Stan, cc, pDataWydania, pProcOdpadu, r.IdDostawy, Module1.TypPosilku);
-                // The amount taken from this delivery is the stock before minus the stock after.
-                // For example, 3 left of 5 to issue with 2 in stock takes 2, so 1 remains for the
-                // next row.
-                cc = cc - (sm - r.Stan);
-                i++;
+                    r.Stan = WydanieZMagazynu1Dostawa(r.Stan, cc, pDataWydania, pProcOdpadu, r.IdDostawy, Module1.TypPosilku);
+                    // The amount taken from this delivery is the stock before minus the stock after.
+                    // For example, 3 left of 5 to issue with 2 in stock takes 2, so 1 remains for the
+                    // next row.
+                    cc = cc - (sm - r.Stan);
+                    i++;
+                }
+                Module1.db.ZamknijTransakcje(true);
             }
-            Module1.db.ZamknijTransakcje(true);
-            Module1.db.ZamknijPolaczenie();
+            catch (Exception)
+            {
+                Module1.db.ZamknijTransakcje(false);
+                throw;
+            }
+            finally
+            {
+                Module1.db.ZamknijPolaczenie();
+            }
         }
 
 
@@ -259,7 +271,16 @@ namespace Obiadek43
                 w1.wartoscP = Math.Round(ww, 2, System.MidpointRounding.AwayFromZero);
             }
             w1.podmiot = Module1.podmiot;
-            w1.Dopisz();
+            // A second issue of the delivery to the same meal adds to the meal's issue of it.
+            Wydanie bylo = Wydanie.DajObiekt(w1.podmiot, w1.dataPosilku, w1.typ, w1.idDostawy);
+            if (bylo == null)
+                w1.Dopisz();
+            else
+            {
+                bylo.ilosc += w1.ilosc;
+                bylo.wartoscP += w1.wartoscP;
+                bylo.Modyfikuj();
+            }
             // Product stock is reduced by the quantity actually taken, not by the quantity asked
             // for.
             ZmienStan("p" + dd.idProduktu.Value.ToString(), -w1.ilosc.Value);

@@ -269,7 +269,7 @@ namespace Obiadek43
                     CONVERT(decimal(16,3),
                         SUM((CASE WHEN Posilki.IloscDzieci+Posilki.IloscPersonelu+Posilki.IloscPozost>0 THEN (Wydanie.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * Wydanie.ProcSpozycia) / 
                             (Posilki.IloscDzieci + Posilki.IloscPersonelu + Posilki.IloscPozost) ELSE 0 END))) AS SIloscGramow,
-                    CONVERT(decimal(16,3),SUM((Wydanie.Ilosc * PrzydzialKategorii.Procent * Produkty.Przelicz * Wydanie.ProcSpozycia))) AS OgolemGramow,
+                    CONVERT(decimal(16,3),SUM((Wydanie.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * Wydanie.ProcSpozycia))) AS OgolemGramow,
                     CONVERT(decimal(3,2),Kategorie.ProcentNormy) AS ProcNormy,
                     CONVERT(int,Kategorie.Nr) AS Nr
                 FROM Produkty 
@@ -315,7 +315,7 @@ namespace Obiadek43
                     CONVERT(decimal(16,3),
                         SUM((WydanieNext.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia) / 
                             (PosilkiNext.IloscDzieci + PosilkiNext.IloscPersonelu + PosilkiNext.IloscPozost))) AS SIloscGramow,
-                    CONVERT(decimal(16,3),SUM((WydanieNext.Ilosc * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia))) AS OgolemGramow,
+                    CONVERT(decimal(16,3),SUM((WydanieNext.Ilosc * 1000 * PrzydzialKategorii.Procent * Produkty.Przelicz * WydanieNext.ProcSpozycia))) AS OgolemGramow,
                     CONVERT(decimal(3,2),Kategorie.ProcentNormy) AS ProcNormy,
                     CONVERT(int,Kategorie.Nr) AS Nr
                 FROM Produkty 

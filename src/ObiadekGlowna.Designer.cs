@@ -390,7 +390,7 @@ namespace Obiadek43
             this.pnlLewy.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnlLewy.Location = new System.Drawing.Point(0, 24);
             this.pnlLewy.Name = "pnlLewy";
-            this.pnlLewy.Size = new System.Drawing.Size(300, 700);
+            this.pnlLewy.Size = new System.Drawing.Size(400, 700);
             this.pnlLewy.TabIndex = 1;
             // 
             // lblData
@@ -421,7 +421,7 @@ namespace Obiadek43
             this.grpPosilki.Controls.Add(this.rbInwentaryzacja);
             this.grpPosilki.Location = new System.Drawing.Point(10, 42);
             this.grpPosilki.Name = "grpPosilki";
-            this.grpPosilki.Size = new System.Drawing.Size(280, 185);
+            this.grpPosilki.Size = new System.Drawing.Size(380, 185);
             this.grpPosilki.TabIndex = 2;
             this.grpPosilki.TabStop = false;
             this.grpPosilki.Text = "Posiłki dnia";
@@ -430,7 +430,7 @@ namespace Obiadek43
             // 
             this.rbPosilek1.Location = new System.Drawing.Point(10, 20);
             this.rbPosilek1.Name = "rbPosilek1";
-            this.rbPosilek1.Size = new System.Drawing.Size(260, 24);
+            this.rbPosilek1.Size = new System.Drawing.Size(360, 24);
             this.rbPosilek1.TabIndex = 0;
             this.rbPosilek1.Tag = 1;
             this.rbPosilek1.CheckedChanged += new System.EventHandler(this.rbPosilek_CheckedChanged);
@@ -439,7 +439,7 @@ namespace Obiadek43
             // 
             this.rbPosilek2.Location = new System.Drawing.Point(10, 47);
             this.rbPosilek2.Name = "rbPosilek2";
-            this.rbPosilek2.Size = new System.Drawing.Size(260, 24);
+            this.rbPosilek2.Size = new System.Drawing.Size(360, 24);
             this.rbPosilek2.TabIndex = 1;
             this.rbPosilek2.Tag = 2;
             this.rbPosilek2.CheckedChanged += new System.EventHandler(this.rbPosilek_CheckedChanged);
@@ -448,7 +448,7 @@ namespace Obiadek43
             // 
             this.rbPosilek3.Location = new System.Drawing.Point(10, 74);
             this.rbPosilek3.Name = "rbPosilek3";
-            this.rbPosilek3.Size = new System.Drawing.Size(260, 24);
+            this.rbPosilek3.Size = new System.Drawing.Size(360, 24);
             this.rbPosilek3.TabIndex = 2;
             this.rbPosilek3.Tag = 3;
             this.rbPosilek3.CheckedChanged += new System.EventHandler(this.rbPosilek_CheckedChanged);
@@ -457,7 +457,7 @@ namespace Obiadek43
             // 
             this.rbPosilek4.Location = new System.Drawing.Point(10, 101);
             this.rbPosilek4.Name = "rbPosilek4";
-            this.rbPosilek4.Size = new System.Drawing.Size(260, 24);
+            this.rbPosilek4.Size = new System.Drawing.Size(360, 24);
             this.rbPosilek4.TabIndex = 3;
             this.rbPosilek4.Tag = 4;
             this.rbPosilek4.CheckedChanged += new System.EventHandler(this.rbPosilek_CheckedChanged);
@@ -466,7 +466,7 @@ namespace Obiadek43
             // 
             this.rbPosilek5.Location = new System.Drawing.Point(10, 128);
             this.rbPosilek5.Name = "rbPosilek5";
-            this.rbPosilek5.Size = new System.Drawing.Size(260, 24);
+            this.rbPosilek5.Size = new System.Drawing.Size(360, 24);
             this.rbPosilek5.TabIndex = 4;
             this.rbPosilek5.Tag = 5;
             this.rbPosilek5.CheckedChanged += new System.EventHandler(this.rbPosilek_CheckedChanged);
@@ -475,7 +475,7 @@ namespace Obiadek43
             // 
             this.rbInwentaryzacja.Location = new System.Drawing.Point(10, 155);
             this.rbInwentaryzacja.Name = "rbInwentaryzacja";
-            this.rbInwentaryzacja.Size = new System.Drawing.Size(260, 24);
+            this.rbInwentaryzacja.Size = new System.Drawing.Size(360, 24);
             this.rbInwentaryzacja.TabIndex = 5;
             this.rbInwentaryzacja.Tag = -1;
             this.rbInwentaryzacja.Text = "Inwentaryzacja (niedobory)";
@@ -485,7 +485,7 @@ namespace Obiadek43
             // 
             this.btnUtworzPosilek.Location = new System.Drawing.Point(10, 245);
             this.btnUtworzPosilek.Name = "btnUtworzPosilek";
-            this.btnUtworzPosilek.Size = new System.Drawing.Size(280, 30);
+            this.btnUtworzPosilek.Size = new System.Drawing.Size(380, 30);
             this.btnUtworzPosilek.TabIndex = 3;
             this.btnUtworzPosilek.Text = "Utwórz posiłek";
             this.btnUtworzPosilek.UseVisualStyleBackColor = true;
@@ -495,7 +495,7 @@ namespace Obiadek43
             // 
             this.chkPlanowanie.Location = new System.Drawing.Point(10, 295);
             this.chkPlanowanie.Name = "chkPlanowanie";
-            this.chkPlanowanie.Size = new System.Drawing.Size(280, 24);
+            this.chkPlanowanie.Size = new System.Drawing.Size(380, 24);
             this.chkPlanowanie.TabIndex = 4;
             this.chkPlanowanie.Text = "Planowanie posiłków (propozycja)";
             this.chkPlanowanie.CheckedChanged += new System.EventHandler(this.chkPlanowanie_CheckedChanged);
@@ -505,7 +505,7 @@ namespace Obiadek43
             this.rbZywnosc.Checked = true;
             this.rbZywnosc.Location = new System.Drawing.Point(10, 325);
             this.rbZywnosc.Name = "rbZywnosc";
-            this.rbZywnosc.Size = new System.Drawing.Size(280, 24);
+            this.rbZywnosc.Size = new System.Drawing.Size(380, 24);
             this.rbZywnosc.TabIndex = 5;
             this.rbZywnosc.TabStop = true;
             this.rbZywnosc.Text = "Artykuły żywnościowe";
@@ -515,7 +515,7 @@ namespace Obiadek43
             // 
             this.rbNieZywnosc.Location = new System.Drawing.Point(10, 350);
             this.rbNieZywnosc.Name = "rbNieZywnosc";
-            this.rbNieZywnosc.Size = new System.Drawing.Size(280, 24);
+            this.rbNieZywnosc.Size = new System.Drawing.Size(380, 24);
             this.rbNieZywnosc.TabIndex = 6;
             this.rbNieZywnosc.Text = "Artykuły nieżywnościowe";
             // 
@@ -523,7 +523,7 @@ namespace Obiadek43
             // 
             this.chkAlfabetycznie.Location = new System.Drawing.Point(10, 380);
             this.chkAlfabetycznie.Name = "chkAlfabetycznie";
-            this.chkAlfabetycznie.Size = new System.Drawing.Size(280, 24);
+            this.chkAlfabetycznie.Size = new System.Drawing.Size(380, 24);
             this.chkAlfabetycznie.TabIndex = 7;
             this.chkAlfabetycznie.Text = "Produkty alfabetycznie";
             this.chkAlfabetycznie.CheckedChanged += new System.EventHandler(this.chkAlfabetycznie_CheckedChanged);
@@ -532,7 +532,7 @@ namespace Obiadek43
             // 
             this.btnSzukaj.Location = new System.Drawing.Point(10, 410);
             this.btnSzukaj.Name = "btnSzukaj";
-            this.btnSzukaj.Size = new System.Drawing.Size(280, 30);
+            this.btnSzukaj.Size = new System.Drawing.Size(380, 30);
             this.btnSzukaj.TabIndex = 8;
             this.btnSzukaj.Text = "Szukaj produktu";
             this.btnSzukaj.UseVisualStyleBackColor = true;
@@ -542,14 +542,14 @@ namespace Obiadek43
             // 
             this.lblSzczegoly.Location = new System.Drawing.Point(10, 450);
             this.lblSzczegoly.Name = "lblSzczegoly";
-            this.lblSzczegoly.Size = new System.Drawing.Size(280, 24);
+            this.lblSzczegoly.Size = new System.Drawing.Size(380, 24);
             this.lblSzczegoly.TabIndex = 9;
             // 
             // lblSlad
             // 
             this.lblSlad.Location = new System.Drawing.Point(10, 480);
             this.lblSlad.Name = "lblSlad";
-            this.lblSlad.Size = new System.Drawing.Size(280, 48);
+            this.lblSlad.Size = new System.Drawing.Size(380, 48);
             this.lblSlad.TabIndex = 10;
             this.lblSlad.Visible = false;
             // 
@@ -557,7 +557,7 @@ namespace Obiadek43
             // 
             this.btnWydaj.Location = new System.Drawing.Point(10, 560);
             this.btnWydaj.Name = "btnWydaj";
-            this.btnWydaj.Size = new System.Drawing.Size(280, 30);
+            this.btnWydaj.Size = new System.Drawing.Size(380, 30);
             this.btnWydaj.TabIndex = 11;
             this.btnWydaj.Text = "Wydaj produkt do posiłku";
             this.btnWydaj.UseVisualStyleBackColor = true;
@@ -567,7 +567,7 @@ namespace Obiadek43
             // 
             this.btnCofnij.Location = new System.Drawing.Point(10, 595);
             this.btnCofnij.Name = "btnCofnij";
-            this.btnCofnij.Size = new System.Drawing.Size(280, 30);
+            this.btnCofnij.Size = new System.Drawing.Size(380, 30);
             this.btnCofnij.TabIndex = 12;
             this.btnCofnij.Text = "Cofnij wydanie produktu";
             this.btnCofnij.UseVisualStyleBackColor = true;
@@ -577,7 +577,7 @@ namespace Obiadek43
             // 
             this.btnOsoby.Location = new System.Drawing.Point(10, 630);
             this.btnOsoby.Name = "btnOsoby";
-            this.btnOsoby.Size = new System.Drawing.Size(280, 30);
+            this.btnOsoby.Size = new System.Drawing.Size(380, 30);
             this.btnOsoby.TabIndex = 13;
             this.btnOsoby.Text = "Osoby i jadłospis posiłku";
             this.btnOsoby.UseVisualStyleBackColor = true;
@@ -587,7 +587,7 @@ namespace Obiadek43
             // 
             this.btnZPlanu.Location = new System.Drawing.Point(10, 665);
             this.btnZPlanu.Name = "btnZPlanu";
-            this.btnZPlanu.Size = new System.Drawing.Size(280, 30);
+            this.btnZPlanu.Size = new System.Drawing.Size(380, 30);
             this.btnZPlanu.TabIndex = 14;
             this.btnZPlanu.Text = "Utwórz posiłki z planu";
             this.btnZPlanu.UseVisualStyleBackColor = true;
@@ -597,7 +597,7 @@ namespace Obiadek43
             // 
             this.lblPodsumowanie.Location = new System.Drawing.Point(10, 700);
             this.lblPodsumowanie.Name = "lblPodsumowanie";
-            this.lblPodsumowanie.Size = new System.Drawing.Size(280, 40);
+            this.lblPodsumowanie.Size = new System.Drawing.Size(380, 40);
             this.lblPodsumowanie.TabIndex = 15;
             // 
             // pnlDolny
@@ -642,7 +642,7 @@ namespace Obiadek43
             this.MagTree.Dock = System.Windows.Forms.DockStyle.Fill;
             this.MagTree.HideSelection = false;
             this.MagTree.ImageList = this.imgDrzewo;
-            this.MagTree.Location = new System.Drawing.Point(300, 24);
+            this.MagTree.Location = new System.Drawing.Point(400, 24);
             this.MagTree.Name = "MagTree";
             this.MagTree.Size = new System.Drawing.Size(700, 676);
             this.MagTree.TabIndex = 2;
@@ -658,7 +658,7 @@ namespace Obiadek43
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.ClientSize = new System.Drawing.Size(1100, 760);
+            this.ClientSize = new System.Drawing.Size(1200, 760);
             this.Controls.Add(this.MagTree);
             this.Controls.Add(this.pnlDolny);
             this.Controls.Add(this.pnlLewy);

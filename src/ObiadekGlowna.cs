@@ -155,7 +155,8 @@ namespace Obiadek43
                 intro.ShowDialog();
                 if (!intro.logowanieOK)
                 {
-                    Close();
+                    // Closed once the load has returned: Mono disposes a form closed in Load while Application.Run still shows it.
+                    BeginInvoke(new MethodInvoker(Close));
                     return;
                 }
             }
@@ -301,7 +302,7 @@ namespace Obiadek43
                 return;
             }
             using (WydanieFrm frm = new WydanieFrm(cntrl, idProduktu))
-                if (frm.ShowDialog(this) != DialogResult.OK) return;
+                frm.ShowDialog(this);
             WczytajPosilki();
             PokazPosilki();
             PokazDrzewo();

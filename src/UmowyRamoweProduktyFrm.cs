@@ -224,6 +224,8 @@ namespace Obiadek43
 			lstProdukty.Items[i].Focused = true;
 
 			MessageBox.Show("Produkt nie ma zdefiniowanego kodu CPV. Przydzielenie jest niemożliwe!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			// Mono ignores NewValue, so the tick is also taken back once the event is over.
+			BeginInvoke(new MethodInvoker(() => lstProdukty.Items[i].Checked = false));
 		}
 
 

@@ -30,11 +30,17 @@ namespace Obiadek43
             produkt = Produkty.DajObiekt(Module1.podmiot, idProduktu);
             lblProdukt.Text = produkt.nazwa + " (" + produkt.jedn + ")";
             nudOdpad.Value = produkt.odpad ?? 0;
-            Wydanie.DajDostawyDoWydaniaProduktu(Module1.podmiot, idProduktu, Module1.BIEZACA_DATA, ds);
-            foreach (DSDostawyDoWydania.SWydRow r in ds.SWyd.Rows)
-                r.Zaznaczona = true;
+            WczytajDostawy();
             dgvDostawy.DataSource = ds.SWyd;
             dgvDostawy.Enabled = !Module1.nextPosilek;
+        }
+
+        private void WczytajDostawy()
+        {
+            ds.SWyd.Clear();
+            Wydanie.DajDostawyDoWydaniaProduktu(Module1.podmiot, produkt.idProduktu.Value, Module1.BIEZACA_DATA, ds);
+            foreach (DSDostawyDoWydania.SWydRow r in ds.SWyd.Rows)
+                r.Zaznaczona = true;
         }
 
         private void InitializeComponent()
@@ -177,11 +183,27 @@ namespace Obiadek43
                 MessageBox.Show(blad, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (Module1.nextPosilek)
-                new WydanieNext(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, produkt.idProduktu, ilosc,
-                    1 - Math.Round(nudOdpad.Value / 100, 3, MidpointRounding.AwayFromZero), 0, "", DateTime.Now).Dopisz();
-            else
-                Module1.MagObj.WydanieZMagazynu(produkt.idProduktu.Value, ilosc, nudOdpad.Value, Module1.BIEZACA_DATA, ds);
+            try
+            {
+                WydanieNext plan = Module1.nextPosilek ? WydanieNext.DajObiekt(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, produkt.idProduktu) : null;
+                if (plan != null)
+                {
+                    plan.ilosc += ilosc;
+                    plan.Modyfikuj();
+                }
+                else if (Module1.nextPosilek)
+                    new WydanieNext(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, produkt.idProduktu, ilosc,
+                        1 - Math.Round(nudOdpad.Value / 100, 3, MidpointRounding.AwayFromZero), 0, "", DateTime.Now).Dopisz();
+                else
+                    Module1.MagObj.WydanieZMagazynu(produkt.idProduktu.Value, ilosc, nudOdpad.Value, Module1.BIEZACA_DATA, ds);
+            }
+            catch (Exception ex)
+            {
+                // The issue was rolled back: the deliveries are read again with their stock.
+                MessageBox.Show(ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                WczytajDostawy();
+                return;
+            }
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -137,6 +137,13 @@ namespace Obiadek43.Tests
             cntrl.DolaczDoZbiorczej("HURT", "WZ/1", null);
             Assert.Null(Faktury.DajObiekt(0, "HURT", "WZ/1").fakturaZbiorcza);
             Assert.Equal(0m, cntrl.WartoscDokumentowZbiorczej("HURT", "FZ/3"));
+
+            // The suppliers window with a collective invoice closes without an exception.
+            DostawcyFrm frm = new DostawcyFrm(cntrl);
+            frm.Show();
+            Application.DoEvents();
+            frm.Close();
+            Assert.True(frm.IsDisposed);
         }
 
         [Fact]

@@ -252,6 +252,21 @@ namespace Obiadek43.Tests
                 Assert.Equal(Color.Orange, umowa.ForeColor);
                 Assert.Equal("NAB01: Mleko", umowa.Nodes["cNAB01"].Text);
 
+                // A product without a CPV code can't be ticked, so it is never assigned.
+                Produkty chleb = new Produkty { podmiot = 0, symbol = "CHL", nazwa = "Chleb", jedn = "szt", przelicz = 0.5m, zlozony = false, kalorie = 250, idCPVWZZ = "", oper = "" };
+                chleb.Dopisz();
+                Pole<TreeView>(frm, "drzewo").SelectedNode = umowa;
+                using (UmowyRamoweProduktyFrm produkty = new UmowyRamoweProduktyFrm(Pole<TreeView>(frm, "drzewo"), new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)))
+                {
+                    produkty.Show();
+                    ListViewItem czerwony = produkty.lstProdukty.Items["b" + chleb.idProduktu];
+                    Assert.Equal("Produkt nie ma zdefiniowanego kodu CPV. Przydzielenie jest niemożliwe!", BazaTestowa.Komunikat(() => czerwony.Checked = true));
+                    Application.DoEvents();
+                    Assert.False(czerwony.Checked);
+                    Assert.Equal("Zaznacz produkty!", BazaTestowa.Komunikat(() => BazaTestowa.Wywolaj(produkty, "btnPrzydziel_Click")));
+                }
+                Assert.Equal(1, Module1.db.PolDajInt("select count(*) from Umowy_CPVWZZ"));
+
                 // A second contract with the same number is refused.
                 BazaTestowa.Wywolaj(frm, "NowaBtn_Click");
                 BazaTestowa.UstawTekst(frm, "tbxIdUmowy", "UR/1");

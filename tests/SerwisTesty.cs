@@ -104,7 +104,10 @@ namespace Obiadek43.Tests
         {
             File.WriteAllText(Path.Combine(folder, "Dostawcy.txt"), "[IdDostawcy],[Nazwa],[Oper],[DataCzas]\n'PIEK','Piekarnia','',CONVERT(DATETIME, '2026-03-01', 120)\n");
             File.WriteAllText(Path.Combine(folder, "Posilki.txt"), "[Podmiot],[DataPosilku],[Typ],[IloscDzieci],[IloscPersonelu],[IloscPracKuchni],[RozkladOsob],[Menu],[Oper],[DataCzas]\n"
-                + "7,CONVERT(DATETIME, '2026-03-11', 120),1,18,2,1,'1:18','Kasza','',CONVERT(DATETIME, '2026-03-11', 120)\n");
+                + "7,CONVERT(DATETIME, '2026-03-11', 120),1,18,2,1,'1:18','Kasza','',CONVERT(DATETIME, '2026-03-11', 120)\n"
+                + "7,CONVERT(DATETIME, '2026-03-11', 120),9,0,0,0,'','','',CONVERT(DATETIME, '2026-03-11', 120)\n");
+            File.WriteAllText(Path.Combine(folder, "Wydanie.txt"), "[Podmiot],[DataPosilku],[Typ],[IdDostawy],[Ilosc],[ProcSpozycia],[WartoscP],[Oper],[DataCzas]\n"
+                + "7,CONVERT(DATETIME, '2026-03-11', 120),9," + DaneTestowe.DostawaMleka.idDostawy + ",1.000,1.000,3.50,'',CONVERT(DATETIME, '2026-03-11', 120)\n");
             Assert.Equal("", WFolderze(() => new GlownaCntrl().importZWersji42(new Label())));
 
             Assert.Equal("Piekarnia", Dostawcy.DajObiekt(0, "PIEK").nazwa);
@@ -112,6 +115,9 @@ namespace Obiadek43.Tests
             Assert.Equal(18, p.iloscDzieci);
             Assert.Equal(1, p.iloscPozost);
             Assert.True(File.Exists(Path.Combine(folder, "Posilki.txt.wczytano")));
+            // The 4.2 stocktaking meal and its issue (type 9) arrive as the stocktaking type -1.
+            Assert.True(Posilki.CzyIstnieje(0, new DateTime(2026, 3, 11), Module1.OZN_INWENT));
+            Assert.Equal(1m, Wydanie.DajObiekt(0, new DateTime(2026, 3, 11), Module1.OZN_INWENT, DaneTestowe.DostawaMleka.idDostawy).ilosc);
             // The key from Wydanie to Posilki is back after the type fix-up.
             Exception blad = Assert.ThrowsAny<Exception>(() => new Wydanie(0, new DateTime(2026, 3, 12), 1, DaneTestowe.DostawaMleka.idDostawy, 1, 1, 3.5m, "", DateTime.Now).Dopisz());
             Assert.Contains("FOREIGN KEY", blad.Message);

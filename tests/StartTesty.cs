@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Windows.Forms;
 using Infra.Narzedzia;
 using Xunit;
 
@@ -56,6 +57,11 @@ namespace Obiadek43.Tests
                 BazaTestowa.Wywolaj(intro, "DalejBtn_Click");
                 Assert.True(intro.logowanieOK);
             }
+
+            // "Zakończ" on the login of the main window ends it without an exception.
+            ObiadekGlowna glowna = new ObiadekGlowna();
+            BazaTestowa.WOknie<IntroFrm>(intro => BazaTestowa.Wywolaj(intro, "ZamknijBtn_Click"), () => Application.Run(glowna));
+            Assert.True(glowna.IsDisposed);
         }
     }
 }

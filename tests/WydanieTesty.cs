@@ -60,6 +60,33 @@ namespace Obiadek43.Tests
         }
 
         [Fact]
+        public void DrugieWydanieDoPosilkuSumujeSieANieudaneWycofuje()
+        {
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 2));
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 0.1m));
+            DataTable w = Wydania();
+            Assert.Equal(1, w.Rows.Count);
+            Assert.Equal(2.1m, w.Rows[0]["Ilosc"]);
+            Assert.Equal(7.35m, w.Rows[0]["WartoscP"]);
+            Assert.Equal(7.9m, cntrl.DajStanAktualny(DaneTestowe.Mleko.idProduktu.Value, DaneTestowe.Dzien));
+
+            // The second delivery is unknown by the time it is issued: the first one's issue is
+            // rolled back, the error is shown and no transaction stays open.
+            new Dostawy(0, null, DaneTestowe.Mleko.idProduktu, "HURT", DaneTestowe.Dzien, 5, 3.5m, false, "F/1", 2,
+                17.5m, 16.67m, 0.83m, 5, "5%", false, null, "", "", DateTime.Now).Dopisz();
+            ObiadekGlowna.WybierzPosilek(2);
+            using (WydanieFrm frm = new WydanieFrm(cntrl, DaneTestowe.Mleko.idProduktu.Value))
+            {
+                BazaTestowa.Pole<NumericUpDown>(frm, "nudIlosc").Value = 10;
+                BazaTestowa.Pole<DSDostawyDoWydania>(frm, "ds").SWyd[1].IdDostawy = -5;
+                Assert.NotEqual("", BazaTestowa.Komunikat(() => BazaTestowa.Wywolaj(frm, "btnWydaj_Click")));
+            }
+            Assert.Equal(1, Wydania().Rows.Count);
+            Assert.True(Module1.db.OtworzTransakcje());
+            Module1.db.ZamknijTransakcje(false);
+        }
+
+        [Fact]
         public void WydanieWiekszeNizZaznaczoneDostawyJestOdmowioneBezZapisu()
         {
             Assert.StartsWith("Zaznaczone dostawy mają 10", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 11));
@@ -98,6 +125,11 @@ namespace Obiadek43.Tests
             Assert.Equal(Math.Round(nabial.Wydano / 500 * 100, 2), nabial.ProcentWykonania);
             foreach (DSKategorie.KategorieRow r in ds.Kategorie.Rows)
                 if (r.Nazwa == "Warzywa") Assert.Equal(0m, r.ProcentWykonania);
+
+            // Report 3's total for the category is in grams too: 2 l of 1.03 kg.
+            DSRaporty dsr = new DSRaporty();
+            Module1.VNormyKategorii(0, DaneTestowe.Dzien, "", dsr);
+            Assert.Equal(2 * 1000 * 1.03m, (decimal)dsr.Tables["VNormyKategorii"].Rows[0]["OgolemGramow"]);
         }
 
         [Fact]
