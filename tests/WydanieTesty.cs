@@ -141,7 +141,9 @@ namespace Obiadek43.Tests
             ObiadekGlowna.WybierzPosilek(1);
             Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 3));
             ObiadekGlowna.WybierzPosilek(2);
-            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 9));
+            // A second plan of the product for the meal adds to the first: 5 + 4 = 9.
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 5));
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 4));
             Assert.Equal(0, Wydania().Rows.Count);
             Assert.True(PosilkiNext.CzyIstniejeWDniu(0, Module1.BIEZACA_DATA));
 
