@@ -271,12 +271,14 @@ namespace Obiadek43
                 w1.wartoscP = Math.Round(ww, 2, System.MidpointRounding.AwayFromZero);
             }
             w1.podmiot = Module1.podmiot;
-            // A second issue of the delivery to the same meal adds to the meal's issue of it.
-            Wydanie bylo = Wydanie.DajObiekt(w1.podmiot, w1.dataPosilku, w1.typ, w1.idDostawy);
-            if (bylo == null)
+            // A second issue of the delivery to the same meal adds to the meal's issue of it,
+            // found among the delivery's issues read above.
+            int poz = Wydanie.SzukajPozWDT(w1, dwy.Tables["Wydanie"]);
+            if (poz < 0)
                 w1.Dopisz();
             else
             {
+                Wydanie bylo = Wydanie.DataRow2Wydanie(dwy.Tables["Wydanie"].Rows[poz]);
                 bylo.ilosc += w1.ilosc;
                 bylo.wartoscP += w1.wartoscP;
                 bylo.Modyfikuj();

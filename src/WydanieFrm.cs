@@ -185,15 +185,19 @@ namespace Obiadek43
             }
             try
             {
-                WydanieNext plan = Module1.nextPosilek ? WydanieNext.DajObiekt(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, produkt.idProduktu) : null;
-                if (plan != null)
+                if (Module1.nextPosilek)
                 {
-                    plan.ilosc += ilosc;
-                    plan.Modyfikuj();
+                    // A second plan of the product for the meal adds to the first.
+                    WydanieNext plan = WydanieNext.DajObiekt(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, produkt.idProduktu);
+                    if (plan == null)
+                        new WydanieNext(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, produkt.idProduktu, ilosc,
+                            1 - Math.Round(nudOdpad.Value / 100, 3, MidpointRounding.AwayFromZero), 0, "", DateTime.Now).Dopisz();
+                    else
+                    {
+                        plan.ilosc += ilosc;
+                        plan.Modyfikuj();
+                    }
                 }
-                else if (Module1.nextPosilek)
-                    new WydanieNext(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku, produkt.idProduktu, ilosc,
-                        1 - Math.Round(nudOdpad.Value / 100, 3, MidpointRounding.AwayFromZero), 0, "", DateTime.Now).Dopisz();
                 else
                     Module1.MagObj.WydanieZMagazynu(produkt.idProduktu.Value, ilosc, nudOdpad.Value, Module1.BIEZACA_DATA, ds);
             }
