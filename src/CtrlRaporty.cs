@@ -1197,13 +1197,15 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                 else
                 {
                     r1.Nazwa = "";
-                    // When fr is null the first check leaves cond false, so this branch runs with
-                    // fr null.
-                    if (!fr.dataWystawienia.HasValue)
+                    // A delivery whose invoice is missing keeps no issue date and no invoice value.
+                    if (fr == null || !fr.dataWystawienia.HasValue)
                         r1.SetDataWystawieniaNull();
                     else
                         r1.DataWystawienia = fr.dataWystawienia.Value;
-                    r1.Wartosc = fr.wartosc.Value;
+                    if (fr == null)
+                        r1.SetWartoscNull();
+                    else
+                        r1.Wartosc = fr.wartosc.Value;
                 }
                 fak = r.faktura;
             }
@@ -1259,8 +1261,8 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                     r2.IloscPozost1 += r.IloscPozost;
                     r2.Wartosc += r.Wartosc;
                     // The average per person is summed across meals for the day. A row with zero
-                    // people divides by zero in decimal and throws.
-                    r2.Srednio += Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                    // people adds 0, as the daily reports do.
+                    r2.Srednio += r.IloscDzieci + r.IloscPozost + r.IloscPersonelu > 0 ? Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero) : 0;
                 }
                 else if (r.Typ == grupyPosilkow[1])
                 {
@@ -1268,7 +1270,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                     r2.IloscPersonelu2 += r.IloscPersonelu;
                     r2.IloscPozost2 += r.IloscPozost;
                     r2.Wartosc += r.Wartosc;
-                    r2.Srednio += Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                    r2.Srednio += r.IloscDzieci + r.IloscPozost + r.IloscPersonelu > 0 ? Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero) : 0;
                 }
                 else if (r.Typ == grupyPosilkow[2])
                 {
@@ -1276,7 +1278,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                     r2.IloscPersonelu3 += r.IloscPersonelu;
                     r2.IloscPozost3 += r.IloscPozost;
                     r2.Wartosc += r.Wartosc;
-                    r2.Srednio += Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                    r2.Srednio += r.IloscDzieci + r.IloscPozost + r.IloscPersonelu > 0 ? Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero) : 0;
                 }
                 else if (r.Typ == grupyPosilkow[3])
                 {
@@ -1284,7 +1286,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                     r2.IloscPersonelu4 += r.IloscPersonelu;
                     r2.IloscPozost4 += r.IloscPozost;
                     r2.Wartosc += r.Wartosc;
-                    r2.Srednio += Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                    r2.Srednio += r.IloscDzieci + r.IloscPozost + r.IloscPersonelu > 0 ? Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero) : 0;
                 }
                 else if (r.Typ == grupyPosilkow[4])
                 {
@@ -1292,7 +1294,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                     r2.IloscPersonelu5 += r.IloscPersonelu;
                     r2.IloscPozost5 += r.IloscPozost;
                     r2.Wartosc += r.Wartosc;
-                    r2.Srednio += Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                    r2.Srednio += r.IloscDzieci + r.IloscPozost + r.IloscPersonelu > 0 ? Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero) : 0;
                 }
                 else if (r.Typ == grupyPosilkow[5])
                 {
@@ -1300,7 +1302,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                     r2.IloscPersonelu6 += r.IloscPersonelu;
                     r2.IloscPozost6 += r.IloscPozost;
                     r2.Wartosc += r.Wartosc;
-                    r2.Srednio += Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero);
+                    r2.Srednio += r.IloscDzieci + r.IloscPozost + r.IloscPersonelu > 0 ? Math.Round(r.Wartosc / (r.IloscDzieci + r.IloscPozost + r.IloscPersonelu), 2, MidpointRounding.AwayFromZero) : 0;
                 }
                 
             }

@@ -147,10 +147,9 @@ namespace Obiadek43
                     if (j + 1 < dsWydania.Tables["Wydanie"].Rows.Count)
                         sumaWydanOprocz_ost += wOstatnieWydanie.wartoscP.Value; // wydanie końcowe nie liczone
                 }
-                // Only fully issued deliveries are balanced; with no issues at all, iloscWydan
-                // stays 0 and this holds only for a zero-quantity delivery, when wOstatnieWydanie
-                // would be null.
-                if (dostawa.ilosc.Value <= iloscWydan)  // będzie wyrównane tylko wtedy kiedy dostawa wyprodukowana do końca
+                // Only fully issued deliveries with at least one issue are balanced; a
+                // zero-quantity delivery with no issues has nothing to correct.
+                if (wOstatnieWydanie != null && dostawa.ilosc.Value <= iloscWydan)  // będzie wyrównane tylko wtedy kiedy dostawa wyprodukowana do końca
                 {
                     // Example: delivery 10.00 with issues 3.33 and 3.33 before the last; the last
                     // becomes 10.00 − 6.66 = 3.34.

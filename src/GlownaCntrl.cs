@@ -75,7 +75,12 @@ namespace Obiadek43
             {
                 PosilkiNext pn = PosilkiNext.DataRow2PosilkiNext(dr);
                 Module1.TypPosilku = pn.typ.Value;
-                UtworzPosilek();
+                string blad = UtworzPosilek();
+                if (blad.Length > 0)
+                {
+                    MessageBox.Show(blad, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 Posilki p = Posilki.DajObiekt(Module1.podmiot, Module1.BIEZACA_DATA, Module1.TypPosilku);
                 p.iloscDzieci = pn.iloscDzieci.Value;
                 p.iloscPersonelu = pn.iloscPersonelu.Value;
@@ -90,44 +95,64 @@ namespace Obiadek43
                     WydanieNext wp = WydanieNext.DataRow2WydanieNext(drw);
                     decimal stanmag = DajStanAktualny(wp.idProduktu.Value, wp.dataPosilku.Value);
                     decimal iloscWydana = Math.Min(wp.ilosc.Value, stanmag);
+                    Produkty prod = Produkty.DajObiekt(Module1.podmiot, wp.idProduktu.Value);
                     Module1.db.OtworzPolaczenie();
                     Module1.db.OtworzTransakcje();
-                    if (ds.Tables["SWyd"] != null) ds.Tables["SWyd"].Clear();
-                    Wydanie.DajDostawyDoWydaniaProduktu(Module1.podmiot, wp.idProduktu.Value, Module1.BIEZACA_DATA, ds);
-                    Produkty prod = Produkty.DajObiekt(Module1.podmiot, wp.idProduktu.Value);
-                    decimal ile = 0;
-                    int indx = 0;
-                    while (iloscWydana > 0)
+                    try
                     {
-                        DataRow drwd = ds.Tables["SWyd"].Rows[indx];
-                        if (decimal.Parse(drwd["Stan"].ToString()) >= iloscWydana)
+                        if (ds.Tables["SWyd"] != null) ds.Tables["SWyd"].Clear();
+                        Wydanie.DajDostawyDoWydaniaProduktu(Module1.podmiot, wp.idProduktu.Value, Module1.BIEZACA_DATA, ds);
+                        decimal ile = 0;
+                        int indx = 0;
+                        while (iloscWydana > 0)
                         {
-                            ile = iloscWydana;
-                            iloscWydana = 0;
+                            DataRow drwd = ds.Tables["SWyd"].Rows[indx];
+                            if (decimal.Parse(drwd["Stan"].ToString()) >= iloscWydana)
+                            {
+                                ile = iloscWydana;
+                                iloscWydana = 0;
+                            }
+                            else
+                            {
+                                ile = decimal.Parse(drwd["Stan"].ToString());
+                                iloscWydana = iloscWydana - ile;
+                            }
+                            Wydanie w = new Wydanie();
+                            w.dataCzas = DateTime.Now;
+                            w.dataPosilku = p.dataPosilku.Value;
+                            w.idDostawy = int.Parse(drwd["IdDostawy"].ToString());
+                            w.ilosc = ile;
+                            w.oper = "Obiadek";
+                            w.podmiot = Module1.podmiot;
+                            w.procSpozycia = wp.procSpozycia.Value;
+                            w.typ = p.typ.Value;
+                            w.wartoscP = Math.Round(ile * decimal.Parse(drwd["CenaJedn"].ToString()), 2, MidpointRounding.AwayFromZero);
+                            // The meal may already have an issue from this delivery: the plan adds to it.
+                            Wydanie jest = Wydanie.DajObiekt(w.podmiot, w.dataPosilku, w.typ, w.idDostawy);
+                            if (jest == null)
+                                w.Dopisz();
+                            else
+                            {
+                                jest.ilosc += ile;
+                                jest.wartoscP += w.wartoscP;
+                                jest.Modyfikuj();
+                            }
+                            indx++;
                         }
-                        else
-                        {
-                            ile = decimal.Parse(drwd["Stan"].ToString());
-                            iloscWydana = iloscWydana - ile;
-                        }
-                        Wydanie w = new Wydanie();
-                        w.dataCzas = DateTime.Now;
-                        w.dataPosilku = p.dataPosilku.Value;
-                        w.idDostawy = int.Parse(drwd["IdDostawy"].ToString());
-                        w.ilosc = ile;
-                        w.oper = "Obiadek";
-                        w.podmiot = Module1.podmiot;
-                        w.procSpozycia = wp.procSpozycia.Value;
-                        w.typ = p.typ.Value;
-                        w.wartoscP = Math.Round(ile * decimal.Parse(drwd["CenaJedn"].ToString()), 2, MidpointRounding.AwayFromZero);
-                        w.Dopisz();
-                        indx++;
+                        Module1.db.ZamknijTransakcje(true);
                     }
-                    Module1.db.ZamknijTransakcje(true);
-                    Module1.db.ZamknijPolaczenie();
+                    catch (Exception)
+                    {
+                        Module1.db.ZamknijTransakcje(false);
+                        throw;
+                    }
+                    finally
+                    {
+                        Module1.db.ZamknijPolaczenie();
+                    }
                     if (wp.ilosc.Value > stanmag)
                     {
-                        Module1.ZapiszRozniceOdPlanu(prod.nazwa, Module1.posilki[pn.typ.Value].Nazwa, wp.ilosc.Value, stanmag, prod.jedn);
+                        Module1.ZapiszRozniceOdPlanu(prod.nazwa, Module1.posilki[DajIndeksAktualnegoPosilku()].Nazwa, wp.ilosc.Value, stanmag, prod.jedn);
                     }
                 }
             }
@@ -604,6 +629,7 @@ namespace Obiadek43
             {
                 Module1.db.ZamknijTransakcje(false);
                 Module1.db.ZamknijPolaczenie();
+                sr.Close();
                 Cursor.Show();
                 MessageBox.Show("Wczytanie nie powiodło się", "Błąd!",
                        MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -802,7 +828,8 @@ namespace Obiadek43
                                 dane = dane.Replace("\n", "<%10%>");
                                 dane = dane.Replace("\r", "<%13%>");
                                 dane = dane.Replace(",,", "<%,%>");
-                                for (int indc = 0; indc < dane.Length; indc++)
+                                dane = dane.Replace("\"", "<%34%>");
+                                for (int indc = 0; indc < 32; indc++)
                                 {
                                     if (indc < 32 && indc != 10 && indc != 13 && indc != 9) dane = dane.Replace((char)indc, ' ');
                                 }
@@ -815,6 +842,7 @@ namespace Obiadek43
                                 dane = dane.Replace("\n", "<%10%>");
                                 dane = dane.Replace("\r", "<%13%>");
                                 dane = dane.Replace(",,", "<%,%>");
+                                dane = dane.Replace("\"", "<%34%>");
                                 linia = linia + "'" + dane + "'";
                                 break;
                             case "DATETIME":
@@ -904,6 +932,14 @@ namespace Obiadek43
                 return;
             }
             ArrayList al = analBazy.DajDefPolTabeli(tabela);
+            foreach (DefPolTabeli dp in al)
+            {
+                if (dp.typ.ToUpper() == "IMAGE")
+                {
+                    image = true;
+                    polygraf = dp.nazwa;
+                }
+            }
             ArrayList alpk = analBazy.DajPKTabeli(tabela);
             DostepBd db = Module1.db;
             DajStringSQL dajSSSQL = new DajStringSQL(analBazy);
@@ -954,6 +990,7 @@ namespace Obiadek43
                             linia = linia.Replace("<%13%>", "\r");
                             linia = linia.Replace("<%,%>", ",,");
                             linia = linia.Replace("\"", "");
+                            linia = linia.Replace("<%34%>", "\"");
                             polecenie = zap + linia + ")";
                             try
                             {
@@ -987,6 +1024,7 @@ namespace Obiadek43
             {
                 db.ZamknijTransakcje(false);
                 db.ZamknijPolaczenie();
+                sr.Close();
                 Cursor.Show();
                 MessageBox.Show("Wczytanie nie powiodło się (" + tabela + ")", "Błąd!",
                        MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1017,6 +1055,7 @@ namespace Obiadek43
                         System.IO.FileStream fs = new System.IO.FileStream(fia.FullName, System.IO.FileMode.Open);
                         byte[] imgdata = new byte[fia.Length];
                         fs.Read(imgdata, 0, (int)fia.Length);
+                        fs.Close();
                         string pwater = "update " + tabela + " set " + polygraf + " = @0 where ";
                         for (int i1 = 0; i1 < alpk1.Count; i1++)
                         {

@@ -181,6 +181,8 @@ namespace Obiadek43.Tests
         [Fact]
         public void WykazWartosciowyZliczaDniOsobyIWartosc()
         {
+            // A meal of nobody earlier in the month adds nothing to the average per person.
+            new Posilki { podmiot = 0, dataPosilku = Dzien.AddDays(-2), typ = 1, iloscDzieci = 0, iloscPersonelu = 0, iloscPozost = 0, rozkladOsob = "", menu = "", oper = "" }.Dopisz();
             CtrlRaporty ctrl = new CtrlRaporty(CtrlRaporty.WYKAZ_MIESIECZNY_WARTOSCIOWY, Dzien);
             RaportyFrm frm = Raport(ctrl, Opcje<FrmOpcjeRptMiesiecznyWartosciowy>());
             DSRaporty ds = frm.dsRaporty;

@@ -64,7 +64,7 @@ namespace Obiadek43.Tests
         [Fact]
         public void KopiaWczytanaDoPustejBazyDajeTeSameWiersze()
         {
-            new Posilki { podmiot = 0, dataPosilku = DaneTestowe.Dzien, typ = 2, iloscDzieci = 15, iloscPersonelu = 2, iloscPozost = 0, rozkladOsob = "1:15", menu = "Zupa, 'mleczna'\r\nkakao", oper = "" }.Dopisz();
+            new Posilki { podmiot = 0, dataPosilku = DaneTestowe.Dzien, typ = 2, iloscDzieci = 15, iloscPersonelu = 2, iloscPozost = 0, rozkladOsob = "1:15", menu = "Zupa, 'mleczna'\r\n\"kakao\"", oper = "" }.Dopisz();
             new Wydanie(0, DaneTestowe.Dzien, 2, DaneTestowe.DostawaMleka.idDostawy, 4, 1, 14, "", DateTime.Now).Dopisz();
             Label slad = new Label();
             Assert.Equal("Funkcja została wykonana", WFolderze(() => new GlownaCntrl().KopiaDoTekstu(slad)));

@@ -163,6 +163,26 @@ namespace Obiadek43.Tests
         }
 
         [Fact]
+        public void PlanDoPosilkuZWydaniemDodajeSieDoWydania()
+        {
+            Module1.nextPosilek = true;
+            Module1.BIEZACA_DATA = DaneTestowe.Dzien.AddDays(1);
+            ObiadekGlowna.WczytajPosilki();
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 3));
+            Module1.nextPosilek = false;
+            ObiadekGlowna.WczytajPosilki();
+            Assert.Equal("", Wydaj(DaneTestowe.Mleko.idProduktu.Value, 1));
+
+            try { cntrl.UtworzPosilkiZPropozycji(); } catch (System.ComponentModel.Win32Exception) { }
+            DataTable w = Wydania();
+            Assert.Equal(1, w.Rows.Count);
+            Assert.Equal(4m, w.Rows[0]["Ilosc"]);
+            Assert.Equal(14m, w.Rows[0]["WartoscP"]);
+            Assert.True(Module1.db.OtworzTransakcje());
+            Module1.db.ZamknijTransakcje(false);
+        }
+
+        [Fact]
         public void NiedoborInwentaryzacyjnyZmniejszaStanINieJestPosilkiem()
         {
             ObiadekGlowna.WybierzPosilek(Module1.OZN_INWENT);
