@@ -348,7 +348,7 @@ namespace Obiadek43
                                     Faktury.Faktura,
                                     Faktury.DataDostawy
                     FROM Dostawcy 
-                        INNER JOIN FAKTURY ON DOSTAWCY.IdDostawcy = FAKTURY.IdDostawcy
+                        INNER JOIN FAKTURY ON DOSTAWCY.IdDostawcy = FAKTURY.IdDostawcy and DOSTAWCY.Podmiot = FAKTURY.Podmiot
                     WHERE FAKTURY.DataDostawy Is Not Null and Faktury.DataDostawy>=@0 and Faktury.DataDostawy<=@1 and Faktury.Podmiot=@2
                     order by Dostawcy.IdDostawcy, Faktury.Faktura";
             #endregion

@@ -529,9 +529,8 @@ namespace Obiadek43
         
         public static System.Data.DataSet DajNiezafakturowaneDostawyDostawcyZaOkres(int pPodmiot, String pIdDostawcy, DateTime pdataOd, DateTime pDataDo, bool pCalosc, bool pDostawyBezWZ, bool pWZBezFaktur, System.Data.DataSet ds)
         {
-            // When pCalosc is true the date condition is left out of the appended text. The first
-            // query still filters on dates in its fixed part, so pCalosc only widens the second
-            // query.
+            // When pCalosc is true the date condition is left out of the appended text, so both
+            // queries list deliveries of any date.
             String warunekDataOd = "";
             if (!pCalosc)
             {
@@ -547,7 +546,7 @@ namespace Obiadek43
                 String sql = "SELECT 	Dostawy.IdDostawcy, \r\n	                            Dostawcy.Nazwa as NazwaDostawcy, \r\n" +
                                 "Dostawy.IdDostawy,\r\n	                            Dostawy.DataDostawy, \r\n	                            Dostawy.Ilosc,\r\n	                            Dostawy.CenaJedn, \r\n	                            Dostawy.Faktura, \r\n	                            Produkty.Nazwa as NazwaProduktu, \r\n	                            Produkty.Jedn, \r\n	                            Dostawy.Wartosc\r\n" +
                             "from Dostawy \r\n                                INNER JOIN Produkty ON  Produkty.IdProduktu = Dostawy.IdProduktu and PRODUKTY.Podmiot=DOSTAWY.Podmiot\r\n                                INNER JOIN Dostawcy ON Dostawcy.IdDostawcy = Dostawy.IdDostawcy and DOSTAWCY.Podmiot=DOSTAWY.Podmiot\r\n" +
-                            "                              WHERE Dostawy.Faktura = '0BRAK' and Dostawy.IdDostawcy like @0 and Dostawy.DataDostawy>=@1 and \r\n                                    Dostawy.DataDostawy<=@2 and DOSTAWY.Podmiot=@3 " + warunekDataOd + "\r\n                              ORDER BY Dostawy.IdDostawcy, Dostawy.DataDostawy, Dostawy.IdProduktu"; 
+                            "                              WHERE Dostawy.Faktura = '0BRAK' and Dostawy.IdDostawcy like @0 and DOSTAWY.Podmiot=@3 " + warunekDataOd + "\r\n                              ORDER BY Dostawy.IdDostawcy, Dostawy.DataDostawy, Dostawy.IdProduktu"; 
                 // pIdDostawcy is matched with LIKE, so a pattern can select several suppliers at
                 // once.
                 Module1.db.PolDajDS_DA(sql, "DostawyNiezafakturowane", ds, pIdDostawcy, System.Data.DbType.AnsiString, pIdDostawcy.Length,  pdataOd.Date, System.Data.DbType.Date, 8, pDataDo.Date, System.Data.DbType.Date, 8, pPodmiot, System.Data.DbType.Int32, 32);

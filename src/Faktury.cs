@@ -270,7 +270,7 @@ namespace Obiadek43
         /// </summary>
         public static DataSet DajWszystkoPrzedzialDat(int pPodmiot, DateTime pDataOd, DateTime pDataDo, DataSet ds)
         {
-            Module1.db.PolDajDS_DA("select  * from Faktury where DataWystawienia>=@0 and DataWystawienia<=@1 or DataWystawienia is null and Podmiot=@2", "Faktury", ds, new object[] { pDataOd, DbType.DateTime, 10, pDataDo, DbType.DateTime, 10, pPodmiot, DbType.Int32, 32 });
+            Module1.db.PolDajDS_DA("select  * from Faktury where (DataWystawienia>=@0 and DataWystawienia<=@1 or DataWystawienia is null) and Podmiot=@2", "Faktury", ds, new object[] { pDataOd, DbType.DateTime, 10, pDataDo, DbType.DateTime, 10, pPodmiot, DbType.Int32, 32 });
             ds.Tables["Faktury"].PrimaryKey = new DataColumn[] { ds.Tables["Faktury"].Columns["Podmiot"],ds.Tables["Faktury"].Columns["idDostawcy"],ds.Tables["Faktury"].Columns["Faktura"] };
             return ds;
         }
@@ -281,7 +281,7 @@ namespace Obiadek43
         /// </summary>
         public static DataSet DajWszystkoPrzedzialDatDostawy(int pPodmiot, DateTime pDataOd, DateTime pDataDo, DataSet ds)
         {
-            Module1.db.PolDajDS_DA("select  * from Faktury where DataDostawy>=@0 and DataDostawy<=@1 or DataDostawy is null and Podmiot=@2", "Faktury", ds, new object[] { pDataOd, DbType.DateTime, 10, pDataDo, DbType.DateTime, 10, pPodmiot, DbType.Int32, 32 });
+            Module1.db.PolDajDS_DA("select  * from Faktury where (DataDostawy>=@0 and DataDostawy<=@1 or DataDostawy is null) and Podmiot=@2", "Faktury", ds, new object[] { pDataOd, DbType.DateTime, 10, pDataDo, DbType.DateTime, 10, pPodmiot, DbType.Int32, 32 });
             ds.Tables["Faktury"].PrimaryKey = new DataColumn[] { ds.Tables["Faktury"].Columns["Podmiot"],ds.Tables["Faktury"].Columns["idDostawcy"],ds.Tables["Faktury"].Columns["Faktura"] };
             return ds;
         }

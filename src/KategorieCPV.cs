@@ -212,8 +212,8 @@ namespace Obiadek43
       static public DataTable WartosciWgKategorii(int pPodmiot, DateTime pDataOd, DateTime pDataDo)
       {
           string sql = @"SELECT KategorieCPV.NrCPV, Sum(Dostawy.Wartosc) AS Wartosc, Sum(Dostawy.WartoscNetto) AS WartoscNetto
-                            FROM (KategorieCPV INNER JOIN Produkty ON KategorieCPV.NrCPV = Produkty.NrCPV) 
-                                INNER JOIN (Faktury INNER JOIN Dostawy ON (Faktury.IdDostawcy = Dostawy.IdDostawcy) AND (Faktury.Faktura = Dostawy.Faktura)) 
+                            FROM (KategorieCPV INNER JOIN Produkty ON KategorieCPV.NrCPV = Produkty.NrCPV AND KategorieCPV.Podmiot = Produkty.Podmiot) 
+                                INNER JOIN (Faktury INNER JOIN Dostawy ON (Faktury.IdDostawcy = Dostawy.IdDostawcy) AND (Faktury.Faktura = Dostawy.Faktura) AND (Faktury.Podmiot = Dostawy.Podmiot)) 
                                     ON Produkty.IdProduktu = Dostawy.IdProduktu
                             WHERE KategorieCPV.Podmiot=@2 and ((Faktury.DataWystawienia)>=@0 And (Faktury.DataWystawienia)<=@1 And Not Faktury.DataWystawienia Is Null)
                                 GROUP BY KategorieCPV.NrCPV";
@@ -237,8 +237,8 @@ namespace Obiadek43
                                     FAKTURY.DataWystawienia, 
                                     KATEGORIECPV.Nazwa
                     FROM KATEGORIECPV 
-                        INNER JOIN PRODUKTY ON KATEGORIECPV.NrCPV = PRODUKTY.NrCPV 
-                        INNER JOIN (FAKTURY INNER JOIN DOSTAWY ON FAKTURY.IdDostawcy = DOSTAWY.IdDostawcy AND FAKTURY.Faktura = DOSTAWY.Faktura) 
+                        INNER JOIN PRODUKTY ON KATEGORIECPV.NrCPV = PRODUKTY.NrCPV AND KATEGORIECPV.Podmiot = PRODUKTY.Podmiot 
+                        INNER JOIN (FAKTURY INNER JOIN DOSTAWY ON FAKTURY.IdDostawcy = DOSTAWY.IdDostawcy AND FAKTURY.Faktura = DOSTAWY.Faktura AND FAKTURY.Podmiot = DOSTAWY.Podmiot) 
                             ON PRODUKTY.IdProduktu = DOSTAWY.IdProduktu 
                     WHERE KategorieCPV.Podmiot=@2 and FAKTURY.DataWystawienia Is Not Null and Faktury.DataWystawienia>=@0 and Faktury.DataWystawienia<=@1
                     order by KategorieCPV.NrCPV desc";
@@ -253,16 +253,16 @@ namespace Obiadek43
       /// </summary>
       static public DataSet ObrotyWgKategorii3Znakowych(int pPodmiot, DateTime pDataOd, DateTime pDataDo, DataSet ds)
       {
-          // The subquery must return at most one row. If two categories share those first four
-          // characters, the query fails, and if there is none, Nazwa is null.
+          // The subquery must return at most one row. If two of the unit's categories share those
+          // first four characters, the query fails, and if there is none, Nazwa is null.
           string sql = @"SELECT  left(KATEGORIECPV.NrCPV,3) as NrCPV, 
                                     DOSTAWY.Wartosc, 
                                     DOSTAWY.WartoscNetto, 
                                     FAKTURY.DataWystawienia, 
-                                    (select Nazwa from KATEGORIECPV AS k_CPV where left(k_cpv.NrCPV,4)=left(KategorieCPV.NrCPV,3)+'0')  as Nazwa 
+                                    (select Nazwa from KATEGORIECPV AS k_CPV where k_CPV.Podmiot=KategorieCPV.Podmiot and left(k_cpv.NrCPV,4)=left(KategorieCPV.NrCPV,3)+'0')  as Nazwa 
                     FROM KATEGORIECPV 
-                        INNER JOIN PRODUKTY ON KATEGORIECPV.NrCPV = PRODUKTY.NrCPV 
-                        INNER JOIN (FAKTURY INNER JOIN DOSTAWY ON FAKTURY.IdDostawcy = DOSTAWY.IdDostawcy AND FAKTURY.Faktura = DOSTAWY.Faktura) 
+                        INNER JOIN PRODUKTY ON KATEGORIECPV.NrCPV = PRODUKTY.NrCPV AND KATEGORIECPV.Podmiot = PRODUKTY.Podmiot 
+                        INNER JOIN (FAKTURY INNER JOIN DOSTAWY ON FAKTURY.IdDostawcy = DOSTAWY.IdDostawcy AND FAKTURY.Faktura = DOSTAWY.Faktura AND FAKTURY.Podmiot = DOSTAWY.Podmiot) 
                             ON PRODUKTY.IdProduktu = DOSTAWY.IdProduktu 
                     WHERE KategorieCPV.Podmiot=@2 and FAKTURY.DataWystawienia Is Not Null and Faktury.DataWystawienia>=@0 and Faktury.DataWystawienia<=@1
                     order by KategorieCPV.NrCPV desc";

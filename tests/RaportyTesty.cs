@@ -103,6 +103,14 @@ namespace Obiadek43.Tests
             return r[0];
         }
 
+        /// <summary>A second unit with the same supplier HURT and its own document, delivered on 9 March.</summary>
+        private static void DrugaJednostka(string faktura)
+        {
+            new Podmioty(1, "", "", "", "", "", DateTime.Now).Dopisz();
+            new Dostawcy(1, "HURT", "Hurtownia jednostki 1", "", DateTime.Now).Dopisz();
+            new Faktury(1, "HURT", faktura, null, false, Dzien.AddDays(-1), Dzien.AddDays(-1), 99, 94.29m, 4.71m, "", DateTime.Now).Dopisz();
+        }
+
         [Fact]
         public void RaportDziennyZbiorczyPokazujeIlosciProduktowIStawkeNaOsobe()
         {
@@ -222,6 +230,12 @@ namespace Obiadek43.Tests
             Assert.Equal("Chleb", r["NazwaProduktu"]);
             Assert.Equal("WZ/1", r["Faktura"]);
             Assert.Equal(40m, r["Wartosc"]);
+
+            // Without a period limit, a January delivery without a document is listed too.
+            new DostawcyCntrl().DokumentZastrzezony("HURT", Module1.BRAK_DF);
+            new Dostawy(0, null, DaneTestowe.Mleko.idProduktu, "HURT", new DateTime(2026, 1, 15), 2, 3.5m, false, Module1.BRAK_DF, 1, 7, 6.67m, 0.33m, 5, "5%", false, null, "", "", DateTime.Now).Dopisz();
+            frm = Raport(new CtrlRaporty(CtrlRaporty.NIEZAFAKTUROWANE_DOSTAWY, Dzien), Opcje<FrmOpcjeNiezafakturowaneDostawy>(f => Pole<CheckBox>(f, "cbxCalosc").Checked = true));
+            Assert.Equal(7m, Wiersz(frm.dsRaporty.DostawyNiezafakturowane, "Faktura = '0BRAK'")["Wartosc"]);
         }
 
         [Fact]
@@ -245,6 +259,12 @@ namespace Obiadek43.Tests
             new KategorieCPV(0, "15500000", "Produkty mleczarskie", 1, "", "", DateTime.Now).Dopisz();
             DaneTestowe.Mleko.nrCPV = "15500000";
             DaneTestowe.Mleko.Modyfikuj();
+            // A second unit holds the same code, product and document number; none of it counts here.
+            DrugaJednostka("F/1");
+            new KategorieCPV(1, "15500000", "Produkty mleczarskie", 1, "", "", DateTime.Now).Dopisz();
+            Produkty mleko1 = new Produkty { podmiot = 1, symbol = "MLE", nazwa = "Mleko", jedn = "l", przelicz = 1.03m, nrCPV = "15500000", oper = "" };
+            mleko1.Dopisz();
+            new Dostawy(1, null, mleko1.idProduktu, "HURT", Dzien.AddDays(-1), 2, 3.5m, false, "F/1", 1, 7, 6.67m, 0.33m, 5, "5%", false, null, "", "", DateTime.Now).Dopisz();
             CtrlRaporty ctrl = new CtrlRaporty(CtrlRaporty.OBROTY_WG_KATEGORII_CPV, Dzien);
             RaportyFrm frm = Raport(ctrl, Opcje<OpcjeRptFrm>(f =>
             {
@@ -255,11 +275,21 @@ namespace Obiadek43.Tests
             string strona = Strona(frm.raport);
             Assert.Contains("Wszystkie grupy", strona);
             Assert.Contains("Produkty mleczarskie", strona);
+
+            frm = Raport(new CtrlRaporty(CtrlRaporty.OBROTY_WG_KATEGORII_CPV, Dzien), Opcje<OpcjeRptFrm>(f =>
+            {
+                Pole<DateTimePicker>(f, "datOD").Value = new DateTime(2026, 3, 1);
+                Pole<RadioButton>(f, "wg3znakow").Checked = true;
+            }));
+            DataRow grupa = Wiersz(frm.dsRaporty.ObrotyKategoriiCPV, "NrCPV = '155'");
+            Assert.Equal(35m, grupa["Wartosc"]);
+            Assert.Equal("Produkty mleczarskie", grupa["Nazwa"]);
         }
 
         [Fact]
         public void ObrotyWgDostawcowNumerujaDokumentyPZ()
         {
+            DrugaJednostka("F/1");
             RaportyFrm frm = Raport(new CtrlRaporty(CtrlRaporty.OBROTY_WG_DOSTAWCOW, Dzien), Opcje<FrmOpcjeDostawy>());
             DataTable dt = frm.dsRaporty.ObrotyKategoriiCPV;
             Assert.Equal(new[] { "PZ-260309-HURT-F/1", "PZ-260309-HURT-WZ/1" }, dt.Rows.Cast<DataRow>().Select(r => r["Faktura"].ToString()).ToArray());
@@ -269,6 +299,7 @@ namespace Obiadek43.Tests
         [Fact]
         public void SprawdzenieFakturWskazujeFaktureZDostawaWInnymMiesiacu()
         {
+            DrugaJednostka("F/2");
             new Faktury(0, "HURT", "F/2", null, false, new DateTime(2026, 3, 2), new DateTime(2026, 3, 2), 7, 6.67m, 0.33m, "", DateTime.Now).Dopisz();
             new Dostawy(0, null, DaneTestowe.Mleko.idProduktu, "HURT", new DateTime(2026, 2, 27), 2, 3.5m, false, "F/2", 1, 7, 6.67m, 0.33m, 5, "5%", false, null, "", "", DateTime.Now).Dopisz();
             RaportyFrm frm = Raport(new CtrlRaporty(CtrlRaporty.SPRAWDZENIE_FAKTUR_I_DOSTAW, Dzien), Opcje<OpcjeRptFrm>(f =>
@@ -357,6 +388,7 @@ namespace Obiadek43.Tests
         [Fact]
         public void FakturyZbiorczeZaOkresBezWZIBezRoznic()
         {
+            DrugaJednostka("F/7");
             ObrotyDostawcyFakturyFrm ekran = new ObrotyDostawcyFakturyFrm(new CtrlRaporty());
             DSDostawcyFaktury ds = Pole<DSDostawcyFaktury>(ekran, "dsDostawcyFaktury");
             RaportyFrm raport = EkranOkresu(ekran, "btnDrukuj_Click");
