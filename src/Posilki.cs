@@ -327,7 +327,8 @@ namespace Obiadek43
         {
             string sq = @"
                  select * from Posilki where 
-                    Posilki.Podmiot=@0 and IdGrupy=@1";
+                    Posilki.Podmiot=@0 and
+                    exists(select * from DefPosilkow where DefPosilkow.Typ=Posilki.Typ and DefPosilkow.Podmiot=@0 and DefPosilkow.IdGrupy=@1)";
 
             Module1.db.PolDajDS_DA(sq, "Posilki", ds, pPodmiot, DbType.Int32, 32, pGrupaPosilkow, DbType.Int32, 32);
             return ds;

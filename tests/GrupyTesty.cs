@@ -139,6 +139,8 @@ namespace Obiadek43.Tests
                 BazaTestowa.Wywolaj(f, "btnZapisz_Click");
             }, () => cntrl.ZmienGrupe(GrupyNorm.DajObiekt("P"), null));
             Assert.Equal("Norma jest używana w posiłkach - usuwanie niemożliwe|Norma jest używana w posiłkach - usuwanie niemożliwe|", komunikaty);
+            // The meal belongs to group 1 through its meal type.
+            Assert.Single(Posilki.DajPosilkiDlaGrupy(0, 1, new DataSet()).Tables["Posilki"].Rows);
             Assert.Equal(2, Normy.DajNormyGrupy("P", new DataSet()).Tables["Normy"].Rows.Count);
 
             using (FrmGrupyNorm frm = new FrmGrupyNorm(cntrl))
