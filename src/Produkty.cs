@@ -1217,13 +1217,13 @@ where P.Podmiot = @2 AND (IloscBO<>0 or WartoscBO<>0 or IloscBZ<>0 or WartoscBZ<
             {
                 var rr = dt.Rows[n];
                 
-                // idProd still holds the id last read by the loop above, and the delivery lookup
-                // below uses it rather than this row's id. When no product had deliveries, every
-                // lookup comes back empty and nothing is renamed.
+                // idProd still holds the id last read by the loop above (the kept product's when
+                // one has deliveries). Every other row is renamed only when it has deliveries of
+                // its own; the rest are merged below.
                 if (idProd != int.Parse(dt.Rows[n]["IdProduktu"].ToString()))
                 {
                     ds.Clear();
-                    Dostawy.DajDostawyProduktu(pPodmiot, idProd, ds);
+                    Dostawy.DajDostawyProduktu(pPodmiot, int.Parse(rr["IdProduktu"].ToString()), ds);
 
                     if (ds.Tables["Dostawy"].Rows.Count > 0)
                     {
@@ -1302,67 +1302,76 @@ where P.Podmiot = @2 AND (IloscBO<>0 or WartoscBO<>0 or IloscBZ<>0 or WartoscBZ<
             // Modyfikuj are already written outside it.
             Module1.db.OtworzPolaczenie();
             Module1.db.OtworzTransakcje();
-
-            // Setting idProduktu makes the later Modyfikuj call on this object update the kept
-            // product's row.
-            idProduktu = idMain;
-            for (int n = 0; n < dt.Rows.Count; n++)
-            {
-                Produkty pod = DataRow2Produkty(dt.Rows[n]);
-                if (pod.idProduktu == idMain)
-                    continue;
-
-                // Moves the duplicates' deliveries onto the kept product before the duplicates are
-                // deleted below. This filter does not include Podmiot.
-                string zap = "update Dostawy set IdProduktu=@0 where IdProduktu=@1";
-                Module1.db.PolBezW(zap, idMain, DbType.Int32, 32, pod.idProduktu.Value, DbType.Int32, 32);
-            }
-
-            // With no category assignment anywhere, the kept product is assigned to the entity's
-            // first category with share br (1). Kategorie.DajWszystko must return at least one row
-            // for this to work.
-            if (idKatMain==0) //jeśli nie ma przydziału do kat to dodaj ten przydział do pierwszej kategorii w organizacji i też z udziałem 1 na razie
-            {
-                ds.Clear();
-                Kategorie.DajWszystko(pPodmiot, ds, "Kategorie");
-                pk = new PrzydzialKategorii(pPodmiot, idMain, int.Parse(ds.Tables["Kategorie"].Rows[0]["IdKategorii"].ToString()), br, "", DateTime.Now);
-                pk.Dopisz();
-            }
-
-            else //uaktualnij przydział pk
-            {
-                // An assignment is moved by deleting it and adding it again under the kept
-                // product's id. The key fields change, so it is not updated in place.
-                pk.Usun();
-                pk.idProduktu = idMain;
-                pk.Dopisz();
-            }
-
             int nrBr = 0;
-            // Deletes every remaining duplicate. The kept product's row is rewritten from this
-            // object's fields, which includes this object's name.
-            for (int n = 0; n < dt.Rows.Count; n++)  //usuń stare
+            try
             {
-                Produkty pod = DataRow2Produkty(dt.Rows[n]);
-                if (pod.idProduktu != idMain)
+                // Setting idProduktu makes the later Modyfikuj call on this object update the kept
+                // product's row.
+                idProduktu = idMain;
+                for (int n = 0; n < dt.Rows.Count; n++)
                 {
-                    pod.Usun();
-                    nrBr++;
+                    Produkty pod = DataRow2Produkty(dt.Rows[n]);
+                    if (pod.idProduktu == idMain)
+                        continue;
+
+                    // Moves the duplicates' deliveries onto the kept product before the duplicates are
+                    // deleted below. This filter does not include Podmiot.
+                    string zap = "update Dostawy set IdProduktu=@0 where IdProduktu=@1";
+                    Module1.db.PolBezW(zap, idMain, DbType.Int32, 32, pod.idProduktu.Value, DbType.Int32, 32);
                 }
-                else
-                    Modyfikuj();
 
+                // With no category assignment anywhere, the kept product is assigned to the entity's
+                // first category with share br (1). Kategorie.DajWszystko must return at least one row
+                // for this to work.
+                if (idKatMain==0) //jeśli nie ma przydziału do kat to dodaj ten przydział do pierwszej kategorii w organizacji i też z udziałem 1 na razie
+                {
+                    ds.Clear();
+                    Kategorie.DajWszystko(pPodmiot, ds, "Kategorie");
+                    pk = new PrzydzialKategorii(pPodmiot, idMain, int.Parse(ds.Tables["Kategorie"].Rows[0]["IdKategorii"].ToString()), br, "", DateTime.Now);
+                    pk.Dopisz();
+                }
+
+                else //uaktualnij przydział pk
+                {
+                    // An assignment is moved by deleting it and adding it again under the kept
+                    // product's id. The key fields change, so it is not updated in place.
+                    pk.Usun();
+                    pk.idProduktu = idMain;
+                    pk.Dopisz();
+                }
+
+                // Deletes every remaining duplicate. The kept product's row is rewritten from this
+                // object's fields, which includes this object's name.
+                for (int n = 0; n < dt.Rows.Count; n++)  //usuń stare
+                {
+                    Produkty pod = DataRow2Produkty(dt.Rows[n]);
+                    if (pod.idProduktu != idMain)
+                    {
+                        pod.Usun();
+                        nrBr++;
+                    }
+                    else
+                        Modyfikuj();
+
+                }
+
+                if (idKatMain == 0)
+                {
+                    System.Windows.Forms.MessageBox.Show("Tymczasowo produkt '" + nazwa + "' został dopisany do kategorii '" + Kategorie.DajObiekt(pPodmiot, (int)pk.idKategorii).nazwa + Environment.NewLine +
+                        "Teraz możesz zmienić kategorię na poprawną",
+                        "Informacja", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                }
+
+                Module1.db.ZamknijTransakcje(true);
+                Module1.db.ZamknijPolaczenie();
             }
-
-            if (idKatMain == 0)
+            catch (Exception)
             {
-                System.Windows.Forms.MessageBox.Show("Tymczasowo produkt '" + nazwa + "' został dopisany do kategorii '" + Kategorie.DajObiekt(pPodmiot, (int)pk.idKategorii).nazwa + Environment.NewLine +
-                    "Teraz możesz zmienić kategorię na poprawną",
-                    "Informacja", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                // A failure rolls back the repointing, the category move and the deletes.
+                Module1.db.ZamknijTransakcje(false);
+                Module1.db.ZamknijPolaczenie();
+                throw;
             }
-
-            Module1.db.ZamknijTransakcje(true);
-            Module1.db.ZamknijPolaczenie();
             // Reports at least 1 even when nothing was deleted. Callers can then tell a merge
             // attempt apart from the 0 returned for a unique name.
             return nrBr <= 0 ? 1 : nrBr;

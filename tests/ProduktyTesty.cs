@@ -117,6 +117,28 @@ namespace Obiadek43.Tests
         }
 
         [Fact]
+        public void ZdublowanaNazwaLaczySieZProduktemZDostawa()
+        {
+            Produkty dubel = new Produkty { podmiot = 0, symbol = "MLE", nazwa = "Mleko", jedn = "l", przelicz = 1.03m, oper = "" };
+            dubel.Dopisz();
+            int? idDubla = dubel.idProduktu;
+            // The duplicate has no deliveries, so it goes into the milk that has them.
+            Assert.Equal(1, dubel.UsunZdublowaneNazwy(0));
+            Assert.False(Produkty.CzyIstnieje(0, idDubla));
+            Assert.Single(Produkty.DajProduktyNazwa(0, "Mleko").Rows);
+
+            // A unit without categories cannot take the merge; it fails and leaves no transaction open.
+            new Podmioty(1, "", "", "", "", "", DateTime.Now).Dopisz();
+            Produkty sol = new Produkty { podmiot = 1, symbol = "SOL", nazwa = "Sól", jedn = "kg", przelicz = 1, oper = "" };
+            sol.Dopisz();
+            new Produkty { podmiot = 1, symbol = "SOL", nazwa = "Sól", jedn = "kg", przelicz = 1, oper = "" }.Dopisz();
+            Assert.ThrowsAny<Exception>(() => sol.UsunZdublowaneNazwy(1));
+            bool otwarta = !Module1.db.OtworzTransakcje();
+            Module1.db.ZamknijTransakcje(false);
+            Assert.False(otwarta);
+        }
+
+        [Fact]
         public void KategorieDodajeSieIUsuwaTylkoPusta()
         {
             using (BazaProduktowFrm frm = new BazaProduktowFrm(new ProduktyCntrl()))
