@@ -160,9 +160,9 @@ static public Serwis DataRow2Serwis(DataRow dr)
 		// Only the first character is kept; an empty non-null value throws, is caught, and leaves
 		// the default '\0'.
 		try {odp.rodzajPolaczenia = (dr.IsNull("RodzajPolaczenia") ? null : (char?)dr["RodzajPolaczenia"].ToString()[0]);} catch {}
-		// The time is parsed from the current culture's text form, which drops fractions of a
-		// second.
-		try {odp.dataCzasOd = (dr.IsNull("DataCzasOd") ? (DateTime?)null : (DateTime?)DateTime.Parse(dr["DataCzasOd"].ToString()));} catch {}
+		// The key time is taken as read, with its fractions of a second, so that it matches the row
+		// again.
+		try {odp.dataCzasOd = (dr.IsNull("DataCzasOd") ? (DateTime?)null : (DateTime?)(DateTime)dr["DataCzasOd"]);} catch {}
 		try {odp.opis = (dr.IsNull("Opis") ? null : dr["Opis"].ToString());} catch {}
 		try {odp.oper = (dr.IsNull("Oper") ? null : dr["Oper"].ToString());} catch {}
 		try {odp.dataCzas = (dr.IsNull("DataCzas") ? (DateTime?)null : (DateTime?)DateTime.Parse(dr["DataCzas"].ToString()));} catch {}

@@ -1003,7 +1003,7 @@ namespace Obiadek43
         zapytSql = @"            
                     create table Serwis( 
                     Podmiot int not null,
-                    RodzajPolaczenia char(1),
+                    RodzajPolaczenia char(1) not null,
                     DataCzasOd datetime not null, 
                     Opis varchar(2000) not null, 
                     Oper varchar(10) not null, 

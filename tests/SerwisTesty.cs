@@ -163,7 +163,7 @@ namespace Obiadek43.Tests
         public void DziennikSerwisuZapisujeWpisPoSesjiSerwisowej()
         {
             Module1.OperINFRA = "XA";
-            Module1.startINFRA = new DateTime(2026, 3, 10, 8, 15, 30);
+            Module1.startINFRA = new DateTime(2026, 3, 10, 8, 15, 30, 250);
             using (Timer zegar = new Timer { Interval = 100 })
             {
                 zegar.Tick += (s, e) =>
@@ -183,6 +183,9 @@ namespace Obiadek43.Tests
             Serwis wpis = Serwis.DajObiekt(0, 'T', Module1.startINFRA);
             Assert.Equal("Kopia bazy", wpis.opis);
             Assert.Equal("XA", wpis.oper);
+            // The entry, read back with its fractions of a second, can be deleted.
+            wpis.Usun();
+            Assert.False(Serwis.CzyIstnieje(0, 'T', Module1.startINFRA));
         }
     }
 }
