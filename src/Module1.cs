@@ -250,8 +250,9 @@ namespace Obiadek43
                 decimal.TryParse(dr["SIloscGramow"].ToString(), out wyd);
                 DSKategorie.KategorieRow r = dsKategorie.Kategorie.FindByIdKategorii(idK);
                 r.Wydano += wyd;
-                // A target of zero makes this divide by zero and throw.
-                r.ProcentWykonania = Math.Round(r.Wydano / r.DoWykonania * LNORMK, 2, System.MidpointRounding.AwayFromZero);
+                // A target of zero leaves the percent at 0.
+                if (r.DoWykonania != 0)
+                    r.ProcentWykonania = Math.Round(r.Wydano / r.DoWykonania * LNORMK, 2, System.MidpointRounding.AwayFromZero);
             }
         }
 

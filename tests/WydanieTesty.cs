@@ -130,6 +130,12 @@ namespace Obiadek43.Tests
             DSRaporty dsr = new DSRaporty();
             Module1.VNormyKategorii(0, DaneTestowe.Dzien, "", dsr);
             Assert.Equal(2 * 1000 * 1.03m, (decimal)dsr.Tables["VNormyKategorii"].Rows[0]["OgolemGramow"]);
+
+            // A category with a zero norm shows no percent instead of stopping the table.
+            DaneTestowe.Nabial.norma = 0;
+            DaneTestowe.Nabial.Modyfikuj();
+            Module1.WyliczNormyKategorii(ds);
+            Assert.Equal(0m, ds.Kategorie.FindByIdKategorii(DaneTestowe.Nabial.idKategorii.Value).ProcentWykonania);
         }
 
         [Fact]
