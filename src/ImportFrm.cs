@@ -281,6 +281,7 @@ namespace Obiadek43
             // Overwrites the nutrient values copied below and odpad. Name, unit, price, VAT and
             // category links are left as they were.
             Produkty p = produkt;
+            p.kalorie = w.Kalorie;
             p.bialkaR = w.Bialka;
             p.tluszcze = w.Tluszcze;
             p.weglowodany = w.Weglowodany;

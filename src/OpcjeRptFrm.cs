@@ -136,8 +136,13 @@ namespace Obiadek43
             //Raport obrotowy za okres wg produktu
             else if (ctrl.typRaportu == 4)
             {
-                // Takes the product from the row current in bds, so a row must be current when
-                // printing.
+                // Takes the product from the row current in bds; with none (a filter that matches
+                // nothing) the form stays open.
+                if (bds.Current == null)
+                {
+                    MessageBox.Show("Nie zaznaczono produktu!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
                 ctrl.idProduktu = ((DSProdukty.ProduktyRow)((DataRowView)bds.Current).Row).IdProduktu;
                 // Only the date part is kept, so the range covers whole days.
                 ctrl.vDataOd = datOD.Value.Date;
@@ -229,12 +234,12 @@ namespace Obiadek43
 
         private void cbxExcel_CheckedChanged(object sender, EventArgs e)
         {
-            cbxOpcja.Checked = false;
+            if (cbxExcel.Checked) cbxOpcja.Checked = false;
         }
 
         private void cbxOpcja_CheckedChanged(object sender, EventArgs e)
         {
-            cbxExcel.Checked = false;            
+            if (cbxOpcja.Checked) cbxExcel.Checked = false;
         }
 
         private void panel21_Paint(object sender, PaintEventArgs e)

@@ -81,7 +81,7 @@ namespace Obiadek43
 						DataSet dt = new DataSet();
 						UmowyRamowe.DajWszystkoDlaPrzedzialuDatIUmowy(Module1.podmiot, dOd, dDo, rp.idUmowy, dt);
 
-						istnieje = dt.Tables[0].Rows.Count > 0;
+						if (dt.Tables[0].Rows.Count > 0) istnieje = true;
 					}
 
 					if (!istnieje)
@@ -131,6 +131,13 @@ namespace Obiadek43
 			if (i == 0)
 			{
 				MessageBox.Show("Zaznacz produkty!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+
+			// Poprzednia/Następna may have moved the selection onto a node that is not a contract.
+			if (tree.SelectedNode.Name.Substring(0, 1) != "k")
+			{
+				MessageBox.Show("Zaznaczona pozycja nie jest umową. Przydzielenie jest niemożliwe!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
 

@@ -147,7 +147,7 @@ namespace Obiadek43.Tests
         public void ImportZTabeliIZZDopisujeNowyIUzupelniaIstniejacy()
         {
             new DefProdInstZywZyw { nazwa = "Jabłko", kalorie = 52, bialka = 0.4m, odpad = 10, oper = "" }.Dopisz();
-            new DefProdInstZywZyw { nazwa = "Mleko", kalorie = 64, bialka = 3.3m, tluszcze = 3.2m, oper = "" }.Dopisz();
+            new DefProdInstZywZyw { nazwa = "Mleko", kalorie = 61, bialka = 3.3m, tluszcze = 3.2m, oper = "" }.Dopisz();
             using (ImportFrm frm = new ImportFrm(new ProduktyCntrl(), DaneTestowe.Nabial.idKategorii.Value))
             {
                 frm.Show();
@@ -162,6 +162,7 @@ namespace Obiadek43.Tests
             Assert.Equal(1m, PrzydzialKategorii.DajObiekt(0, jablko.idProduktu, DaneTestowe.Nabial.idKategorii).procent);
             Produkty mleko = Produkty.DajObiekt(0, DaneTestowe.Mleko.idProduktu);
             Assert.Equal(3.3m, mleko.bialkaR);
+            Assert.Equal(61, mleko.kalorie);
             Assert.Equal("l", mleko.jedn);
         }
 
@@ -255,17 +256,21 @@ namespace Obiadek43.Tests
                 // A product without a CPV code can't be ticked, so it is never assigned.
                 Produkty chleb = new Produkty { podmiot = 0, symbol = "CHL", nazwa = "Chleb", jedn = "szt", przelicz = 0.5m, zlozony = false, kalorie = 250, idCPVWZZ = "", oper = "" };
                 chleb.Dopisz();
+                // The code also sits in a contract outside the period, read after UR/1; it stays assigned.
+                new UmowyRamowe(0, "UR/2", "Nabiał 2020", "", 10, new DateTime(2020, 1, 1), new DateTime(2020, 12, 31), 0, "", DateTime.Now).Dopisz();
+                new Umowy_CPVWZZ(0, "UR/2", "NAB01", "", DateTime.Now).Dopisz();
                 Pole<TreeView>(frm, "drzewo").SelectedNode = umowa;
                 using (UmowyRamoweProduktyFrm produkty = new UmowyRamoweProduktyFrm(Pole<TreeView>(frm, "drzewo"), new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)))
                 {
                     produkty.Show();
+                    Assert.Null(produkty.lstProdukty.Items["pNAB01"]);
                     ListViewItem czerwony = produkty.lstProdukty.Items["b" + chleb.idProduktu];
                     Assert.Equal("Produkt nie ma zdefiniowanego kodu CPV. Przydzielenie jest niemożliwe!", BazaTestowa.Komunikat(() => czerwony.Checked = true));
                     Application.DoEvents();
                     Assert.False(czerwony.Checked);
                     Assert.Equal("Zaznacz produkty!", BazaTestowa.Komunikat(() => BazaTestowa.Wywolaj(produkty, "btnPrzydziel_Click")));
                 }
-                Assert.Equal(1, Module1.db.PolDajInt("select count(*) from Umowy_CPVWZZ"));
+                Assert.Equal(2, Module1.db.PolDajInt("select count(*) from Umowy_CPVWZZ"));
 
                 // A second contract with the same number is refused.
                 BazaTestowa.Wywolaj(frm, "NowaBtn_Click");

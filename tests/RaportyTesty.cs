@@ -179,6 +179,22 @@ namespace Obiadek43.Tests
         }
 
         [Fact]
+        public void KartaMaterialowaBezProduktuWFiltrzeZostajeWOpcjach()
+        {
+            CtrlRaporty ctrl = new CtrlRaporty(CtrlRaporty.KARTA_MATERIALOWA, Dzien);
+            string komunikat = null;
+            Okna(() => ctrl.PokazRaport(null), (typeof(OpcjeRptFrm), f =>
+            {
+                BazaTestowa.UstawTekst(f, "tbxFiltr", "Xyz");
+                komunikat = BazaTestowa.Komunikat(() => BazaTestowa.Wywolaj(f, "btnDrukuj_Click"));
+                Assert.True(f.Visible);
+                f.Close();
+            }));
+            Assert.Equal("Nie zaznaczono produktu!", komunikat);
+            Assert.True(ctrl.anuluj);
+        }
+
+        [Fact]
         public void WykazWartosciowyZliczaDniOsobyIWartosc()
         {
             CtrlRaporty ctrl = new CtrlRaporty(CtrlRaporty.WYKAZ_MIESIECZNY_WARTOSCIOWY, Dzien);
@@ -199,8 +215,14 @@ namespace Obiadek43.Tests
         public void StanMagazynuZapisujeArkuszExcel()
         {
             CtrlRaporty ctrl = new CtrlRaporty(CtrlRaporty.BIEZACY_STAN_MAGAZYNU, Dzien);
-            RaportyFrm frm = Raport(ctrl, Opcje<OpcjeRptFrm>(f => Pole<CheckBox>(f, "cbxExcel").Checked = true));
+            // Ticking Excel after the stocktaking printout swaps the choice.
+            RaportyFrm frm = Raport(ctrl, Opcje<OpcjeRptFrm>(f =>
+            {
+                Pole<CheckBox>(f, "cbxOpcja").Checked = true;
+                Pole<CheckBox>(f, "cbxExcel").Checked = true;
+            }));
             Assert.True(ctrl.excel);
+            Assert.False(ctrl.opcja);
             Assert.Equal(4m, Wiersz(frm.dsRaporty.StanMag, "Nazwa = 'Mleko'")["Stan"]);
             Assert.Equal(34m, RaportyFrm.Suma(frm.dsRaporty.StanMag, "WartoscP"));
 
