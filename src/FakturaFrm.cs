@@ -11,8 +11,8 @@ namespace Obiadek43
         public bool trybNowy = false;
         public string idDost = "";
         /// <summary>
-        /// After a save this holds the number just written. ZamknijBtn clears it to "", so the
-        /// caller can tell a cancel from a save.
+        /// After a save this holds the number just written. ZamknijBtn and a failed save clear it
+        /// to "", so the caller can tell a cancel from a save.
         /// </summary>
         public string idFaktury = "";
 
@@ -153,10 +153,23 @@ namespace Obiadek43
             // faktura nie jest NOWA: kontrola poprawności
             else if (this.faktPrzedEdycja.faktura != nrFaktury)
             {
+                if (string.IsNullOrWhiteSpace(nrFaktury) || nrFaktury == "0BRAK" || nrFaktury == "BRAK" || nrFaktury == "INWENT(0)" || nrFaktury == "INWENT+")
+                {
+                    MessageBox.Show("Niepoprawny symbol/nr, podaj inny!",
+                                            "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.txtNazwa.Focus();
+                    return;
+                }
                 if (Faktury.CzyIstnieje(Module1.podmiot, this.idDost, nrFaktury))
                 {
                     MessageBox.Show("Dokument o podanym sybolu jest już dopisany u tego kontrahenta", "Błąd",
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                if (FakturyZbiorcze.CzyIstnieje(Module1.podmiot, this.idDost, nrFaktury))
+                {
+                    MessageBox.Show("Dokument o podanym sybolu jest już dopisany w fakturach zbiorczych u tego kontrahenta",
+                                            "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }
@@ -251,6 +264,8 @@ namespace Obiadek43
 
                 MessageBox.Show("Aktualizacja nie powiodła się" + Environment.NewLine + ex1.Message,
                     "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Nothing was saved, as after Zamknij.
+                this.idFaktury = "";
             }
 
             // Reached after both commit and rollback, so the form closes either way.
@@ -300,9 +315,23 @@ namespace Obiadek43
             // faktura zbiorcza NIE jest NOWA: kontrola poprawności
             else if (this.faktZbPrzedEdycja.fakturaZbiorcza != nrFaktury)
             {
+                if (string.IsNullOrWhiteSpace(nrFaktury) || nrFaktury == "0BRAK" || nrFaktury == "BRAK" || nrFaktury == "INWENT(0)" || nrFaktury == "INWENT+")
+                {
+                    MessageBox.Show("Niepoprawny symbol/nr faktury zbiorczej, podaj inny!",
+                                            "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.txtNazwa.Focus();
+                    return;
+                }
                 if (FakturyZbiorcze.CzyIstnieje(Module1.podmiot, this.idDost, nrFaktury))
                 {
                     MessageBox.Show("Dokument o podanym sybolu jest już dopisany u tego kontrahenta", "Błąd",
+                                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                if (Faktury.CzyIstnieje(Module1.podmiot, this.idDost, nrFaktury))
+                {
+                    MessageBox.Show(
+                        "Dokument o podanym sybolu jest już w dokumentach dostawy u tego kontrahenta", "Błąd",
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -393,6 +422,8 @@ namespace Obiadek43
 
                 MessageBox.Show("Aktualizacja nie powiodła się" + Environment.NewLine + ex1.Message,
                     "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Nothing was saved, as after Zamknij.
+                this.idFaktury = "";
             }
 
             this.Close();

@@ -81,8 +81,8 @@ namespace Obiadek43
             catch { }
 
             // Moves past " - " (3 characters). If the separator was missing, ind is -1 and this
-            // keeps the text from its third character.
-            pOpis = pOpis.Substring( ind + 3 );
+            // keeps the text from its third character (none when it is shorter).
+            pOpis = pOpis.Substring( Math.Min( ind + 3, pOpis.Length ) );
             ind = pOpis.IndexOf( " lat; " );
             try
             {
@@ -90,7 +90,7 @@ namespace Obiadek43
             }
             catch { }
 
-            pOpis = pOpis.Substring( ind + 6 );
+            pOpis = pOpis.Substring( Math.Min( ind + 6, pOpis.Length ) );
             ind = pOpis.IndexOf( "kg; Aktywność: " );
             try
             {
@@ -101,7 +101,7 @@ namespace Obiadek43
 
             // Skips "kg; Aktywność: " (15 characters). The rest of the text, spaces included, is
             // the activity.
-            pOpis = pOpis.Substring( ind + 15 );
+            pOpis = pOpis.Substring( Math.Min( ind + 15, pOpis.Length ) );
 
 
             przewidywania[ 4 ] = pOpis;

@@ -71,6 +71,7 @@ namespace Obiadek43 {
                 // displayed text, which starts with the two-digit zero-padded Nr.
                 dv.Sort = "Nr";
 
+                System.Drawing.Font pogrubiona = new System.Drawing.Font(MagTree.Font, System.Drawing.FontStyle.Bold);
                 for (int i = 0; i < dv.Count; i++)
                 {
                     DataRow dr = dv[i].Row;
@@ -78,7 +79,7 @@ namespace Obiadek43 {
 
                     keyk = "k" + KategoriaTmp.idKategorii.Value.ToString();
                     TreeNode hodRoot = MagTree.Nodes["ROOT"].Nodes.Add(keyk, "(" + KategoriaTmp.nr.Value.ToString("00") + ") " + KategoriaTmp.nazwa.ToUpper());
-                    hodRoot.NodeFont = new System.Drawing.Font(MagTree.Font, System.Drawing.FontStyle.Bold);
+                    hodRoot.NodeFont = pogrubiona;
                 }
 
                 //Odczytaj produkty
@@ -109,10 +110,9 @@ namespace Obiadek43 {
             catch (Exception exc)
             {
                 MessageBox.Show("Nieprzewidziany błąd! " + exc.Message);
+                return false;
             }
 
-            // Returns true even after an exception. Callers cannot tell from the result whether
-            // the tree was filled.
             return true;
         }
 
@@ -167,12 +167,13 @@ namespace Obiadek43 {
             prgLaduj.Value = 0;
             treeCPV.Nodes.Clear();
 
+            System.Drawing.Font pogrubiona = new System.Drawing.Font(treeCPV.Font, System.Drawing.FontStyle.Bold);
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                KategorieCPV KategoriaTmp = KategorieCPV.DataRow2KategorieCPV(dr);
                 keyk = "k" + KategoriaTmp.nrCPV;
                 TreeNode hodRoot = treeCPV.Nodes.Add(keyk, "(" + KategoriaTmp.nrCPV + ") " + KategoriaTmp.nazwa.ToUpper());
-                hodRoot.NodeFont = new System.Drawing.Font(treeCPV.Font, System.Drawing.FontStyle.Bold);
+                hodRoot.NodeFont = pogrubiona;
                 prgLaduj.Value = prgLaduj.Value + 1;
             }
 
