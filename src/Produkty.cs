@@ -267,11 +267,10 @@ namespace Obiadek43
             string s = "update Produkty set Podmiot=@0, Symbol=@1, Nazwa=@2, Kalorie=@3, BialkaR=@4, BialkaZw=@5, BialkaRosl=@6, Tluszcze=@7, Weglowodany=@8, Ca=@9, P=@10, Fe=@11, Mg=@12, WitA=@13, WitB1=@14, WitB2=@15, WitC=@16, Sol=@17, Blonnik=@18, TluszczeNasycone=@19, WeglowodanyCukry=@20, Odpad=@21, Jedn=@22, Przelicz=@23, Zlozony=@24, NrCPV=@25, IdCPVWZZ=@26, CenaUmowna=@27, VATProcent=@28, VATNazwa=@29, Oper=@30, DataCzas=GetDate() where Podmiot=@31 and IdProduktu=@32";
             // 99 slots = 33 parameters × (value, DbType, size). The order must match @0..@32 in
             // the SQL.
-            object[] obj = new object[99];
-            obj[0] = (podmiot == null ? (object)DBNull.Value : podmiot);
-            obj[1] = (DbType.Int32);
-            obj[2] = (podmiot == null ? 1 : 4);
-            object[] par = obj;
+            object[] par = new object[99];
+            par[0] = (podmiot == null ? (object)DBNull.Value : podmiot);
+            par[1] = (DbType.Int32);
+            par[2] = (podmiot == null ? 1 : 4);
             par[3] = (symbol == null ? (object)DBNull.Value : symbol);
             par[4] = (DbType.AnsiString);
             par[5] = (symbol == null ? 1 : symbol.Length);
