@@ -370,7 +370,7 @@ namespace Obiadek43
             for(int i = ds.Posilki.Rows.Count - 1; i >= 0; i-- )
             {
                 DSRaporty.PosilkiRow r = (DSRaporty.PosilkiRow)ds.Posilki.Rows[i];
-                if(r.Typ == -1)
+                if(r.Typ == Module1.OZN_INWENT)
                 {
                     ds.Posilki.Rows.Remove(r);
                 }
@@ -421,7 +421,7 @@ namespace Obiadek43
             for (int i = ds.Posilki.Rows.Count - 1; i >= 0; i--)
             {
                 DSRaporty.PosilkiRow r = (DSRaporty.PosilkiRow)ds.Posilki.Rows[i];
-                if (r.Typ == -1)
+                if (r.Typ == Module1.OZN_INWENT)
                 {
                     ds.Posilki.Rows.Remove(r);
                 }
@@ -493,7 +493,7 @@ namespace Obiadek43
 
             foreach (DSRaporty.PosilkiRow r in ds.Posilki.Rows)
             {
-                if (r.Typ == -1)
+                if (r.Typ == Module1.OZN_INWENT)
                 {
                     r.NazwaPosilku = "Inwentaryzacja";
                 }
@@ -541,23 +541,23 @@ namespace Obiadek43
             // meal. Without the option form (pokazWyborOpcji false) every meal counts regardless
             // of group, and a meal with zero eaters is skipped so there is no division by zero.
             // Example: 700 kcal over 2 eaters plus 900 kcal over 3 eaters gives 350 + 300 = 650.
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= Module1.LPOSILKOW; i++)
             {
                 if ((CzyPosilekWGrupie(i, wybranaGrupa) || pokazWyborOpcji == false) && Module1.posilki[i].lJedzacych != 0)
                     r1.WydanieKuchnia +=
                         Module1.posilki[i].SKal / Module1.posilki[i].lJedzacych;
             }
             r1.WydanieKuchnia = Math.Round(r1.WydanieKuchnia, 3, MidpointRounding.AwayFromZero);
-            r1.DoWykonania = Module1.Normy[1];
+            r1.DoWykonania = Module1.Normy[Module1.KALORIE_1];
 
             // Converts kilocalories to kilojoules at 4.1868 kJ per kcal, from the already rounded
             // kcal figure. Example: 650 kcal gives 2721.420 kJ.
             r2.WydanieKuchnia =
-                Math.Round(r1.WydanieKuchnia * (decimal)4.1868, 3, MidpointRounding.AwayFromZero);
+                Math.Round(r1.WydanieKuchnia * Module1.PCALJUL, 3, MidpointRounding.AwayFromZero);
             r2.DoWykonania =
-                Math.Round(Module1.Normy[1] * (decimal)4.1868, 3, MidpointRounding.AwayFromZero);
+                Math.Round(Module1.Normy[Module1.KALORIE_1] * Module1.PCALJUL, 3, MidpointRounding.AwayFromZero);
 
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= Module1.LPOSILKOW; i++)
             {
                 if ((CzyPosilekWGrupie(i, wybranaGrupa) || pokazWyborOpcji == false) && Module1.posilki[i].lJedzacych != 0)
                 {
