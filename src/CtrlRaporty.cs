@@ -207,7 +207,6 @@ namespace Obiadek43
             // cancelled.
             if(typRaportu == INWENTARYZACJA_PROTOKOL)
             {
-                DataSet pds = new DataSet();
                 FrmOpcjeProtInwentaryzacji frm = new FrmOpcjeProtInwentaryzacji(this);
                 frm.ShowDialog(oknoRodzica);
 
@@ -770,7 +769,6 @@ namespace Obiadek43
                 r.Typ = 0;
             }
 
-            DataSet dsKategorie = new DataSet();
             Kategorie.DajWszystko(ds);
 
             // Adds a zero-intake row for every category with no row yet, so the report lists each
