@@ -1334,7 +1334,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
             // removed in place.
             for (int i=ds.ObrotyAsortymentow.Rows.Count - 1;i>=0;i--)
             {
-                bool wszystkieZera = false;
+                bool saObroty = false;
                 DSProdukty.ObrotyAsortymentowRow r = (DSProdukty.ObrotyAsortymentowRow)ds.ObrotyAsortymentow.Rows[i];
                 if (r.Jm.ToUpper() != "KG")
                     r.Przelicznik = r.Jm + "=" + r.Przelicz.ToString("n2") + " kg";
@@ -1349,7 +1349,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                 decimal sumaWartosci = 0;
                 foreach (DSProdukty.DostawyRow rd in ds.Dostawy.Rows)
                 {
-                    wszystkieZera = true;  
+                    saObroty = true;  
                     if (r.IsPierwszyZakupNull() || r.PierwszyZakup > rd.DataDostawy) r.PierwszyZakup = rd.DataDostawy;
                     if (r.IsOstatniZakupNull() || r.OstatniZakup < rd.DataDostawy) r.OstatniZakup = rd.DataDostawy;
                     r.LiczbaDostaw++;
@@ -1393,7 +1393,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                 prevData = DateTime.MinValue;
                 foreach (DSProdukty.WydanieRow rw in ds.Wydanie.Rows)
                 {
-                    wszystkieZera = true;
+                    saObroty = true;
                     r.LiczbaWydan++;
                     if (rw.DataPosilku != prevData)
                     {
@@ -1411,7 +1411,7 @@ fr.dataDostawy.Value.Year != r.dataDostawy.Value.Year)
                     r.StanIlosc = rs.IloscBZ;
                     r.StanWartoscB = rs.WartoscBZ;
                 }
-                if (!wszystkieZera)
+                if (!saObroty)
                     ds.ObrotyAsortymentow.RemoveObrotyAsortymentowRow(r);
             }
             return ds;
