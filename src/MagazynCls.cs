@@ -153,7 +153,6 @@ namespace Obiadek43
         public void WydanieZMagazynu(
             int pIdProduktu, decimal pIloscWydana, decimal pProcOdpadu, DateTime pDataWydania, DSDostawyDoWydania ds)
         {
-            decimal p1 = pIloscWydana;
             Obiadek43.Produkty produkty = Obiadek43.Produkty.DajObiekt(Module1.podmiot, pIdProduktu);
 
             decimal cc = pIloscWydana;
