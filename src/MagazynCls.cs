@@ -153,9 +153,9 @@ namespace Obiadek43
         public void WydanieZMagazynu(
             int pIdProduktu, decimal pIloscWydana, decimal pProcOdpadu, DateTime pDataWydania, DSDostawyDoWydania ds)
         {
-            Obiadek43.Produkty produkty = Obiadek43.Produkty.DajObiekt(Module1.podmiot, pIdProduktu);
+            Obiadek43.Produkty produkt = Obiadek43.Produkty.DajObiekt(Module1.podmiot, pIdProduktu);
 
-            decimal cc = pIloscWydana;
+            decimal pozostaloDoWydania = pIloscWydana;
             Module1.db.OtworzPolaczenie();
             Module1.db.OtworzTransakcje();
             try
@@ -163,7 +163,7 @@ namespace Obiadek43
                 int i = 0;
                 // The loop reads rows by index with no bound check, so the ticked rows must together
                 // hold at least pIloscWydana, or Rows[i] runs past the end and throws.
-                while (cc > 0)             
+                while (pozostaloDoWydania > 0)             
                 {
                     DSDostawyDoWydania.SWydRow r = (DSDostawyDoWydania.SWydRow)ds.SWyd.Rows[i];
                     if(r.Zaznaczona == false)
@@ -173,11 +173,11 @@ namespace Obiadek43
                     }
                     decimal sm = r.Stan;
                 
-                    r.Stan = WydanieZMagazynu1Dostawa(r.Stan, cc, pDataWydania, pProcOdpadu, r.IdDostawy, Module1.TypPosilku);
+                    r.Stan = WydanieZMagazynu1Dostawa(r.Stan, pozostaloDoWydania, pDataWydania, pProcOdpadu, r.IdDostawy, Module1.TypPosilku);
                     // The amount taken from this delivery is the stock before minus the stock after.
                     // For example, 3 left of 5 to issue with 2 in stock takes 2, so 1 remains for the
                     // next row.
-                    cc = cc - (sm - r.Stan);
+                    pozostaloDoWydania = pozostaloDoWydania - (sm - r.Stan);
                     i++;
                 }
                 Module1.db.ZamknijTransakcje(true);
@@ -242,30 +242,30 @@ namespace Obiadek43
             // value despite earlier rounding.
             if (stanMag <= 0)
             {
-                decimal temp1 = 0;
+                decimal sumaWartosci = 0;
                 foreach (DataRow dr1 in dwy.Tables["Wydanie"].Rows)
                 {
                     Wydanie w2 = Wydanie.DataRow2Wydanie(dr1);
-                    temp1 = temp1 + w2.wartoscP.Value;
+                    sumaWartosci = sumaWartosci + w2.wartoscP.Value;
                 }
-                w1.wartoscP = dd.wartosc.Value - temp1;
+                w1.wartoscP = dd.wartosc.Value - sumaWartosci;
             }
             else
             {
-                decimal temp3 = 0;
+                decimal sumaWartosci = 0;
                 decimal tempIlosc = 0;
 
                 foreach (DataRow dr1 in dwy.Tables["Wydanie"].Rows)
                 {
                     Wydanie w2 = Wydanie.DataRow2Wydanie(dr1);
-                    temp3 = temp3 + w2.wartoscP.Value;
+                    sumaWartosci = sumaWartosci + w2.wartoscP.Value;
                     tempIlosc = tempIlosc + w2.ilosc.Value;
                 }
 
                 // Values the issue so that the total over all issues so far equals price times
                 // quantity. For example, 4 units already issued at 10.00 and valued at 40.00, plus
                 // 2 now, gives 6*10 - 40 = 20.00, so rounding is never carried forward.
-                decimal ww = (tempIlosc + wartoscPoz) * dd.cenaJedn.Value - temp3;
+                decimal ww = (tempIlosc + wartoscPoz) * dd.cenaJedn.Value - sumaWartosci;
 
                 w1.wartoscP = Math.Round(ww, 2, System.MidpointRounding.AwayFromZero);
             }
