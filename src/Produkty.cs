@@ -1226,29 +1226,29 @@ where P.Podmiot = @2 AND (IloscBO<>0 or WartoscBO<>0 or IloscBZ<>0 or WartoscBZ<
 
                     if (ds.Tables["Dostawy"].Rows.Count > 0)
                     {
-                        Produkty ff = DajObiekt(pPodmiot, int.Parse(rr["IdProduktu"].ToString()));
+                        Produkty duplikat = DajObiekt(pPodmiot, int.Parse(rr["IdProduktu"].ToString()));
                         // The name is cut to 90 characters so that the suffix added below still
                         // fits. The result is cut again at 100.
-                        if (ff.nazwa.Length > 90)
-                            ff.nazwa = ff.nazwa.Substring(0, 90);
-                        if (ff.jedn != egzempProd.jedn)
+                        if (duplikat.nazwa.Length > 90)
+                            duplikat.nazwa = duplikat.nazwa.Substring(0, 90);
+                        if (duplikat.jedn != egzempProd.jedn)
                         {
                             // When the unit differs from the kept product's unit, the unit is
                             // appended as a suffix. Example: "Mleko" in "l" against a kept product
                             // in "kg" becomes "Mleko l".
-                            ff.nazwa = ff.nazwa + " " + ff.jedn;
-                            if (ff.nazwa.Length > 100)
-                                ff.nazwa = ff.nazwa.Substring(0, 100);
+                            duplikat.nazwa = duplikat.nazwa + " " + duplikat.jedn;
+                            if (duplikat.nazwa.Length > 100)
+                                duplikat.nazwa = duplikat.nazwa.Substring(0, 100);
                         }
                         else
                         {
                             // When the units match, the kept product's id is appended instead, so
                             // the renamed product no longer matches the shared name.
-                            ff.nazwa = ff.nazwa + " " + egzempProd.idProduktu;
-                            if (ff.nazwa.Length > 100)
-                                ff.nazwa = ff.nazwa.Substring(0, 100);
+                            duplikat.nazwa = duplikat.nazwa + " " + egzempProd.idProduktu;
+                            if (duplikat.nazwa.Length > 100)
+                                duplikat.nazwa = duplikat.nazwa.Substring(0, 100);
                         }
-                        ff.Modyfikuj();
+                        duplikat.Modyfikuj();
                         dt.Rows.Remove(rr);
                     }
                 }
