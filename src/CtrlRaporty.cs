@@ -889,7 +889,6 @@ namespace Obiadek43
             if (il3 < 0) il3 = 0;
             wart3 = wart1 - wart2;
             if (wart3 < 0) wart3 = 0;
-            bool nieZywnosc2 = Module1.nieZywnosc;
 
             for (int i=0;i<ds.Wydanie.Rows.Count;i++)
             {
@@ -897,7 +896,7 @@ namespace Obiadek43
                 int typPos = r1.Typ;
                 String nrPosilku = Parametry.DajParametr(Module1.podmiot, "Posiłek" + typPos.ToString());
                 String nrGrupy = Parametry.DajParametr(Module1.podmiot, "Posiłek" + typPos.ToString()+"Grupa");
-                if (nieZywnosc2)
+                if (Module1.nieZywnosc)
                     ds.Wydanie.Rows[i]["Posilek"] = "";
                 else
                     ds.Wydanie.Rows[i]["Posilek"] = nrGrupy + "/" + nrPosilku;
