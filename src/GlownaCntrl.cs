@@ -381,13 +381,13 @@ namespace Obiadek43
         {
             string sp = "";
             string[] wpoz;
-            for (int i = 1; i <= 16; i++)
+            for (int i = 1; i <= Module1.LNORM; i++)
             {
                 Module1.Normy[i] = 0;
             }
             sp = "";
             int ile = 0;
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= Module1.LPOSILKOW; i++)
             {
                 if (Module1.posilki[i].JRozklad != "" && Module1.posilki[i].Utworzony)
                     sp = sp + Module1.posilki[i].JRozklad + ";";                
@@ -457,7 +457,7 @@ namespace Obiadek43
 
                 if (ile > 0)
                 {
-                    for (int i = 1; i <= 16; i++)
+                    for (int i = 1; i <= Module1.LNORM; i++)
                     {
                         Module1.Normy[i] = Module1.Normy[i] / ile;
                     }
@@ -466,7 +466,7 @@ namespace Obiadek43
             else
             {
                 Module1.OdpTalerzowy = 0;
-                for (int i = 1; i <= 16; i++)
+                for (int i = 1; i <= Module1.LNORM; i++)
                 {
                     Module1.Normy[i] = 1;
                 }

@@ -84,7 +84,7 @@ namespace Obiadek43
         public static DanePosilku[] posilki = new DanePosilku[LPOSILKOW + 1];
 
         // normy - indeks od 1  !!!!
-        public static decimal[] Normy = new decimal[17];
+        public static decimal[] Normy = new decimal[LNORM + 1];
 
         public static string[] PlecKat = new string[] { "NIEMOWLĘTA", "DZIECI", "CHŁOPCY", "DZIEWCZYNKI", "KOBIETY", "MĘŻCZYŹNI", "KOBIETY CIĘŻARNE" };
         public static string[] AktywnoscKat = new string[] { "Mała", "Umiarkowana", "Duża" };
