@@ -432,7 +432,7 @@ namespace Obiadek43
                             Module1.Normy[Module1.SOL] = Module1.Normy[Module1.SOL] + rk[n.idNormy.Value] * n.sol.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.BLONNIK] = Module1.Normy[Module1.BLONNIK] + rk[n.idNormy.Value] * n.blonnik.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
 
-                            Module1.Normy[Module1.CA_6] = Module1.Normy[Module1.CA_6] + rk[n.idNormy.Value] * ((decimal)n.ca.Value) * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
+                            Module1.Normy[Module1.CA_6] = Module1.Normy[Module1.CA_6] + rk[n.idNormy.Value] * n.ca.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.P_7] = Module1.Normy[Module1.P_7] + rk[n.idNormy.Value] * n.p.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.FE_8] = Module1.Normy[Module1.FE_8] + rk[n.idNormy.Value] * n.fe.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.MG_9] = Module1.Normy[Module1.MG_9] + rk[n.idNormy.Value] * n.mg.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;

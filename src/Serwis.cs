@@ -162,10 +162,10 @@ static public Serwis DataRow2Serwis(DataRow dr)
 		try {odp.rodzajPolaczenia = (dr.IsNull("RodzajPolaczenia") ? null : (char?)dr["RodzajPolaczenia"].ToString()[0]);} catch {}
 		// The key time is taken as read, with its fractions of a second, so that it matches the row
 		// again.
-		try {odp.dataCzasOd = (dr.IsNull("DataCzasOd") ? (DateTime?)null : (DateTime?)(DateTime)dr["DataCzasOd"]);} catch {}
+		try {odp.dataCzasOd = (dr.IsNull("DataCzasOd") ? (DateTime?)null : (DateTime)dr["DataCzasOd"]);} catch {}
 		try {odp.opis = (dr.IsNull("Opis") ? null : dr["Opis"].ToString());} catch {}
 		try {odp.oper = (dr.IsNull("Oper") ? null : dr["Oper"].ToString());} catch {}
-		try {odp.dataCzas = (dr.IsNull("DataCzas") ? (DateTime?)null : (DateTime?)DateTime.Parse(dr["DataCzas"].ToString()));} catch {}
+		try {odp.dataCzas = (dr.IsNull("DataCzas") ? (DateTime?)null : DateTime.Parse(dr["DataCzas"].ToString()));} catch {}
 		return odp;
 	} catch { return null; }
 }
