@@ -329,8 +329,7 @@ namespace Obiadek43
                 string idprd = "";
                 bool r = true;
                 TreeNode ntn1 = null;
-                DataTable kat = new DataTable();
-                kat = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, iD);
+                DataTable kat = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, iD);
                 foreach (DataRow drk in kat.Rows)
                 {
                     idprd = "p" + idprod + "k" + drk["IdKategorii"].ToString();
@@ -801,10 +800,9 @@ namespace Obiadek43
             tekst = "select * from [" + tabela + "]" + sort;
             lLicznik.Text = tabela + " - ";
             lLicznik.Refresh();
-            DataTable dt = new DataTable();
             DostepBd db = Module1.db;
             db.OtworzPolaczenie();
-            dt = db.PolDajDT_DA(tekst);
+            DataTable dt = db.PolDajDT_DA(tekst);
             il = 0;
             licznik = 0;
             foreach (DataRow drtab in dt.Rows)

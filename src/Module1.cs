@@ -168,7 +168,6 @@ namespace Obiadek43
         public static int DajProcentZVATNazwa(string s)
         {
 
-            int xx = 0;
             int movat = 0;
             if (s == "23%")
             {
@@ -195,8 +194,7 @@ namespace Obiadek43
                 movat = 0;
             }
 
-            xx = Convert.ToInt16(movat);
-            return xx;
+            return movat;
         }
 
         /// <summary>
