@@ -174,7 +174,7 @@ namespace Obiadek43
 
         public bool PokazDrzewo(TreeView MagTree, bool produktyAlfabetycznie)
         {
-            int idkat = 100;
+            int norma = 100;
             int przydzialIlosc = 1;
             try
             {
@@ -219,16 +219,16 @@ namespace Obiadek43
                 Produkty.AktualnyStanMagazynu(Module1.podmiot, Module1.BIEZACA_DATA, true, ds); // pobierz stan magazynu do przed wydaniem posiłku najbliższego - dlatego data jest BIEZACA_DATA        
                 for (int iRow = 0; iRow < ds.Tables["StanMag"].Rows.Count; iRow++)
                 {
-                    decimal iRes = decimal.Parse(ds.Tables["StanMag"].Rows[iRow]["Stan"].ToString());
-                    int products = int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdProduktu"].ToString());
+                    decimal stan = decimal.Parse(ds.Tables["StanMag"].Rows[iRow]["Stan"].ToString());
+                    int idProduktu = int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdProduktu"].ToString());
                     bool iZl = bool.Parse(ds.Tables["StanMag"].Rows[iRow]["Zlozony"].ToString());
                     string iName = ds.Tables["StanMag"].Rows[iRow]["Nazwa"].ToString();
-                    string iCene = ds.Tables["StanMag"].Rows[iRow]["Jedn"].ToString();
+                    string jedn = ds.Tables["StanMag"].Rows[iRow]["Jedn"].ToString();
                     int idkat1 = int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdKategorii"].ToString());
 
                     if (idkat1 < 0) // produkt bez kategorii
                     {
-                        Kategorie k = Kategorie.DajKategorieProduktu(Module1.podmiot, products);
+                        Kategorie k = Kategorie.DajKategorieProduktu(Module1.podmiot, idProduktu);
                         Produkty pr = Produkty.DajObiekt(Module1.podmiot, int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdProduktu"].ToString()));
                         if (Produkty.DajProduktyNazwa(Module1.podmiot, pr.nazwa).Rows.Count > 1)
                         {
@@ -244,7 +244,7 @@ namespace Obiadek43
                             Kategorie kn = Kategorie.DajObiektNr(Module1.podmiot, 99);
                             if (kn == null)
                             {
-                                kn = new Kategorie(Module1.podmiot, 99, "Bez przydziału", idkat, przydzialIlosc, "", 99, "", DateTime.Now);
+                                kn = new Kategorie(Module1.podmiot, 99, "Bez przydziału", norma, przydzialIlosc, "", 99, "", DateTime.Now);
                                 kn.Dopisz();
                             }
                             PrzydzialKategorii pk = new PrzydzialKategorii(Module1.podmiot, pr.idProduktu.Value, kn.idKategorii.Value, przydzialIlosc, "", DateTime.Now);
@@ -256,12 +256,12 @@ namespace Obiadek43
                     else
                     {
                         idkateg = produktyAlfabetycznie ? "ROOT" : "k" + idkat1.ToString();
-                        idprod = "p" + products.ToString() + (produktyAlfabetycznie ? "" : "k" + idkat1.ToString());
+                        idprod = "p" + idProduktu.ToString() + (produktyAlfabetycznie ? "" : "k" + idkat1.ToString());
                         TreeNode ntn = new TreeNode();
                         TreeNode[] res = MagTree.Nodes.Find(idprod, true);
                         if (res.Length > 0)
                         {// produkt już był dodany
-                            Module1.MagObj.ZmienStan("p" + products.ToString(), iRes);
+                            Module1.MagObj.ZmienStan("p" + idProduktu.ToString(), stan);
                         }
                         else
                         {
@@ -279,7 +279,7 @@ namespace Obiadek43
                                 ntn1.ImageKey = "zlozony";
                                 ntn1.SelectedImageKey = "zlozony";
                             }
-                            Module1.MagObj.DodajProdukt(products, iRes, iCene, iZl);
+                            Module1.MagObj.DodajProdukt(idProduktu, stan, jedn, iZl);
                         }
                     }
                 }
@@ -327,7 +327,7 @@ namespace Obiadek43
             {// produkt nowy - jeszcze go nie było w drzewie na magazynie
 
                 string idprd = "";
-                bool r = true;
+                bool pierwszy = true;
                 TreeNode ntn1 = null;
                 DataTable kat = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, iD);
                 foreach (DataRow drk in kat.Rows)
@@ -340,11 +340,11 @@ namespace Obiadek43
                     {
                         ntn1.ImageKey = "zlozony";
                     }
-                    if (r)
+                    if (pierwszy)
                     {
                         Module1.MagObj.DodajProdukt(iD, il, Jedn, Zlozony);
                     }
-                    r = false;
+                    pierwszy = false;
                 }
                 if (ntn1 != null) MagTree.SelectedNode = ntn1;
             }
@@ -1042,7 +1042,7 @@ namespace Obiadek43
             if (ident) db.PolBezW("set IDENTITY_INSERT " + tabela + " off\r\n");
             if (image)
             {
-                ArrayList alpk1 = analBazy.DajPKTabeli(tabela);
+                ArrayList kolumnyPK = analBazy.DajPKTabeli(tabela);
                 System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(selectedPath + "\\" + tabela + "_IMAGES");
                 if (di.Exists)
                 {
@@ -1054,13 +1054,13 @@ namespace Obiadek43
                         byte[] imgdata = new byte[fia.Length];
                         fs.Read(imgdata, 0, (int)fia.Length);
                         fs.Close();
-                        string pwater = "update " + tabela + " set " + polygraf + " = @0 where ";
-                        for (int i1 = 0; i1 < alpk1.Count; i1++)
+                        string polecenieObrazu = "update " + tabela + " set " + polygraf + " = @0 where ";
+                        for (int i1 = 0; i1 < kolumnyPK.Count; i1++)
                         {
-                            if (i1 > 0) pwater = pwater + " and ";
-                            pwater = pwater + "[" + alpk1[i1].ToString() + "]='" + strpk[i1 + 1] + "'";
+                            if (i1 > 0) polecenieObrazu = polecenieObrazu + " and ";
+                            polecenieObrazu = polecenieObrazu + "[" + kolumnyPK[i1].ToString() + "]='" + strpk[i1 + 1] + "'";
                         }
-                        db.PolBezW(pwater, imgdata != null ? imgdata : (object)DBNull.Value, System.Data.DbType.Binary, imgdata == null ? 1 : imgdata.Length);
+                        db.PolBezW(polecenieObrazu, imgdata != null ? imgdata : (object)DBNull.Value, System.Data.DbType.Binary, imgdata == null ? 1 : imgdata.Length);
                     }
                 }
             }
