@@ -205,7 +205,7 @@ namespace Obiadek43
                     return Obiadek.DataRow2Obiadek(dt.Rows[wiersz]);
                 }catch{ return null; }
             }
-        /////////////////////////////////////// IKlasDziedzinowa /////////////////////////////*
+        /////////////////////////////////////// IKlasaDziedzinowa /////////////////////////////*
         public IKlasaDziedzinowa I_PobierzObiekt(string klucz)
         {
             return null;

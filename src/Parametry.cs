@@ -149,7 +149,7 @@ namespace Obiadek43
                     return Parametry.DataRow2Parametry(dt.Rows[wiersz]);
                 }catch{ return null; }
             }
-        /////////////////////////////////////// IKlasDziedzinowa /////////////////////////////*
+        /////////////////////////////////////// IKlasaDziedzinowa /////////////////////////////*
         public IKlasaDziedzinowa I_PobierzObiekt(string klucz)
         {
             return null;
