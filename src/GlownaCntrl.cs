@@ -174,7 +174,7 @@ namespace Obiadek43
 
         public bool PokazDrzewo(TreeView MagTree, bool produktyAlfabetycznie)
         {
-            int idkat = 100;
+            int norma = 100;
             int przydzialIlosc = 1;
             try
             {
@@ -219,16 +219,16 @@ namespace Obiadek43
                 Produkty.AktualnyStanMagazynu(Module1.podmiot, Module1.BIEZACA_DATA, true, ds); // pobierz stan magazynu do przed wydaniem posiłku najbliższego - dlatego data jest BIEZACA_DATA        
                 for (int iRow = 0; iRow < ds.Tables["StanMag"].Rows.Count; iRow++)
                 {
-                    decimal iRes = decimal.Parse(ds.Tables["StanMag"].Rows[iRow]["Stan"].ToString());
-                    int products = int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdProduktu"].ToString());
+                    decimal stan = decimal.Parse(ds.Tables["StanMag"].Rows[iRow]["Stan"].ToString());
+                    int idProduktu = int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdProduktu"].ToString());
                     bool iZl = bool.Parse(ds.Tables["StanMag"].Rows[iRow]["Zlozony"].ToString());
                     string iName = ds.Tables["StanMag"].Rows[iRow]["Nazwa"].ToString();
-                    string iCene = ds.Tables["StanMag"].Rows[iRow]["Jedn"].ToString();
+                    string jedn = ds.Tables["StanMag"].Rows[iRow]["Jedn"].ToString();
                     int idkat1 = int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdKategorii"].ToString());
 
                     if (idkat1 < 0) // produkt bez kategorii
                     {
-                        Kategorie k = Kategorie.DajKategorieProduktu(Module1.podmiot, products);
+                        Kategorie k = Kategorie.DajKategorieProduktu(Module1.podmiot, idProduktu);
                         Produkty pr = Produkty.DajObiekt(Module1.podmiot, int.Parse(ds.Tables["StanMag"].Rows[iRow]["IdProduktu"].ToString()));
                         if (Produkty.DajProduktyNazwa(Module1.podmiot, pr.nazwa).Rows.Count > 1)
                         {
@@ -244,7 +244,7 @@ namespace Obiadek43
                             Kategorie kn = Kategorie.DajObiektNr(Module1.podmiot, 99);
                             if (kn == null)
                             {
-                                kn = new Kategorie(Module1.podmiot, 99, "Bez przydziału", idkat, przydzialIlosc, "", 99, "", DateTime.Now);
+                                kn = new Kategorie(Module1.podmiot, 99, "Bez przydziału", norma, przydzialIlosc, "", 99, "", DateTime.Now);
                                 kn.Dopisz();
                             }
                             PrzydzialKategorii pk = new PrzydzialKategorii(Module1.podmiot, pr.idProduktu.Value, kn.idKategorii.Value, przydzialIlosc, "", DateTime.Now);
@@ -256,12 +256,12 @@ namespace Obiadek43
                     else
                     {
                         idkateg = produktyAlfabetycznie ? "ROOT" : "k" + idkat1.ToString();
-                        idprod = "p" + products.ToString() + (produktyAlfabetycznie ? "" : "k" + idkat1.ToString());
+                        idprod = "p" + idProduktu.ToString() + (produktyAlfabetycznie ? "" : "k" + idkat1.ToString());
                         TreeNode ntn = new TreeNode();
                         TreeNode[] res = MagTree.Nodes.Find(idprod, true);
                         if (res.Length > 0)
                         {// produkt już był dodany
-                            Module1.MagObj.ZmienStan("p" + products.ToString(), iRes);
+                            Module1.MagObj.ZmienStan("p" + idProduktu.ToString(), stan);
                         }
                         else
                         {
@@ -279,7 +279,7 @@ namespace Obiadek43
                                 ntn1.ImageKey = "zlozony";
                                 ntn1.SelectedImageKey = "zlozony";
                             }
-                            Module1.MagObj.DodajProdukt(products, iRes, iCene, iZl);
+                            Module1.MagObj.DodajProdukt(idProduktu, stan, jedn, iZl);
                         }
                     }
                 }
@@ -327,10 +327,9 @@ namespace Obiadek43
             {// produkt nowy - jeszcze go nie było w drzewie na magazynie
 
                 string idprd = "";
-                bool r = true;
+                bool pierwszy = true;
                 TreeNode ntn1 = null;
-                DataTable kat = new DataTable();
-                kat = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, iD);
+                DataTable kat = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, iD);
                 foreach (DataRow drk in kat.Rows)
                 {
                     idprd = "p" + idprod + "k" + drk["IdKategorii"].ToString();
@@ -341,11 +340,11 @@ namespace Obiadek43
                     {
                         ntn1.ImageKey = "zlozony";
                     }
-                    if (r)
+                    if (pierwszy)
                     {
                         Module1.MagObj.DodajProdukt(iD, il, Jedn, Zlozony);
                     }
-                    r = false;
+                    pierwszy = false;
                 }
                 if (ntn1 != null) MagTree.SelectedNode = ntn1;
             }
@@ -381,13 +380,13 @@ namespace Obiadek43
         {
             string sp = "";
             string[] wpoz;
-            for (int i = 1; i <= 16; i++)
+            for (int i = 1; i <= Module1.LNORM; i++)
             {
                 Module1.Normy[i] = 0;
             }
             sp = "";
             int ile = 0;
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= Module1.LPOSILKOW; i++)
             {
                 if (Module1.posilki[i].JRozklad != "" && Module1.posilki[i].Utworzony)
                     sp = sp + Module1.posilki[i].JRozklad + ";";                
@@ -432,7 +431,7 @@ namespace Obiadek43
                             Module1.Normy[Module1.SOL] = Module1.Normy[Module1.SOL] + rk[n.idNormy.Value] * n.sol.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.BLONNIK] = Module1.Normy[Module1.BLONNIK] + rk[n.idNormy.Value] * n.blonnik.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
 
-                            Module1.Normy[Module1.CA_6] = Module1.Normy[Module1.CA_6] + rk[n.idNormy.Value] * ((decimal)n.ca.Value) * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
+                            Module1.Normy[Module1.CA_6] = Module1.Normy[Module1.CA_6] + rk[n.idNormy.Value] * n.ca.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.P_7] = Module1.Normy[Module1.P_7] + rk[n.idNormy.Value] * n.p.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.FE_8] = Module1.Normy[Module1.FE_8] + rk[n.idNormy.Value] * n.fe.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
                             Module1.Normy[Module1.MG_9] = Module1.Normy[Module1.MG_9] + rk[n.idNormy.Value] * n.mg.Value * Module1.aktGrupaPosilkow.procDziennegoSpoz.Value;
@@ -457,7 +456,7 @@ namespace Obiadek43
 
                 if (ile > 0)
                 {
-                    for (int i = 1; i <= 16; i++)
+                    for (int i = 1; i <= Module1.LNORM; i++)
                     {
                         Module1.Normy[i] = Module1.Normy[i] / ile;
                     }
@@ -466,7 +465,7 @@ namespace Obiadek43
             else
             {
                 Module1.OdpTalerzowy = 0;
-                for (int i = 1; i <= 16; i++)
+                for (int i = 1; i <= Module1.LNORM; i++)
                 {
                     Module1.Normy[i] = 1;
                 }
@@ -801,10 +800,9 @@ namespace Obiadek43
             tekst = "select * from [" + tabela + "]" + sort;
             lLicznik.Text = tabela + " - ";
             lLicznik.Refresh();
-            DataTable dt = new DataTable();
             DostepBd db = Module1.db;
             db.OtworzPolaczenie();
-            dt = db.PolDajDT_DA(tekst);
+            DataTable dt = db.PolDajDT_DA(tekst);
             il = 0;
             licznik = 0;
             foreach (DataRow drtab in dt.Rows)
@@ -1044,7 +1042,7 @@ namespace Obiadek43
             if (ident) db.PolBezW("set IDENTITY_INSERT " + tabela + " off\r\n");
             if (image)
             {
-                ArrayList alpk1 = analBazy.DajPKTabeli(tabela);
+                ArrayList kolumnyPK = analBazy.DajPKTabeli(tabela);
                 System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(selectedPath + "\\" + tabela + "_IMAGES");
                 if (di.Exists)
                 {
@@ -1056,13 +1054,13 @@ namespace Obiadek43
                         byte[] imgdata = new byte[fia.Length];
                         fs.Read(imgdata, 0, (int)fia.Length);
                         fs.Close();
-                        string pwater = "update " + tabela + " set " + polygraf + " = @0 where ";
-                        for (int i1 = 0; i1 < alpk1.Count; i1++)
+                        string polecenieObrazu = "update " + tabela + " set " + polygraf + " = @0 where ";
+                        for (int i1 = 0; i1 < kolumnyPK.Count; i1++)
                         {
-                            if (i1 > 0) pwater = pwater + " and ";
-                            pwater = pwater + "[" + alpk1[i1].ToString() + "]='" + strpk[i1 + 1] + "'";
+                            if (i1 > 0) polecenieObrazu = polecenieObrazu + " and ";
+                            polecenieObrazu = polecenieObrazu + "[" + kolumnyPK[i1].ToString() + "]='" + strpk[i1 + 1] + "'";
                         }
-                        db.PolBezW(pwater, imgdata != null ? imgdata : (object)DBNull.Value, System.Data.DbType.Binary, imgdata == null ? 1 : imgdata.Length);
+                        db.PolBezW(polecenieObrazu, imgdata != null ? imgdata : (object)DBNull.Value, System.Data.DbType.Binary, imgdata == null ? 1 : imgdata.Length);
                     }
                 }
             }

@@ -84,7 +84,7 @@ namespace Obiadek43
         public static DanePosilku[] posilki = new DanePosilku[LPOSILKOW + 1];
 
         // normy - indeks od 1  !!!!
-        public static decimal[] Normy = new decimal[17];
+        public static decimal[] Normy = new decimal[LNORM + 1];
 
         public static string[] PlecKat = new string[] { "NIEMOWLĘTA", "DZIECI", "CHŁOPCY", "DZIEWCZYNKI", "KOBIETY", "MĘŻCZYŹNI", "KOBIETY CIĘŻARNE" };
         public static string[] AktywnoscKat = new string[] { "Mała", "Umiarkowana", "Duża" };
@@ -168,7 +168,6 @@ namespace Obiadek43
         public static int DajProcentZVATNazwa(string s)
         {
 
-            int xx = 0;
             int movat = 0;
             if (s == "23%")
             {
@@ -195,8 +194,7 @@ namespace Obiadek43
                 movat = 0;
             }
 
-            xx = Convert.ToInt16(movat);
-            return xx;
+            return movat;
         }
 
         /// <summary>
