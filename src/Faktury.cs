@@ -65,11 +65,10 @@ namespace Obiadek43
         /// </summary>
         public static Faktury DajObiekt(int? podmiot, string idDostawcy, string faktura)
         {
-            DostepBd polBase = Module1.db;
             string sql = "select podmiot, idDostawcy, faktura, fakturaZbiorcza, dokWZ, dataWystawienia, dataDostawy, wartosc, wartoscNetto, wartoscVAT, oper, dataCzas from Faktury where Podmiot=@0 AND IdDostawcy=@1 AND Faktura=@2";
             // Each parameter is a triple of value, DbType and size. A null becomes DBNull with
             // size 1, and a string uses its own length as its size.
-            DataTable dt = polBase.PolDajDT_DA(sql, new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length });
+            DataTable dt = Module1.db.PolDajDT_DA(sql, new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length });
             Faktury ret = null;
             if (dt.Rows.Count > 0)
                 ret = Faktury.DataRow2Faktury(dt.Rows[0]);
@@ -82,33 +81,28 @@ namespace Obiadek43
         public static bool CzyIstnieje(int? podmiot, string idDostawcy, string faktura)
         {
             int ilu = 0;
-            DostepBd polbase = Module1.db;
             string sql = "select count(*) from Faktury where Podmiot=@0 AND IdDostawcy=@1 AND Faktura=@2";
-            ilu = polbase.PolDajInt(sql, new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length });
+            ilu = Module1.db.PolDajInt(sql, new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length });
             return ilu > 0;
         }
 
 
         public bool Dopisz()
         {
-            DostepBd polBase = Module1.db;
             // DataCzas is set by the database with GetDate(), so the dataCzas field is not sent.
             string sql = "insert into Faktury(Podmiot, IdDostawcy, Faktura, FakturaZbiorcza, DokWZ, DataWystawienia, DataDostawy, Wartosc, WartoscNetto, WartoscVAT, Oper, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, GetDate())";
             // The amounts are passed wrapped in Paczka with 16 and 2 instead of as plain values.
             // oper is sent without a null check, so it must be non-null here.
-            object[] parametry = new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length, fakturaZbiorcza ?? (object)DBNull.Value, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length, dokWZ ?? (object)DBNull.Value, DbType.Boolean, dokWZ == null ? 1 : 1, dataWystawienia ?? (object)DBNull.Value, DbType.DateTime, dataWystawienia == null ? 1 : 4, dataDostawy ?? (object)DBNull.Value, DbType.DateTime, dataDostawy == null ? 1 : 4, new Paczka(wartosc ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscNetto ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscVAT ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length};
-            polBase.PolBezW(sql, parametry);
+            Module1.db.PolBezW(sql, new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length, fakturaZbiorcza ?? (object)DBNull.Value, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length, dokWZ ?? (object)DBNull.Value, DbType.Boolean, dokWZ == null ? 1 : 1, dataWystawienia ?? (object)DBNull.Value, DbType.DateTime, dataWystawienia == null ? 1 : 4, dataDostawy ?? (object)DBNull.Value, DbType.DateTime, dataDostawy == null ? 1 : 4, new Paczka(wartosc ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscNetto ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscVAT ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length});
             return true;
         }
 
         public bool Modyfikuj()
         {
-            DostepBd polBase = Module1.db;
             // The key columns appear in both SET and WHERE with the same values. This method
             // therefore cannot change the key; use ModyfikujPK for that.
             string sql = "update Faktury set Podmiot=@0, IdDostawcy=@1, Faktura=@2, FakturaZbiorcza=@3, DokWZ=@4, DataWystawienia=@5, DataDostawy=@6, Wartosc=@7, WartoscNetto=@8, WartoscVAT=@9, Oper=@10, DataCzas=GetDate() where Podmiot=@11 and IdDostawcy=@12 and Faktura=@13";
-            object[] parametry = new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length, fakturaZbiorcza ?? (object)DBNull.Value, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length, dokWZ ?? (object)DBNull.Value, DbType.Boolean, dokWZ == null ? 1 : 1, dataWystawienia ?? (object)DBNull.Value, DbType.DateTime, dataWystawienia == null ? 1 : 4, dataDostawy ?? (object)DBNull.Value, DbType.DateTime, dataDostawy == null ? 1 : 4, new Paczka(wartosc ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscNetto ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscVAT ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length, podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length};
-            polBase.PolBezW(sql, parametry);
+            Module1.db.PolBezW(sql, new object[] { podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length, fakturaZbiorcza ?? (object)DBNull.Value, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length, dokWZ ?? (object)DBNull.Value, DbType.Boolean, dokWZ == null ? 1 : 1, dataWystawienia ?? (object)DBNull.Value, DbType.DateTime, dataWystawienia == null ? 1 : 4, dataDostawy ?? (object)DBNull.Value, DbType.DateTime, dataDostawy == null ? 1 : 4, new Paczka(wartosc ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscNetto ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscVAT ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length, podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length});
             return true;
         }
 
@@ -130,10 +124,8 @@ namespace Obiadek43
                 // The update must run before the delete. Once the row is gone, the update's WHERE
                 // clause would match nothing.
                 Modyfikuj();
-                DostepBd polBase = Module1.db;
                 string sql = "delete from Faktury where Podmiot=@0 and IdDostawcy=@1 and Faktura=@2 ";
-                object[] parametry = new object[] { this.podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, this.idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, this.idDostawcy == null ? 1 : this.idDostawcy.Length, this.faktura ?? (object)DBNull.Value, DbType.AnsiString, this.faktura == null ? 1 : this.faktura.Length };
-                polBase.PolBezW(sql, parametry);
+                Module1.db.PolBezW(sql, new object[] { this.podmiot ?? (object)DBNull.Value, DbType.Int32, podmiot == null ? 1 : 4, this.idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, this.idDostawcy == null ? 1 : this.idDostawcy.Length, this.faktura ?? (object)DBNull.Value, DbType.AnsiString, this.faktura == null ? 1 : this.faktura.Length });
                 if (transakcja)
                 {
                     Module1.db.ZamknijTransakcje(true);
@@ -258,10 +250,8 @@ namespace Obiadek43
         /// </summary>
         public bool ModyfikujPK(int pPodmiot, string pOldIdDostawcy, string pOldFaktura)
         {
-            DostepBd polBase = Module1.db;
             string sql = "update Faktury set IdDostawcy=@0, Faktura=@1, FakturaZbiorcza=@2, DokWZ=@3, DataWystawienia=@4, DataDostawy=@5, Wartosc=@6, WartoscNetto=@7, WartoscVAT=@8, Oper=@9, DataCzas=GetDate() where IdDostawcy=@10 and Faktura=@11 and Podmiot=@12";
-            object[] parametry = new object[] { idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length, fakturaZbiorcza ?? (object)DBNull.Value, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length, dokWZ ?? (object)DBNull.Value, DbType.Boolean, dokWZ == null ? 1 : 1, dataWystawienia ?? (object)DBNull.Value, DbType.DateTime, dataWystawienia == null ? 1 : 4, dataDostawy ?? (object)DBNull.Value, DbType.DateTime, dataDostawy == null ? 1 : 4, new Paczka(wartosc ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscNetto ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscVAT ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length, pOldIdDostawcy, DbType.String, pOldIdDostawcy == null ? 1 : pOldIdDostawcy.Length, pOldFaktura, DbType.String, pOldFaktura.Length, pPodmiot, DbType.Int32, 32 };
-            polBase.PolBezW(sql, parametry);
+            Module1.db.PolBezW(sql, new object[] { idDostawcy ?? (object)DBNull.Value, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, faktura ?? (object)DBNull.Value, DbType.AnsiString, faktura == null ? 1 : faktura.Length, fakturaZbiorcza ?? (object)DBNull.Value, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length, dokWZ ?? (object)DBNull.Value, DbType.Boolean, dokWZ == null ? 1 : 1, dataWystawienia ?? (object)DBNull.Value, DbType.DateTime, dataWystawienia == null ? 1 : 4, dataDostawy ?? (object)DBNull.Value, DbType.DateTime, dataDostawy == null ? 1 : 4, new Paczka(wartosc ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscNetto ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, new Paczka(wartoscVAT ?? (object)DBNull.Value, 16, 2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length, pOldIdDostawcy, DbType.String, pOldIdDostawcy == null ? 1 : pOldIdDostawcy.Length, pOldFaktura, DbType.String, pOldFaktura.Length, pPodmiot, DbType.Int32, 32 });
             return true;
         }
 
