@@ -80,10 +80,9 @@ namespace Obiadek43
                             String fakturaZbiorcza
                     )
         {
-            DostepBd dostep = Module1.db;
             // As in CzyIstnieje, a null key part finds nothing and null is returned; only the
             // first matching row is used.
-            DataTable dt = dostep.PolDajDT_DA(
+            DataTable dt = Module1.db.PolDajDT_DA(
                 @"select 
                             podmiot,
                             idDostawcy,
@@ -122,11 +121,10 @@ namespace Obiadek43
 
         public Boolean Dopisz()
         {
-            DostepBd dostep = Module1.db;
             // DataCzas is always set by the server's GetDate(), never from the field. Decimals go
             // through Paczka as precision 16, scale 2, so values are rounded or rejected beyond
             // two decimals. oper must not be null because its Length is read.
-            dostep.PolBezW(
+            Module1.db.PolBezW(
               @"insert into FakturyZbiorcze(Podmiot, IdDostawcy, FakturaZbiorcza, DataWystawienia, DataDostawy, Wartosc, WartoscNetto, WartoscVAT, Oper, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, GetDate())"
               , podmiot == null ? DBNull.Value : (Object)podmiot, DbType.Int32, (podmiot == null ? 1 : 4), idDostawcy == null ? DBNull.Value : (Object)idDostawcy, DbType.AnsiString, (idDostawcy == null ? 1 : idDostawcy.Length), fakturaZbiorcza == null ? DBNull.Value : (Object)fakturaZbiorcza, DbType.AnsiString, (fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length), dataWystawienia == null ? DBNull.Value : (Object)dataWystawienia, DbType.DateTime, (dataWystawienia == null ? 1 : 4), dataDostawy == null ? DBNull.Value : (Object)dataDostawy, DbType.DateTime, (dataDostawy == null ? 1 : 4), new Paczka(wartosc == null ? DBNull.Value : (Object)wartosc, (byte)16, (byte)2), DbType.Decimal, 5, new Paczka(wartoscNetto == null ? DBNull.Value : (Object)wartoscNetto, (byte)16, (byte)2), DbType.Decimal, 5, new Paczka(wartoscVAT == null ? DBNull.Value : (Object)wartoscVAT, (byte)16, (byte)2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length);
             return true;
@@ -134,11 +132,10 @@ namespace Obiadek43
 
         public Boolean Modyfikuj()
         {
-            DostepBd dostep = Module1.db;
             // Parameters 9 to 11 repeat the key fields from this object, so the row can be found
             // only if the key fields were not changed in memory; to move a row to a new key use
             // ModyfikujPK, which takes the old key separately.
-            dostep.PolBezW(
+            Module1.db.PolBezW(
               @"update FakturyZbiorcze set Podmiot=@0, IdDostawcy=@1, FakturaZbiorcza=@2, DataWystawienia=@3, DataDostawy=@4, Wartosc=@5, WartoscNetto=@6, WartoscVAT=@7, Oper=@8, DataCzas=GetDate() where Podmiot=@9 and IdDostawcy=@10 and FakturaZbiorcza=@11"
               , podmiot == null ? DBNull.Value : (Object)podmiot, DbType.Int32, (podmiot == null ? 1 : 4), idDostawcy == null ? DBNull.Value : (Object)idDostawcy, DbType.AnsiString, (idDostawcy == null ? 1 : idDostawcy.Length), fakturaZbiorcza == null ? DBNull.Value : (Object)fakturaZbiorcza, DbType.AnsiString, (fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length), dataWystawienia == null ? DBNull.Value : (Object)dataWystawienia, DbType.DateTime, (dataWystawienia == null ? 1 : 4), dataDostawy == null ? DBNull.Value : (Object)dataDostawy, DbType.DateTime, (dataDostawy == null ? 1 : 4), new Paczka(wartosc == null ? DBNull.Value : (Object)wartosc, (byte)16, (byte)2), DbType.Decimal, 5, new Paczka(wartoscNetto == null ? DBNull.Value : (Object)wartoscNetto, (byte)16, (byte)2), DbType.Decimal, 5, new Paczka(wartoscVAT == null ? DBNull.Value : (Object)wartoscVAT, (byte)16, (byte)2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length, 
               podmiot == null ? DBNull.Value : (Object)podmiot, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy == null ? DBNull.Value : (Object)idDostawcy, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, fakturaZbiorcza == null ? DBNull.Value : (Object)fakturaZbiorcza, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length);
@@ -162,8 +159,7 @@ namespace Obiadek43
                 // together, so a failed delete also leaves the update undone.
                 this.Modyfikuj();
 
-                DostepBd dostep = Module1.db;
-                dostep.PolBezW(
+                Module1.db.PolBezW(
                   @"delete from FakturyZbiorcze where Podmiot=@0 and IdDostawcy=@1 and FakturaZbiorcza=@2 "
                   , podmiot == null ? DBNull.Value : (Object)podmiot, DbType.Int32, podmiot == null ? 1 : 4, idDostawcy == null ? DBNull.Value : (Object)idDostawcy, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, fakturaZbiorcza == null ? DBNull.Value : (Object)fakturaZbiorcza, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length);
 
@@ -336,11 +332,10 @@ namespace Obiadek43
 
         public Boolean ModyfikujPK(int pPodmiot, string pOldIdDostawcy, string pOldFakturaZbiorcza)
         {
-            DostepBd dostep = Module1.db;
             // Podmiot is not in the SET list, so this renames only the supplier key and invoice
             // number within one company; the old key comes in as parameters and the new one from
             // the object's fields.
-            dostep.PolBezW(
+            Module1.db.PolBezW(
               @"update FakturyZbiorcze set IdDostawcy=@0, FakturaZbiorcza=@1, DataWystawienia=@2, DataDostawy=@3, Wartosc=@4, WartoscNetto=@5, WartoscVAT=@6, Oper=@7, DataCzas=GetDate() where IdDostawcy=@8 and FakturaZbiorcza=@9 and Podmiot=@10"
               , idDostawcy == null ? DBNull.Value : (Object)idDostawcy, DbType.AnsiString, idDostawcy == null ? 1 : idDostawcy.Length, fakturaZbiorcza == null ? DBNull.Value : (Object)fakturaZbiorcza, DbType.AnsiString, fakturaZbiorcza == null ? 1 : fakturaZbiorcza.Length, dataWystawienia == null ? DBNull.Value : (Object)dataWystawienia, DbType.DateTime, (dataWystawienia == null ? 1 : 4), dataDostawy == null ? DBNull.Value : (Object)dataDostawy, DbType.DateTime, (dataDostawy == null ? 1 : 4), new Paczka(wartosc == null ? DBNull.Value : (Object)wartosc, (byte)16, (byte)2), DbType.Decimal, 5, new Paczka(wartoscNetto == null ? DBNull.Value : (Object)wartoscNetto, (byte)16, (byte)2), DbType.Decimal, 5, new Paczka(wartoscVAT == null ? DBNull.Value : (Object)wartoscVAT, (byte)16, (byte)2), DbType.Decimal, 5, oper, DbType.AnsiString, oper.Length,
               pOldIdDostawcy, DbType.String, pOldIdDostawcy.Length, pOldFakturaZbiorcza, DbType.String, pOldFakturaZbiorcza.Length, pPodmiot, DbType.Int32, 32);
