@@ -21,9 +21,9 @@ namespace Obiadek43
         public String fakturaZbiorcza = "";
         public DateTime? dataWystawienia = null;
         public DateTime? dataDostawy = null;
-        public Decimal? wartosc = (Decimal)0;
-        public Decimal? wartoscNetto = (Decimal)0;
-        public Decimal? wartoscVAT = (Decimal)0;
+        public Decimal? wartosc = 0;
+        public Decimal? wartoscNetto = 0;
+        public Decimal? wartoscVAT = 0;
         public String oper = "";
         public DateTime? dataCzas = DateTime.MinValue;
 

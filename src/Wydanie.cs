@@ -27,9 +27,9 @@ namespace Obiadek43
             this.dataPosilku = DateTime.MinValue;
             this.typ = 0;
             this.idDostawy = 0;
-            this.ilosc = default(decimal);
-            this.procSpozycia = default(decimal);
-            this.wartoscP = default(decimal);
+            this.ilosc = 0;
+            this.procSpozycia = 0;
+            this.wartoscP = 0;
             this.oper = "";
             this.dataCzas = DateTime.MinValue;
 
@@ -50,9 +50,9 @@ namespace Obiadek43
             this.dataPosilku = DateTime.MinValue;
             this.typ = 0;
             this.idDostawy = 0;
-            this.ilosc = default(decimal);
-            this.procSpozycia = default(decimal);
-            this.wartoscP = default(decimal);
+            this.ilosc = 0;
+            this.procSpozycia = 0;
+            this.wartoscP = 0;
             this.oper = "";
             this.dataCzas = DateTime.MinValue;
 

@@ -41,9 +41,9 @@ namespace Obiadek43 {
             dataPosilku = DateTime.MinValue; 
             typ = 0; 
             idProduktu = 0; 
-            ilosc = new decimal(); 
-            procSpozycia = new decimal(); 
-            wartoscP = new decimal(); 
+            ilosc = 0; 
+            procSpozycia = 0; 
+            wartoscP = 0; 
             oper = ""; 
             dataCzas = DateTime.MinValue;
         }
