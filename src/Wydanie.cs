@@ -72,20 +72,20 @@ namespace Obiadek43
 
         public static Wydanie DajObiekt(int? podmiot, DateTime? dataPosilku, int? typ, int? idDostawy)
         {
-            DataTable dt1 = Module1.db.PolDajDT_DA(
+            DataTable dt = Module1.db.PolDajDT_DA(
                "select podmiot, dataPosilku, typ, idDostawy, ilosc, procSpozycia, wartoscP, oper, dataCzas from Wydanie where Podmiot=@0 AND DataPosilku=@1 AND Typ=@2 AND IdDostawy=@3", podmiot == null ? DBNull.Value : (object)podmiot, DbType.Int32, podmiot == null ? 1 : 4, dataPosilku == null ? DBNull.Value : (object)dataPosilku, DbType.DateTime, dataPosilku == null ? 1 : 4, typ == null ? DBNull.Value : (object)typ, DbType.Int16, typ == null ? 1 : 2, idDostawy == null ? DBNull.Value : (object)idDostawy, DbType.Int32, idDostawy == null ? 1 : 4);
-            Wydanie o1 = null;
-            if (dt1.Rows.Count > 0) o1 = DataRow2Wydanie(dt1.Rows[0]);
-            return o1;
+            Wydanie wynik = null;
+            if (dt.Rows.Count > 0) wynik = DataRow2Wydanie(dt.Rows[0]);
+            return wynik;
         }
 
         public static bool CzyIstnieje(
             int? podmiot, DateTime? dataPosilku, int? typ, int? idDostawy)
         {
-            int nrDostaw = 0;
-            nrDostaw = Module1.db.PolDajInt(
+            int ile = 0;
+            ile = Module1.db.PolDajInt(
                 "select count(*) from Wydanie where Podmiot=@0 AND DataPosilku=@1 AND Typ=@2 AND IdDostawy=@3", podmiot == null ? DBNull.Value : (object)podmiot, DbType.Int32, podmiot  == null ? 1 : 4, dataPosilku == null ? DBNull.Value : (object)dataPosilku, DbType.DateTime, dataPosilku  == null ? 1 : 4, typ == null ? DBNull.Value : (object)typ, DbType.Int16, typ == null ? 1 : 2, idDostawy == null ? DBNull.Value : (object)idDostawy, DbType.Int32, idDostawy == null ? 1 : 4);
-            return nrDostaw > 0;
+            return ile > 0;
         }
 
         public Boolean Dopisz()
@@ -115,14 +115,14 @@ namespace Obiadek43
                     Module1.db.ZamknijPolaczenie();
                 }
             }
-            catch (Exception w)
+            catch (Exception ex)
             {
                 if (trans)
                 {
                     Module1.db.ZamknijTransakcje(false);
                     Module1.db.ZamknijPolaczenie();
                 }
-                throw w;
+                throw ex;
             }
             return true;
         }
@@ -199,10 +199,10 @@ namespace Obiadek43
         public static bool CzyIstnieje(
             int? podmiot, int? idDostawy)
         {
-            int nrDostaw = 0;
-            nrDostaw = Module1.db.PolDajInt(
+            int ile = 0;
+            ile = Module1.db.PolDajInt(
                 "select count(*) from Wydanie where Podmiot=@0 AND IdDostawy=@1", podmiot == null ? DBNull.Value : (object)podmiot, DbType.Int32, podmiot == null ? 1 : 4, idDostawy == null ? DBNull.Value : (object)idDostawy, DbType.Int32, idDostawy == null ? 1 : 4);
-            return nrDostaw > 0;
+            return ile > 0;
         }
 
         public static Wydanie[] DajDostawyDlaWydaniaProduktu(int podmiot, DateTime dataPosilku, int typ, int idProduktu)
@@ -405,13 +405,13 @@ namespace Obiadek43
 
         public static decimal WartoscWydanZaOkres(DateTime pdataOd, DateTime pDataDo)
         {
-            DataSet ds1 = new DataSet();
+            DataSet ds = new DataSet();
             string sql = @"SELECT 	sum(Wydanie.Ilosc * Dostawy.CenaJedn) as Wartosc
                             from Wydanie inner Join Dostawy on Wydanie.IdDostawy=Dostawy.IdDostawy 
                             WHERE Wydanie.DataPosilku>=@0 and Wydanie.DataPosilku<=@1";
-            Module1.db.PolDajDS_DA(sql, "Wydanie", ds1, pdataOd.Date, DbType.Date, 8, pDataDo.Date, DbType.Date, 8);
+            Module1.db.PolDajDS_DA(sql, "Wydanie", ds, pdataOd.Date, DbType.Date, 8, pDataDo.Date, DbType.Date, 8);
             decimal wynik = 0;
-            try { wynik = decimal.Parse(ds1.Tables[0].Rows[0]["Wartosc"].ToString()); }
+            try { wynik = decimal.Parse(ds.Tables[0].Rows[0]["Wartosc"].ToString()); }
             catch { wynik = 0; }
             return wynik;
         }
