@@ -158,7 +158,7 @@ namespace Obiadek43
 
             //--------------------------------------------------
             string nazwaParametru = "JPKNazwaPełna";
-            string val = Parametry.DajParametr(Module1.podmiot, nazwaParametru);
+            string pelnaNazwa = Parametry.DajParametr(Module1.podmiot, nazwaParametru);
             string regon = Parametry.DajParametr(Module1.podmiot, "JPKREGON");
             string nip = Parametry.DajParametr(Module1.podmiot, "JPKNIP");
             // Dashes and spaces are removed so a NIP typed in grouped form is written as digits
@@ -166,7 +166,7 @@ namespace Obiadek43
             nip = nip.Replace("-", "").Replace(" ", "");
             //--------------------------------------------------
 
-            jpkIdentyfikatorOsobyNiefizycznej.PelnaNazwa = val;
+            jpkIdentyfikatorOsobyNiefizycznej.PelnaNazwa = pelnaNazwa;
 
             jpkIdentyfikatorOsobyNiefizycznej.NIP = nip;
             jpkIdentyfikatorOsobyNiefizycznej.REGON = regon;
@@ -235,16 +235,16 @@ namespace Obiadek43
                 Dostawy d = Dostawy.DataRow2Dostawy(dt.Rows[i]);
                 Produkty p = Produkty.DajObiekt(Module1.podmiot, d.idProduktu.Value);
 
-                Dostawcy ds = null;
+                Dostawcy dostawca = null;
                 // "0BRAK" marks a delivery with no supplier; such rows, and suppliers that cannot
                 // be found, get the name "brak" so the document always has a supplier.
                 if (d.idDostawcy != "0BRAK")
-                    ds = Dostawcy.DajObiekt(Module1.podmiot, d.idDostawcy);
+                    dostawca = Dostawcy.DajObiekt(Module1.podmiot, d.idDostawcy);
 
-                if (ds == null)
+                if (dostawca == null)
                 {
-                    ds = new Dostawcy();
-                    ds.nazwa = "brak";
+                    dostawca = new Dostawcy();
+                    dostawca.nazwa = "brak";
                 }
 
                 Faktury f = null;
@@ -297,7 +297,7 @@ namespace Obiadek43
                     ew = new Jpk.Forms.JPK_MAG_1.JPKPZPZWartosc
                     {
                         DataOtrzymaniaPZ = d.dataDostawy.Value,
-                        Dostawca = ds.nazwa,
+                        Dostawca = dostawca.nazwa,
                         DataPZ = d.dataDostawy.Value,
                         WartoscPZ = 0,
                         NumerPZ = numerPZ,
@@ -371,14 +371,14 @@ namespace Obiadek43
                 Dostawy d = Dostawy.DajObiekt(Module1.podmiot, w.idDostawy.Value);
                 Produkty p = Produkty.DajObiekt(Module1.podmiot, d.idProduktu.Value);
 
-                Dostawcy ds2 = null;
+                Dostawcy dostawca = null;
                 if (d.idDostawcy != "0BRAK")
                     Dostawcy.DajObiekt(Module1.podmiot, d.idDostawcy);
 
-                if (ds2 == null)
+                if (dostawca == null)
                 {
-                    ds2 = new Dostawcy();
-                    ds2.nazwa = "brak";
+                    dostawca = new Dostawcy();
+                    dostawca.nazwa = "brak";
                 }
 
                 // One RW document groups all issues for the same meal date and meal type.
