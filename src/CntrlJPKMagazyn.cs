@@ -131,10 +131,10 @@ namespace Obiadek43
             switch (pKodSystemowy)
             {
                 case "JPK_MAG (1)":
-                    result = (sbyte)1;
+                    result = 1;
                     break;
                 default:
-                    result = (sbyte)0;
+                    result = 0;
                     break;
             }
             return result;
