@@ -170,11 +170,10 @@ namespace Obiadek43
 
         public Boolean Dopisz()
         {
-            Dostawy t = this;
             // SELECT @@IDENTITY returns the key just generated, and it is stored back into
             // idDostawy. Any value set in idDostawy before the call is ignored. DataCzas is always
             // set by the server, never by this object.
-            t.idDostawy = Module1.db.PolDajInt("insert into Dostawy(Podmiot, IdProduktu, IdDostawcy, DataDostawy, Ilosc, CenaJedn, Inwentaryzacja, Faktura, LpFaktury, Wartosc, WartoscNetto, WartoscVAT, VATProcent, VATNazwa, CzyEdytowane, DataEdycji, NrProtInwent, Oper, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, GetDate()); SELECT @@IDENTITY", podmiot.HasValue?(object)podmiot:DBNull.Value, System.Data.DbType.Int32, podmiot.HasValue?4:1,idProduktu.HasValue?(object)idProduktu:DBNull.Value, System.Data.DbType.Int32, idProduktu.HasValue?4:1,idDostawcy!=null?idDostawcy:(object) DBNull.Value, System.Data.DbType.AnsiString, idDostawcy!=null?idDostawcy.Length:1,dataDostawy.HasValue?(object)dataDostawy:DBNull.Value, System.Data.DbType.DateTime, dataDostawy.HasValue?4:1,new Paczka(ilosc.HasValue?(object)ilosc:DBNull.Value,16,3), System.Data.DbType.Decimal, 5,new Paczka(cenaJedn.HasValue?(object)cenaJedn:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,inwentaryzacja.HasValue?(object)inwentaryzacja:DBNull.Value, System.Data.DbType.Boolean, 1,faktura!=null?faktura:(object) DBNull.Value, System.Data.DbType.AnsiString, faktura!=null?faktura.Length:1,lpFaktury.HasValue?(object)lpFaktury:DBNull.Value, System.Data.DbType.Int32, lpFaktury.HasValue?4:1,new Paczka(wartosc.HasValue?(object)wartosc:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,new Paczka(wartoscNetto.HasValue?(object)wartoscNetto:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,new Paczka(wartoscVAT.HasValue?(object)wartoscVAT:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,vATProcent.HasValue?(object)vATProcent:DBNull.Value, System.Data.DbType.Int16, vATProcent.HasValue?2:1,vATNazwa!=null?vATNazwa:(object) DBNull.Value, System.Data.DbType.AnsiString, vATNazwa!=null?vATNazwa.Length:1,czyEdytowane.HasValue?(object)czyEdytowane:DBNull.Value, System.Data.DbType.Boolean, 1,dataEdycji.HasValue?(object)dataEdycji:DBNull.Value, System.Data.DbType.DateTime, dataEdycji.HasValue?4:1,nrProtInwent!=null?nrProtInwent:(object) DBNull.Value, System.Data.DbType.AnsiString, nrProtInwent!=null?nrProtInwent.Length:1,oper, System.Data.DbType.AnsiString, oper.Length);
+            this.idDostawy = Module1.db.PolDajInt("insert into Dostawy(Podmiot, IdProduktu, IdDostawcy, DataDostawy, Ilosc, CenaJedn, Inwentaryzacja, Faktura, LpFaktury, Wartosc, WartoscNetto, WartoscVAT, VATProcent, VATNazwa, CzyEdytowane, DataEdycji, NrProtInwent, Oper, DataCzas) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, GetDate()); SELECT @@IDENTITY", podmiot.HasValue?(object)podmiot:DBNull.Value, System.Data.DbType.Int32, podmiot.HasValue?4:1,idProduktu.HasValue?(object)idProduktu:DBNull.Value, System.Data.DbType.Int32, idProduktu.HasValue?4:1,idDostawcy!=null?idDostawcy:(object) DBNull.Value, System.Data.DbType.AnsiString, idDostawcy!=null?idDostawcy.Length:1,dataDostawy.HasValue?(object)dataDostawy:DBNull.Value, System.Data.DbType.DateTime, dataDostawy.HasValue?4:1,new Paczka(ilosc.HasValue?(object)ilosc:DBNull.Value,16,3), System.Data.DbType.Decimal, 5,new Paczka(cenaJedn.HasValue?(object)cenaJedn:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,inwentaryzacja.HasValue?(object)inwentaryzacja:DBNull.Value, System.Data.DbType.Boolean, 1,faktura!=null?faktura:(object) DBNull.Value, System.Data.DbType.AnsiString, faktura!=null?faktura.Length:1,lpFaktury.HasValue?(object)lpFaktury:DBNull.Value, System.Data.DbType.Int32, lpFaktury.HasValue?4:1,new Paczka(wartosc.HasValue?(object)wartosc:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,new Paczka(wartoscNetto.HasValue?(object)wartoscNetto:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,new Paczka(wartoscVAT.HasValue?(object)wartoscVAT:DBNull.Value,16,2), System.Data.DbType.Decimal, 5,vATProcent.HasValue?(object)vATProcent:DBNull.Value, System.Data.DbType.Int16, vATProcent.HasValue?2:1,vATNazwa!=null?vATNazwa:(object) DBNull.Value, System.Data.DbType.AnsiString, vATNazwa!=null?vATNazwa.Length:1,czyEdytowane.HasValue?(object)czyEdytowane:DBNull.Value, System.Data.DbType.Boolean, 1,dataEdycji.HasValue?(object)dataEdycji:DBNull.Value, System.Data.DbType.DateTime, dataEdycji.HasValue?4:1,nrProtInwent!=null?nrProtInwent:(object) DBNull.Value, System.Data.DbType.AnsiString, nrProtInwent!=null?nrProtInwent.Length:1,oper, System.Data.DbType.AnsiString, oper.Length);
             return true;
         }
 
@@ -423,10 +422,9 @@ namespace Obiadek43
 
         public static decimal WartoscCPVWZZ(int pPodmiot, int pIdProduktu, DateTime pDataOd, DateTime pDataDo)
         {
-            System.Data.DataTable dt = new System.Data.DataTable();
             // SUM over no rows returns a single NULL row. The parse then fails and the method
             // returns 0, so "no deliveries" and "total 0" look the same.
-            dt = Module1.db.PolDajDT_DA("SELECT Sum(Wartosc) AS brutto FROM DOSTAWY WHERE DataDostawy>=@0 And DataDostawy<=@1 AND IdProduktu=@2 and Podmiot=@3", pDataOd, System.Data.DbType.DateTime, 10, pDataDo, System.Data.DbType.DateTime, 10, pIdProduktu, System.Data.DbType.Int32, 32, pPodmiot, System.Data.DbType.Int32, 32);
+            System.Data.DataTable dt = Module1.db.PolDajDT_DA("SELECT Sum(Wartosc) AS brutto FROM DOSTAWY WHERE DataDostawy>=@0 And DataDostawy<=@1 AND IdProduktu=@2 and Podmiot=@3", pDataOd, System.Data.DbType.DateTime, 10, pDataDo, System.Data.DbType.DateTime, 10, pIdProduktu, System.Data.DbType.Int32, 32, pPodmiot, System.Data.DbType.Int32, 32);
             if (dt.Rows.Count == 0) return 0;
             decimal suma = 0;
             try
@@ -707,8 +705,7 @@ namespace Obiadek43
         public static void PoprawZaokraglenia(int pPodmiot, System.Windows.Forms.Label lblSlad, DateTime dataOd, DateTime dataDo)
         {
             lblSlad.Text = "";
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = Dostawy.DajDostawyZaOkres(pPodmiot, dataOd, dataDo);
+            System.Data.DataTable dt = Dostawy.DajDostawyZaOkres(pPodmiot, dataOd, dataDo);
             int i = 1;
             foreach (DataRow dr in dt.Rows)
             {
