@@ -172,7 +172,7 @@ namespace Obiadek43
                     Module1.db.ZamknijPolaczenie();
                 }
             }
-            catch (Exception ec)
+            catch (Exception ex)
             {
                 // Roll back only a transaction this call opened, then rethrow so the caller sees
                 // the failure.
@@ -181,7 +181,7 @@ namespace Obiadek43
                     Module1.db.ZamknijTransakcje(false);
                     Module1.db.ZamknijPolaczenie();
                 }
-                throw ec;
+                throw ex;
             }//catch
             return true;
         }
