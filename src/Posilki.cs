@@ -19,8 +19,6 @@ namespace Obiadek43
     public class Posilki : IKlasaDziedzinowa
     {
 
-// #001 Początek
-
 // Jest to klasa domeny aplikacji odpowiedzialna za poszczególne posiłki wydawane użytkowikom.
 
         // Pola z bazy danych z tabelą o tej samej nazwie.
@@ -386,8 +384,6 @@ namespace Obiadek43
             ds.Tables["Posilki"].PrimaryKey = new DataColumn[] { ds.Tables["Posilki"].Columns["Podmiot"], ds.Tables["Posilki"].Columns["DataPosilku"], ds.Tables["Posilki"].Columns["Typ"] };
             return ds;
         }
-
-// #001 Koniec
 
     }
 }
