@@ -48,7 +48,7 @@ namespace Obiadek43
 
 		#endregion
 
-		#region I_KlasaDziedzinowa
+		#region IKlasaDziedzinowa
 
 		public static DataSet DajWszystko(DataSet ds)
 		{
@@ -195,7 +195,7 @@ namespace Obiadek43
 			}
 		}
 
-		#region Interfejs I_KlasaDziedzinowa
+		#region Interfejs IKlasaDziedzinowa
 
 		public IKlasaDziedzinowa I_PobierzObiekt(string klucz)
 		{
