@@ -167,7 +167,7 @@ namespace Obiadek43
 
 		        // Returns the index of the first matching row, or -1 when nothing matches or x is
 		        // null.
-		        return i == dt.Rows.Count ? -1 : (int)i;
+		        return i == dt.Rows.Count ? -1 : i;
 		    }
 		    else
 		        return -1;
