@@ -117,21 +117,21 @@ namespace Obiadek43
         {
           // Each column is read in its own try so one missing or unparsable column leaves that
           // field at its default instead of losing the whole object.
-          x.grupaNorm=dr.IsNull("GrupaNorm") ? null : (string)(dr["GrupaNorm"].ToString());
+          x.grupaNorm=dr.IsNull("GrupaNorm") ? null : dr["GrupaNorm"].ToString();
         }
         catch
         {
         }
         try
         {
-          x.nazwaGrupyNorm=dr.IsNull("NazwaGrupyNorm") ? null : (string)(dr["NazwaGrupyNorm"].ToString());
+          x.nazwaGrupyNorm=dr.IsNull("NazwaGrupyNorm") ? null : dr["NazwaGrupyNorm"].ToString();
         }
         catch
         {
         }
         try
         {
-          x.oper=dr.IsNull("Oper") ? null : (string)(dr["Oper"].ToString());
+          x.oper=dr.IsNull("Oper") ? null : dr["Oper"].ToString();
         }
         catch
         {

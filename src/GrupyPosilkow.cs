@@ -175,14 +175,14 @@ namespace Obiadek43
         }
         try
         {
-          x.nazwaGrupy=dr.IsNull("NazwaGrupy") ? null : (string)(dr["NazwaGrupy"].ToString());
+          x.nazwaGrupy=dr.IsNull("NazwaGrupy") ? null : dr["NazwaGrupy"].ToString();
         }
         catch
         {
         }
         try
         {
-          x.grupaNorm=dr.IsNull("GrupaNorm") ? null : (string)(dr["GrupaNorm"].ToString());
+          x.grupaNorm=dr.IsNull("GrupaNorm") ? null : dr["GrupaNorm"].ToString();
         }
         catch
         {
@@ -210,7 +210,7 @@ namespace Obiadek43
         }
         try
         {
-          x.domyslnyRozklad=dr.IsNull("DomyslnyRozklad") ? null : (string)(dr["DomyslnyRozklad"].ToString());
+          x.domyslnyRozklad=dr.IsNull("DomyslnyRozklad") ? null : dr["DomyslnyRozklad"].ToString();
         }
         catch
         {
@@ -226,7 +226,7 @@ namespace Obiadek43
         }
         try
         {
-          x.oper=dr.IsNull("Oper") ? null : (string)(dr["Oper"].ToString());
+          x.oper=dr.IsNull("Oper") ? null : dr["Oper"].ToString();
         }
         catch
         {
