@@ -38,8 +38,8 @@ namespace Obiadek43
       this.SuspendLayout();
       this.panel1.BackColor = Color.LightCyan;
       this.panel1.BorderStyle = BorderStyle.Fixed3D;
-      this.panel1.Controls.Add((Control) this.btnAnuluj);
-      this.panel1.Controls.Add((Control) this.btnZapisz);
+      this.panel1.Controls.Add(this.btnAnuluj);
+      this.panel1.Controls.Add(this.btnZapisz);
       this.panel1.Dock = DockStyle.Bottom;
       this.panel1.Location = new Point(0, 103);
       this.panel1.Margin = new Padding(4);
@@ -93,7 +93,7 @@ namespace Obiadek43
       this.nedTyp._KontrolujDlugosc = true;
       this.nedTyp._PozwalajNaWartoscZerowa = false;
       this.nedTyp.ButtonImages.DropImage = (Image) componentResourceManager.GetObject("resource.DropImage");
-      this.nedTyp.DataType = (Type) typeof (int);
+      this.nedTyp.DataType = typeof (int);
       this.nedTyp.Location = new Point(316, 8);
       this.nedTyp.MaksymalnaWartosc = new Decimal(new int[4]
       {
@@ -113,7 +113,7 @@ namespace Obiadek43
       this.nedTyp.NumericInputKeys = (NumericInputKeyFlags) 128;
       this.nedTyp.Size = new Size(76, 24);
       this.nedTyp.TabIndex = 118;
-      this.nedTyp.Tag = (object) null;
+      this.nedTyp.Tag = null;
       this.nedTyp.TextAlign = HorizontalAlignment.Right;
       this.nedTyp.VisibleButtons = DropDownControlButtonFlags.DropDown;
       this.label1.Location = new Point(12, 9);
@@ -122,16 +122,16 @@ namespace Obiadek43
       this.label1.TabIndex = 119;
       this.label1.Text = "Identyfikator (numer) posiłku";
       this.label1.TextAlign = ContentAlignment.MiddleRight;
-      this.AcceptButton = (IButtonControl) this.btnZapisz;
+      this.AcceptButton = this.btnZapisz;
       this.AutoScaleDimensions = new SizeF(96f, 96f);
       this.AutoScaleMode = AutoScaleMode.Dpi;
-      this.CancelButton = (IButtonControl) this.btnAnuluj;
+      this.CancelButton = this.btnAnuluj;
       this.ClientSize = new Size(558, 163);
-      this.Controls.Add((Control) this.nedTyp);
-      this.Controls.Add((Control) this.label1);
-      this.Controls.Add((Control) this.tbxNazwa);
-      this.Controls.Add((Control) this.label2);
-      this.Controls.Add((Control) this.panel1);
+      this.Controls.Add(this.nedTyp);
+      this.Controls.Add(this.label1);
+      this.Controls.Add(this.tbxNazwa);
+      this.Controls.Add(this.label2);
+      this.Controls.Add(this.panel1);
       this.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Regular, GraphicsUnit.Point, (byte) 238);
       this.Name = "DefPosilkowDMFrm";
       this.ShowIcon = false;
