@@ -89,7 +89,7 @@ namespace Obiadek43
 		{
 			// The duplicate-number check runs only when adding. When editing, the number field is
 			// disabled, so the number cannot change.
-			if (!this.modyfikacja && GrupyPosilkow.CzyIstnieje(new int?(Module1.podmiot), new int?(int.Parse(this.nedIdGrupy.Value.ToString()))))
+			if (!this.modyfikacja && GrupyPosilkow.CzyIstnieje(Module1.podmiot, int.Parse(this.nedIdGrupy.Value.ToString())))
 			{
 				MessageBox.Show("Grupa posiłków o podanym identyfikatorze już istnieje", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
@@ -116,28 +116,28 @@ namespace Obiadek43
 				// A new group starts with zero default counts of each kind of diner.
 				this.grupaPosilkow = new GrupyPosilkow
 				{
-					dataCzas = new DateTime?(DateTime.Now),
-					domyslnaIloscDzieci = new int?(0),
-					domyslnaIloscPersonelu = new int?(0),
-					domyslnaIloscPozost = new int?(0),
+					dataCzas = DateTime.Now,
+					domyslnaIloscDzieci = 0,
+					domyslnaIloscPersonelu = 0,
+					domyslnaIloscPozost = 0,
 					domyslnyRozklad = "",
 					grupaNorm = this.cbxNormy.SelectedValue.ToString(),
-					idGrupy = new int?(int.Parse(this.nedIdGrupy.Text)),
+					idGrupy = int.Parse(this.nedIdGrupy.Text),
 					nazwaGrupy = this.tbxNazwa.Text,
 					oper = "",
-					podmiot = new int?(Module1.podmiot),
-					procDziennegoSpoz = new decimal?(decimal.Parse(this.nedWykonanie.Text) / 100m)
+					podmiot = Module1.podmiot,
+					procDziennegoSpoz = decimal.Parse(this.nedWykonanie.Text) / 100m
 				};
 				this.grupaPosilkow.Dopisz();
 				base.Close();
 				return;
 			}
-			this.grupaPosilkow.dataCzas = new DateTime?(DateTime.Now);
+			this.grupaPosilkow.dataCzas = DateTime.Now;
 			this.grupaPosilkow.grupaNorm = this.cbxNormy.SelectedValue.ToString();
 			this.grupaPosilkow.nazwaGrupy = this.tbxNazwa.Text;
 			this.grupaPosilkow.Modyfikuj();
 			// The share is divided back by 100, so 75 typed is stored as 0.75.
-			this.grupaPosilkow.procDziennegoSpoz = new decimal?(decimal.Parse(this.nedWykonanie.Text) / 100m);
+			this.grupaPosilkow.procDziennegoSpoz = decimal.Parse(this.nedWykonanie.Text) / 100m;
 			this.grupaPosilkow.Modyfikuj();
 			base.Close();
 		}
