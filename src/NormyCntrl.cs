@@ -58,16 +58,16 @@ namespace Obiadek43
         {
             // Defaults returned when parsing stops early: empty sex, "0" for both ages and the
             // mass, empty activity.
-            string[] przewidywania = { "", "0", "0", "0", "" };
+            string[] czesciOpisu = { "", "0", "0", "0", "" };
 
             // The sex part has its spaces stored as underscores by UtworzOpis, so the first space
             // ends it.
             int ind = pOpis.IndexOf( " "  );
 
             if ( ind < 0 )
-                return przewidywania;
+                return czesciOpisu;
 
-            przewidywania[ 0 ] = pOpis.Substring( 0, ind ).Replace( "_", " " );
+            czesciOpisu[ 0 ] = pOpis.Substring( 0, ind ).Replace( "_", " " );
 
             pOpis = pOpis.Substring( ind + 1 );
 
@@ -76,7 +76,7 @@ namespace Obiadek43
             {
                 // A part that does not parse leaves its "0" default. A missing separator makes
                 // Substring throw here, and that is swallowed too.
-                przewidywania[ 1 ] = Decimal.Parse( pOpis.Substring( 0, ind ) ).ToString( "n1" );
+                czesciOpisu[ 1 ] = Decimal.Parse( pOpis.Substring( 0, ind ) ).ToString( "n1" );
             }
             catch { }
 
@@ -86,7 +86,7 @@ namespace Obiadek43
             ind = pOpis.IndexOf( " lat; " );
             try
             {
-                przewidywania[ 2 ] = Decimal.Parse( pOpis.Substring( 0, ind ) ).ToString( "n1" );
+                czesciOpisu[ 2 ] = Decimal.Parse( pOpis.Substring( 0, ind ) ).ToString( "n1" );
             }
             catch { }
 
@@ -94,7 +94,7 @@ namespace Obiadek43
             ind = pOpis.IndexOf( "kg; Aktywność: " );
             try
             {
-                przewidywania[ 3 ] = Decimal.Parse( pOpis.Substring( 0, ind ) ).ToString( "n1" );
+                czesciOpisu[ 3 ] = Decimal.Parse( pOpis.Substring( 0, ind ) ).ToString( "n1" );
             }
             catch { }
 
@@ -104,8 +104,8 @@ namespace Obiadek43
             pOpis = pOpis.Substring( Math.Min( ind + 15, pOpis.Length ) );
 
 
-            przewidywania[ 4 ] = pOpis;
-            return przewidywania;
+            czesciOpisu[ 4 ] = pOpis;
+            return czesciOpisu;
         }
 
         public string UtworzOpis(string pPlec, decimal pWiekOd, decimal pWiekDo, decimal pMasa, string pAktywnosc)
