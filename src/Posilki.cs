@@ -204,9 +204,9 @@ namespace Obiadek43
                 try { obi.iloscPersonelu = (dr.IsNull("IloscPersonelu")) ? (int?)null : Int32.Parse(dr["IloscPersonelu"].ToString()); } catch { };
                 try { obi.iloscPozost = (dr.IsNull("IloscPozost")) ? (int?)null : Int32.Parse(dr["IloscPozost"].ToString()); } catch { };
                 try { obi.iloscStraconych = (dr.IsNull("IloscStraconych")) ? (int?)null : Int32.Parse(dr["IloscStraconych"].ToString()); } catch { };
-                try { obi.rozkladOsob = (dr.IsNull("RozkladOsob")) ? (string)null : dr["RozkladOsob"].ToString(); } catch { };
-                try { obi.menu = (dr.IsNull("Menu")) ? (string)null : dr["Menu"].ToString(); } catch { };
-                try { obi.oper = (dr.IsNull("Oper")) ? (string)null : dr["Oper"].ToString(); } catch { };
+                try { obi.rozkladOsob = (dr.IsNull("RozkladOsob")) ? null : dr["RozkladOsob"].ToString(); } catch { };
+                try { obi.menu = (dr.IsNull("Menu")) ? null : dr["Menu"].ToString(); } catch { };
+                try { obi.oper = (dr.IsNull("Oper")) ? null : dr["Oper"].ToString(); } catch { };
                 try { obi.dataCzas = (dr.IsNull("DataCzas")) ? (DateTime?)null : DateTime.Parse(dr["DataCzas"].ToString()); } catch { };
                 
                 return obi;
