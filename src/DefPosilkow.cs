@@ -48,7 +48,7 @@ namespace Obiadek43
 
 		#endregion
 
-		#region I_KlasaDziedzinowa
+		#region IKlasaDziedzinowa
 
 		public static DataSet DajWszystko(DataSet ds)
 		{
@@ -167,7 +167,7 @@ namespace Obiadek43
 
 		        // Returns the index of the first matching row, or -1 when nothing matches or x is
 		        // null.
-		        return i == dt.Rows.Count ? -1 : (int)i;
+		        return i == dt.Rows.Count ? -1 : i;
 		    }
 		    else
 		        return -1;
@@ -195,7 +195,7 @@ namespace Obiadek43
 			}
 		}
 
-		#region Interfejs I_KlasaDziedzinowa
+		#region Interfejs IKlasaDziedzinowa
 
 		public IKlasaDziedzinowa I_PobierzObiekt(string klucz)
 		{
