@@ -47,8 +47,7 @@ namespace Obiadek43
             // Parameters go in triples of value, DbType and size; a null key is sent as DBNull
             // with size 1, so "Podmiot=@0" then matches no row, since SQL equality with NULL is
             // never true.
-            var x5_ = new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length };
-            DataTable dt = db.PolDajDT_DA(polecenie, x5_);
+            DataTable dt = db.PolDajDT_DA(polecenie, new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length });
             Umowy_CPVWZZ x = null;
             if (dt.Rows.Count > 0) x = DataRow2Umowy_CPVWZZ(dt.Rows[0]);
             return x;
@@ -59,8 +58,7 @@ namespace Obiadek43
             int x = 0;
             DostepBd db = Module1.db;
             string polecenie = "select count(*) from Umowy_CPVWZZ where Podmiot=@0 AND IdUmowy=@1 AND IdCPVWZZ=@2";
-            var x6_ = new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length };
-            x = db.PolDajInt(polecenie, x6_);
+            x = db.PolDajInt(polecenie, new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length });
             return x > 0;
         }
 
@@ -71,8 +69,7 @@ namespace Obiadek43
             // Unlike the key fields, oper has no null guard, so a null oper throws here before the
             // command runs. DataCzas is always set by the server's GetDate(), never from the
             // dataCzas field.
-            var x7_ = new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length, oper, DbType.AnsiString, oper.Length };
-            db.PolBezW(polecenie, x7_);
+            db.PolBezW(polecenie, new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length, oper, DbType.AnsiString, oper.Length });
             return true;
         }
 
@@ -82,8 +79,7 @@ namespace Obiadek43
             string polecenie = "update Umowy_CPVWZZ set Podmiot=@0, IdUmowy=@1, IdCPVWZZ=@2, Oper=@3, DataCzas=GetDate() where Podmiot=@4 and IdUmowy=@5 and IdCPVWZZ=@6";
             // The key values are passed twice, once for the SET list and once for the WHERE, so a
             // row can only be rewritten in place, not moved to a new key.
-            var x8_ = new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length, oper, DbType.AnsiString, oper.Length, !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length };
-            db.PolBezW(polecenie, x8_);
+            db.PolBezW(polecenie, new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length, oper, DbType.AnsiString, oper.Length, !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length });
             return true;
         }
 
@@ -100,8 +96,7 @@ namespace Obiadek43
                 // before the delete, inside the same transaction.
                 Modyfikuj();
                 string polecenie = "delete from Umowy_CPVWZZ where Podmiot=@0 and IdUmowy=@1 and IdCPVWZZ=@2 ";
-                var x9_ = new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length };
-                Module1.db.PolBezW(polecenie, x9_);
+                Module1.db.PolBezW(polecenie, new object[] { !podmiot.HasValue ? DBNull.Value : (object)podmiot, DbType.Int32, !podmiot.HasValue ? 1 : 4, idUmowy != null ? (object)idUmowy : DBNull.Value, DbType.AnsiString, idUmowy == null ? 1 : idUmowy.Length, idCPVWZZ != null ? (object)idCPVWZZ : DBNull.Value, DbType.AnsiString, idCPVWZZ == null ? 1 : idCPVWZZ.Length });
                 // Only commit and close when this call opened the transaction; if an outer caller
                 // already holds one, it decides the outcome.
                 if (czyTran)
