@@ -46,9 +46,7 @@ namespace Obiadek43
             this.idUmowy = "";
             this.nazwaSkr = "";
             this.opis = "";
-            decimal tmp;
-            tmp = new Decimal();
-            this.wartBrutto = tmp;
+            this.wartBrutto = 0;
             this.dataOd = null;
             this.dataDo = null;
             this.liczbaDniZywienia = 0;
