@@ -48,7 +48,7 @@ namespace Obiadek43
             //-- Opcje indywidualne zależnie od raportu --
 
             //Raport dzienny szczegółowy
-            if (ctrl.typRaportu == 2)
+            if (ctrl.typRaportu == CtrlRaporty.RAPORT_DZIENNY_SZCZEGOLOWY)
             {
                 // The designer parks this panel hidden at the right; it is moved into the visible
                 // area of the shrunken form.
@@ -57,7 +57,7 @@ namespace Obiadek43
                 this.Size = new System.Drawing.Size(518, 245);
             }
             //Wybór produktu
-            else if (ctrl.typRaportu == 4)
+            else if (ctrl.typRaportu == CtrlRaporty.KARTA_MATERIALOWA)
             {
                 panel20.Visible = true;
                 panel21.Visible = true;
@@ -73,7 +73,7 @@ namespace Obiadek43
                 tbxFiltr.Select();
             }
             //Raport do celów inwentaryzacji
-            else if (ctrl.typRaportu == 6)
+            else if (ctrl.typRaportu == CtrlRaporty.BIEZACY_STAN_MAGAZYNU)
             {
                 pnlDoCelowInwentaryzacji.Visible = true;
                 pnlDoCelowInwentaryzacji.Location = new System.Drawing.Point(68, 8);
@@ -81,7 +81,7 @@ namespace Obiadek43
                 this.Refresh();
             }
             //Raport obrotowy za okres
-            else if (ctrl.typRaportu == 8)
+            else if (ctrl.typRaportu == CtrlRaporty.BILANS_ZYWIENIOWY)
             {
                 panel20.Visible = true;
                 // Shifted 30 px down from its designer position.
@@ -90,7 +90,7 @@ namespace Obiadek43
                 this.Refresh();
             }
             //Raport obrotowy za okres wg grup CPV
-            else if (ctrl.typRaportu == 9)
+            else if (ctrl.typRaportu == CtrlRaporty.OBROTY_WG_KATEGORII_CPV)
             {
                 panel20.Visible = true;
                 panel20.Location = new System.Drawing.Point(panel20.Location.X, panel20.Location.Y + 30);
@@ -101,7 +101,7 @@ namespace Obiadek43
                 this.Refresh();
             }
             //Raport wartości dostaw i zakupów wg grup CPV
-            else if (ctrl.typRaportu == 11)
+            else if (ctrl.typRaportu == CtrlRaporty.SPRAWDZENIE_FAKTUR_I_DOSTAW)
             {
                 panel20.Visible = true;
                 panel20.Location = new System.Drawing.Point(panel20.Location.X, panel20.Location.Y + 30);
@@ -125,7 +125,7 @@ namespace Obiadek43
         private void btnDrukuj_Click(object sender, EventArgs e)
         {
             //Raport dzienny szczegółowy
-            if (ctrl.typRaportu == 2)
+            if (ctrl.typRaportu == CtrlRaporty.RAPORT_DZIENNY_SZCZEGOLOWY)
             {
                 // 0 means both groups together; 1 to 3 means only that group.
                 if (opcjaObieGrupy.Checked) ctrl.wybranaGrupa = 0;
@@ -134,7 +134,7 @@ namespace Obiadek43
                 else ctrl.wybranaGrupa = 3;
             }
             //Raport obrotowy za okres wg produktu
-            else if (ctrl.typRaportu == 4)
+            else if (ctrl.typRaportu == CtrlRaporty.KARTA_MATERIALOWA)
             {
                 // Takes the product from the row current in bds; with none (a filter that matches
                 // nothing) the form stays open.
@@ -149,7 +149,7 @@ namespace Obiadek43
                 ctrl.vDataDo = datDO.Value.Date;
             }
             //Raport do celów inwentaryzacji
-            else if (ctrl.typRaportu == 6)
+            else if (ctrl.typRaportu == CtrlRaporty.BIEZACY_STAN_MAGAZYNU)
             {
                 // ctrl.opcja means something different per report: here the inventory-printout
                 // flag, for report 9 the three-character grouping.
@@ -157,13 +157,13 @@ namespace Obiadek43
                 ctrl.excel = cbxExcel.Checked;
             }
             //Raport obrotowy za okres
-            else if (ctrl.typRaportu == 8)
+            else if (ctrl.typRaportu == CtrlRaporty.BILANS_ZYWIENIOWY)
             {
                 ctrl.vDataOd = datOD.Value.Date;
                 ctrl.vDataDo = datDO.Value.Date;
             }
             //Raport obrotowy za okres wg grup CPV
-            else if (ctrl.typRaportu == 9)
+            else if (ctrl.typRaportu == CtrlRaporty.OBROTY_WG_KATEGORII_CPV)
             {
                 ctrl.vDataOd = datOD.Value.Date;
                 ctrl.vDataDo = datDO.Value.Date;
@@ -172,12 +172,12 @@ namespace Obiadek43
                 ctrl.opcja = wg3znakow.Checked;
             }
             //Raport wartości dostaw i zakupu wg grup CPV
-            else if (ctrl.typRaportu == 10)
+            else if (ctrl.typRaportu == CtrlRaporty.OBROTY_WG_DOSTAWCOW)
             {
                 ctrl.vDataOd = datOD.Value.Date;
                 ctrl.vDataDo = datDO.Value.Date;
             }
-            else if (ctrl.typRaportu == 11)
+            else if (ctrl.typRaportu == CtrlRaporty.SPRAWDZENIE_FAKTUR_I_DOSTAW)
             {
                 ctrl.vDataOd = datOD.Value.Date;
                 ctrl.vDataDo = datDO.Value.Date;
