@@ -116,8 +116,8 @@ namespace Obiadek43
 
 		private void Przydziel()
 		{
-			string st;
-			string st2;
+			string idUmowy;
+			string idCPVWZZ;
 			ListViewItem li = new ListViewItem();
 
 			int i = 0;
@@ -146,8 +146,8 @@ namespace Obiadek43
 
 
 			// The selected node's name without its one-character prefix is the contract id.
-			st = tree.SelectedNode.Name;
-			st = st.Substring(1);
+			idUmowy = tree.SelectedNode.Name;
+			idUmowy = idUmowy.Substring(1);
 
 			i = lstProdukty.Items.Count;
 
@@ -159,12 +159,12 @@ namespace Obiadek43
 			{
 				// Only "p" rows can be checked, so dropping the first character leaves the code
 				// itself.
-				st2 = item.Name.Substring(1);
+				idCPVWZZ = item.Name.Substring(1);
 				Umowy_CPVWZZ umowy_cpvwzz = new Umowy_CPVWZZ();
 
 				umowy_cpvwzz.podmiot = Module1.podmiot;
-				umowy_cpvwzz.idCPVWZZ = st2;
-				umowy_cpvwzz.idUmowy = st;
+				umowy_cpvwzz.idCPVWZZ = idCPVWZZ;
+				umowy_cpvwzz.idUmowy = idUmowy;
 				umowy_cpvwzz.Dopisz();
 			}
 
