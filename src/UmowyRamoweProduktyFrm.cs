@@ -118,7 +118,6 @@ namespace Obiadek43
 		{
 			string idUmowy;
 			string idCPVWZZ;
-			ListViewItem li = new ListViewItem();
 
 			int i = 0;
 			foreach (ListViewItem item in lstProdukty.Items)
@@ -179,9 +178,6 @@ namespace Obiadek43
 
 		private void LewoBtn_Click(System.Object sender, System.EventArgs e)
 		{
-			TreeNode myNode = new TreeNode();
-			myNode = tree.SelectedNode;
-
 			if (tree.SelectedNode.PrevNode == null)
 			{
 				return;
@@ -200,9 +196,6 @@ namespace Obiadek43
 
 		private void PrawoBtn_Click(System.Object sender, System.EventArgs e)
 		{
-			TreeNode myNode = new TreeNode();
-			myNode = tree.SelectedNode;
-
 			if (tree.SelectedNode.NextNode == null)
 			{
 				return;
