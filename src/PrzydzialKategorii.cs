@@ -27,7 +27,7 @@ namespace Obiadek43
 		/// Sent as a decimal with precision 5 and scale 3, so at most two digits before the point,
 		/// for example 12.345.
 		/// </summary>
-		public decimal? procent = (decimal?)0;
+		public decimal? procent = 0;
 		public string oper = "";
 		/// <summary>
 		/// Never written by Dopisz or Modyfikuj; the database sets DataCzas with GetDate(), and the
