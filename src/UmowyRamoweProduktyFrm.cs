@@ -116,9 +116,8 @@ namespace Obiadek43
 
 		private void Przydziel()
 		{
-			string st;
-			string st2;
-			ListViewItem li = new ListViewItem();
+			string idUmowy;
+			string idCPVWZZ;
 
 			int i = 0;
 			foreach (ListViewItem item in lstProdukty.Items)
@@ -146,8 +145,8 @@ namespace Obiadek43
 
 
 			// The selected node's name without its one-character prefix is the contract id.
-			st = tree.SelectedNode.Name;
-			st = st.Substring(1);
+			idUmowy = tree.SelectedNode.Name;
+			idUmowy = idUmowy.Substring(1);
 
 			i = lstProdukty.Items.Count;
 
@@ -159,12 +158,12 @@ namespace Obiadek43
 			{
 				// Only "p" rows can be checked, so dropping the first character leaves the code
 				// itself.
-				st2 = item.Name.Substring(1);
+				idCPVWZZ = item.Name.Substring(1);
 				Umowy_CPVWZZ umowy_cpvwzz = new Umowy_CPVWZZ();
 
 				umowy_cpvwzz.podmiot = Module1.podmiot;
-				umowy_cpvwzz.idCPVWZZ = st2;
-				umowy_cpvwzz.idUmowy = st;
+				umowy_cpvwzz.idCPVWZZ = idCPVWZZ;
+				umowy_cpvwzz.idUmowy = idUmowy;
 				umowy_cpvwzz.Dopisz();
 			}
 
@@ -179,9 +178,6 @@ namespace Obiadek43
 
 		private void LewoBtn_Click(System.Object sender, System.EventArgs e)
 		{
-			TreeNode myNode = new TreeNode();
-			myNode = tree.SelectedNode;
-
 			if (tree.SelectedNode.PrevNode == null)
 			{
 				return;
@@ -200,9 +196,6 @@ namespace Obiadek43
 
 		private void PrawoBtn_Click(System.Object sender, System.EventArgs e)
 		{
-			TreeNode myNode = new TreeNode();
-			myNode = tree.SelectedNode;
-
 			if (tree.SelectedNode.NextNode == null)
 			{
 				return;
