@@ -244,7 +244,7 @@ namespace Infra.Bazy
             }
         }
 
-        /// <summary>Tables whose rows the Podmioty trigger deletes first, in this order (sql-dialect.md A11).</summary>
+        /// <summary>Tables whose rows the Podmioty trigger deletes first, in this order.</summary>
         static readonly string[] ZaleznePodmiotow = { "Wydanie", "WydanieNext", "PrzydzialKategorii", "Posilki", "PosilkiNext", "Dostawy", "Faktury" };
 
         /// <summary>

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 namespace Infra.Bazy
 {
     /// <summary>
-    /// Rewrites T-SQL text (sql-dialect.md §3 A-D) on a small tokenizer that skips string literals,
+    /// Rewrites T-SQL text on a small tokenizer that skips string literals,
     /// comments and [brackets]: batch splitting, DDL types, CONVERT, TOP, string +, IDENTITY_INSERT,
     /// table-valued functions. Comments are dropped.
     /// </summary>
@@ -49,7 +49,7 @@ namespace Infra.Bazy
         /// <summary>
         /// An inline table-valued function (CREATE [OR ALTER] FUNCTION f(@a type, ...) RETURNS TABLE AS
         /// RETURN (select ...)) becomes a procedure with the same name that returns the select, which
-        /// the rewritten "select * from dbo.f(...)" calls (sql-dialect.md B12).
+        /// the rewritten "select * from dbo.f(...)" calls.
         /// </summary>
         static string FunkcjaTabelaryczna(Match f, IList<DbType> typy, List<string> tworzone)
         {
@@ -414,7 +414,7 @@ namespace Infra.Bazy
                 }
             }
 
-            /// <summary>Is the + at index i a string concatenation? (sql-dialect.md B6)</summary>
+            /// <summary>Is the + at index i a string concatenation?</summary>
             bool Tekstowy(int i)
             {
                 return OperandTekstowy(PoprzedniZnaczacy(tok, i - 1), true) || OperandTekstowy(NastepnyZnaczacy(tok, i + 1), false);
