@@ -97,7 +97,7 @@ namespace Infra.Narzedzia
                 KluczeObce p = klucz.First();
                 string kolumny = string.Join(", ", klucz.Select(k => k.Kolumna));
                 db.NatywnieBezW("ALTER TABLE " + tabela + " ADD CONSTRAINT " + p.NazwaKlucza + " FOREIGN KEY (" + kolumny + ") REFERENCES "
-                                + p.TabelaNadrzedna + " (" + kolumny + ") ON DELETE " + p.Akcja1 + " ON UPDATE " + p.Akcja2);
+                                + p.TabelaNadrzedna + " (" + kolumny + ") ON DELETE " + p.AkcjaUsuwania + " ON UPDATE " + p.AkcjaZmiany);
             }
         }
 

@@ -8,17 +8,17 @@ namespace Infra.Narzedzia
         internal string TabelaNadrzedna { get; }
         internal string Kolumna { get; }
         /// <summary>ON DELETE action ("cascade", "no action").</summary>
-        internal string Akcja1 { get; }
+        internal string AkcjaUsuwania { get; }
         /// <summary>ON UPDATE action.</summary>
-        internal string Akcja2 { get; }
+        internal string AkcjaZmiany { get; }
 
-        public KluczeObce(string nazwaKlucza, string tabelaNadrzedna, string kolumna, string akcja1, string akcja2)
+        public KluczeObce(string nazwaKlucza, string tabelaNadrzedna, string kolumna, string akcjaUsuwania, string akcjaZmiany)
         {
             NazwaKlucza = nazwaKlucza;
             TabelaNadrzedna = tabelaNadrzedna;
             Kolumna = kolumna;
-            Akcja1 = akcja1;
-            Akcja2 = akcja2;
+            AkcjaUsuwania = akcjaUsuwania;
+            AkcjaZmiany = akcjaZmiany;
         }
     }
 }
