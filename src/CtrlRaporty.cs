@@ -830,8 +830,7 @@ namespace Obiadek43
                 vDataOd = DateTime.Parse(da.Tables[0].Rows[0]["DataDostawy"].ToString());
             }
 
-            DataTable dti = new DataTable();
-            dti = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, idProduktu);
+            DataTable dti = PrzydzialKategorii.DajDlaIdProdktu(Module1.podmiot, idProduktu);
             tekst = "";
             foreach (DataRow r in dti.Rows)
             {

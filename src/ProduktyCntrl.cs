@@ -221,7 +221,7 @@ namespace Obiadek43 {
         public void ZaktualizujObroty(TreeView tree, DateTime pDatOD, DateTime pDatDO)
         {
             string temp = "";
-            string order;
+            string wartoscDostaw;
             decimal totalWartKat, totalWartDos;
             int idx;
             string keyk = "";
@@ -266,12 +266,12 @@ namespace Obiadek43 {
                     // drops them and writes fresh ones.
                     node.Text = node.Text.PadRight(96, ' ');
                     temp = node.Text.Substring(0, 94);
-                    order = totalWartDos.ToString("n2");
+                    wartoscDostaw = totalWartDos.ToString("n2");
                     // A framework agreement with no gross value (missing, or zero) shows "(0,00%)"
                     // and stays black. Dividing by totalWartKat would throw DivideByZeroException
                     // here.
-                    if (totalWartKat == 0) temp = temp.PadRight(96, ' ') + order.PadRight(15, ' ') + "(0,00%)";
-                    else temp = temp.PadRight(96, ' ') + order.PadRight(15, ' ') + "(" + (totalWartDos * 100 / totalWartKat).ToString("n2") + "%)";
+                    if (totalWartKat == 0) temp = temp.PadRight(96, ' ') + wartoscDostaw.PadRight(15, ' ') + "(0,00%)";
+                    else temp = temp.PadRight(96, ' ') + wartoscDostaw.PadRight(15, ' ') + "(" + (totalWartDos * 100 / totalWartKat).ToString("n2") + "%)";
                     node.Text = temp;
 
                     if (totalWartKat == 0)
@@ -309,8 +309,8 @@ namespace Obiadek43 {
         public void ZaktualizujObrotyCPV(TreeView treeCPV, bool netto, DateTime pDatOD, DateTime pDatDO)
         {
             string temp, txt;
-            string order;
-            decimal ordertemp;
+            string nrCPV;
+            decimal wartosc;
             TreeNode node = new TreeNode();
 
             if (treeCPV.GetNodeCount(true) == 0) return;
@@ -326,8 +326,7 @@ namespace Obiadek43 {
                 node = node.NextNode;
             }
 
-            DataTable dt = new DataTable();
-            dt = KategorieCPV.WartosciWgKategorii( Module1.podmiot, pDatOD, pDatDO);
+            DataTable dt = KategorieCPV.WartosciWgKategorii( Module1.podmiot, pDatOD, pDatDO);
             // When no CPV amount is configured, 50 000 is assumed and stored in Module1. The
             // percentage below therefore never divides by zero, and later calls skip this message.
             if (Module1.KwotaCPV <= 0)
@@ -339,27 +338,27 @@ namespace Obiadek43 {
 
             foreach (DataRow dr in dt.Rows)
             {
-                order = dr["NrCPV"].ToString();
+                nrCPV = dr["NrCPV"].ToString();
                 // Assumes every NrCPV returned by the query has a node "k"+NrCPV from
                 // PobierzDaneCPV. Otherwise tr[0] throws IndexOutOfRangeException.
-                TreeNode[] tr = treeCPV.Nodes.Find("k" + order, false);
+                TreeNode[] tr = treeCPV.Nodes.Find("k" + nrCPV, false);
                 temp = tr[0].Text.Substring(0, 62);
                 if (!netto)
                 {
-                    ordertemp = decimal.Parse(dr["Wartosc"].ToString());
+                    wartosc = decimal.Parse(dr["Wartosc"].ToString());
                 }
                 else
                 {
-                    ordertemp = decimal.Parse(dr["WartoscNetto"].ToString());
+                    wartosc = decimal.Parse(dr["WartoscNetto"].ToString());
                 }
-                txt = ordertemp.ToString("n2") +  " PLN";
+                txt = wartosc.ToString("n2") +  " PLN";
                 // Percentage of the CPV amount. For example, 12 500,00 against 50 000 gives
                 // "(25,00%)".
-                temp = temp + txt.PadRight(15) + "(" + ((ordertemp * 100) / Module1.KwotaCPV).ToString("n2") + "%)";
+                temp = temp + txt.PadRight(15) + "(" + ((wartosc * 100) / Module1.KwotaCPV).ToString("n2") + "%)";
                 tr[0].Text = temp;
                 // Red only when strictly above ProcentCPV. A value exactly at the threshold stays
                 // black.
-                if (((ordertemp * 100) / Module1.KwotaCPV) > Module1.ProcentCPV)
+                if (((wartosc * 100) / Module1.KwotaCPV) > Module1.ProcentCPV)
                 {
                     tr[0].ImageIndex = 2;
                     tr[0].ForeColor = System.Drawing.Color.Red;
