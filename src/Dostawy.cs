@@ -152,11 +152,11 @@ namespace Obiadek43
         //pobranie obiektu po kluczu
         public static Dostawy DajObiekt(System.Nullable<int> podmiot, System.Nullable<int> idDostawy )
         {
-            System.Data.DataTable dr;
-            dr = Module1.db.PolDajDT_DA("select podmiot, idDostawy, idProduktu, idDostawcy, dataDostawy, ilosc, cenaJedn, inwentaryzacja, faktura, lpFaktury, wartosc, wartoscNetto, wartoscVAT, vATProcent, vATNazwa, czyEdytowane, dataEdycji, nrProtInwent, oper, dataCzas from Dostawy where Podmiot=@0 AND IdDostawy=@1",podmiot.HasValue?(object)podmiot:DBNull.Value, System.Data.DbType.Int32, podmiot.HasValue?4:1,idDostawy.HasValue?(object)idDostawy:DBNull.Value, System.Data.DbType.Int32, idDostawy.HasValue?4:1);
+            System.Data.DataTable dt;
+            dt = Module1.db.PolDajDT_DA("select podmiot, idDostawy, idProduktu, idDostawcy, dataDostawy, ilosc, cenaJedn, inwentaryzacja, faktura, lpFaktury, wartosc, wartoscNetto, wartoscVAT, vATProcent, vATNazwa, czyEdytowane, dataEdycji, nrProtInwent, oper, dataCzas from Dostawy where Podmiot=@0 AND IdDostawy=@1",podmiot.HasValue?(object)podmiot:DBNull.Value, System.Data.DbType.Int32, podmiot.HasValue?4:1,idDostawy.HasValue?(object)idDostawy:DBNull.Value, System.Data.DbType.Int32, idDostawy.HasValue?4:1);
             Dostawy ret = null;
             // Returns null when no record has this key.
-            if (dr.Rows.Count >0){   ret = DataRow2Dostawy(dr.Rows[0]);  }
+            if (dt.Rows.Count >0){   ret = DataRow2Dostawy(dt.Rows[0]);  }
             return ret;
          }
 

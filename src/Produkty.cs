@@ -374,13 +374,13 @@ namespace Obiadek43
 
         /// <summary>
         /// Runs the update first and then the delete, in one transaction when this call opened it.
-        /// flag is false when a transaction was already open, and the caller then commits or rolls
+        /// czyTransakcja is false when a transaction was already open, and the caller then commits or rolls
         /// back.
         /// </summary>
         public bool Usun()
         {
             Module1.db.OtworzPolaczenie();
-            bool flag = Module1.db.OtworzTransakcje();
+            bool czyTransakcja = Module1.db.OtworzTransakcje();
             dataCzas = DateTime.Now;
 
             try
@@ -388,7 +388,7 @@ namespace Obiadek43
                 // The update before the delete records the current Oper and time on the row.
                 Modyfikuj();
                 Module1.db.PolBezW("delete from Produkty where Podmiot=@0 and IdProduktu=@1 ", podmiot == null ? DBNull.Value : (object)podmiot, DbType.Int32, podmiot == null ? 1 : 4, idProduktu == null ? DBNull.Value : (object)idProduktu, DbType.Int32, idProduktu == null ? 1 : 4);
-                if (flag)
+                if (czyTransakcja)
                 {
                     Module1.db.ZamknijTransakcje(true);
                     Module1.db.ZamknijPolaczenie();
@@ -396,7 +396,7 @@ namespace Obiadek43
             }
             catch (Exception ex)
             {
-                if (flag)
+                if (czyTransakcja)
                 {
                     Module1.db.ZamknijTransakcje(false);
                     Module1.db.ZamknijPolaczenie();

@@ -120,7 +120,7 @@ namespace Obiadek43 {
 
         public Boolean Usun() { 
             Module1.db.OtworzPolaczenie(); 
-            bool poszlo = Module1.db.OtworzTransakcje(); 
+            bool czyTran = Module1.db.OtworzTransakcje(); 
 
             dataCzas = System.DateTime.Now;
 
@@ -133,12 +133,12 @@ namespace Obiadek43 {
                     (typ==null) ? DBNull.Value : (object)typ, System.Data.DbType.Int16 , (typ==null) ? 1 : 2 , 
                     (idProduktu==null) ? DBNull.Value : (object)idProduktu, System.Data.DbType.Int32 , (idProduktu==null) ? 1 : 4 }); 
 
-                if (poszlo == true) {  
+                if (czyTran == true) {  
                     Module1.db.ZamknijTransakcje(true); 
                     Module1.db.ZamknijPolaczenie(); 
                 }   
             } catch (Exception e) { 
-                if (poszlo == true) { 
+                if (czyTran == true) { 
                     Module1.db.ZamknijTransakcje(false); 
                     Module1.db.ZamknijPolaczenie(); 
                 } 
