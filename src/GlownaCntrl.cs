@@ -529,7 +529,7 @@ namespace Obiadek43
             }
             ArrayList al = analBazy.DajDefPolTabeli(tabela);
             ArrayList alpk = analBazy.DajPKTabeli(tabela);
-            DajStringSQL dajSSSQL = new DajStringSQL(analBazy);
+            DajStringSQL dajStringSQL = new DajStringSQL(analBazy);
 
             int licznik = 0;
             int doLicz = 0;
@@ -940,7 +940,7 @@ namespace Obiadek43
             }
             ArrayList alpk = analBazy.DajPKTabeli(tabela);
             DostepBd db = Module1.db;
-            DajStringSQL dajSSSQL = new DajStringSQL(analBazy);
+            DajStringSQL dajStringSQL = new DajStringSQL(analBazy);
 
             int licznik = 0;
             int doLicz = 0;

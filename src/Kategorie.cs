@@ -162,12 +162,12 @@ namespace Obiadek43
 	   // its default and the rest still load.
 	   try { x.podmiot=dr.IsNull("Podmiot")?null:(Int32?)Int32.Parse(dr["Podmiot"].ToString()); } catch {}
 	   try { x.idKategorii=dr.IsNull("IdKategorii")?null:(Int32?)Int32.Parse(dr["IdKategorii"].ToString()); } catch {}
-	   try { x.nazwa=dr.IsNull("Nazwa")?null:(String)dr["Nazwa"].ToString(); } catch {}
+	   try { x.nazwa=dr.IsNull("Nazwa")?null:dr["Nazwa"].ToString(); } catch {}
 	   try { x.norma=dr.IsNull("Norma")?null:(Decimal?)Decimal.Parse(dr["Norma"].ToString()); } catch {}
 	   try { x.procentNormy=dr.IsNull("ProcentNormy")?null:(Decimal?)Decimal.Parse(dr["ProcentNormy"].ToString()); } catch {}
-	   try { x.opis=dr.IsNull("Opis")?null:(String)dr["Opis"].ToString(); } catch {}
+	   try { x.opis=dr.IsNull("Opis")?null:dr["Opis"].ToString(); } catch {}
 	   try { x.nr=dr.IsNull("Nr")?null:(Int32?)Int32.Parse(dr["Nr"].ToString()); } catch {}
-	   try { x.oper=dr.IsNull("Oper")?null:(String)dr["Oper"].ToString(); } catch {}
+	   try { x.oper=dr.IsNull("Oper")?null:dr["Oper"].ToString(); } catch {}
 	   try { x.dataCzas=dr.IsNull("DataCzas")?null:(DateTime?)DateTime.Parse(dr["DataCzas"].ToString()); } catch {}
            return x;
         }

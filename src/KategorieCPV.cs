@@ -130,11 +130,11 @@ namespace Obiadek43
 
 	   try { x.podmiot=dr.IsNull("Podmiot")?null:(Int32?)Int32.Parse(dr["Podmiot"].ToString()); } catch {}
 	   // NrCPV is kept as text, so leading zeros and the full code stay as stored.
-	   try { x.nrCPV=dr.IsNull("NrCPV")?null:(String)dr["NrCPV"].ToString(); } catch {}
-	   try { x.nazwa=dr.IsNull("Nazwa")?null:(String)dr["Nazwa"].ToString(); } catch {}
+	   try { x.nrCPV=dr.IsNull("NrCPV")?null:dr["NrCPV"].ToString(); } catch {}
+	   try { x.nazwa=dr.IsNull("Nazwa")?null:dr["Nazwa"].ToString(); } catch {}
 	   try { x.poziom=dr.IsNull("Poziom")?null:(Int32?)Int32.Parse(dr["Poziom"].ToString()); } catch {}
-	   try { x.opis=dr.IsNull("Opis")?null:(String)dr["Opis"].ToString(); } catch {}
-	   try { x.oper=dr.IsNull("Oper")?null:(String)dr["Oper"].ToString(); } catch {}
+	   try { x.opis=dr.IsNull("Opis")?null:dr["Opis"].ToString(); } catch {}
+	   try { x.oper=dr.IsNull("Oper")?null:dr["Oper"].ToString(); } catch {}
 	   try { x.dataCzas=dr.IsNull("DataCzas")?null:(DateTime?)DateTime.Parse(dr["DataCzas"].ToString()); } catch {}
            return x;
         }
